@@ -1,0 +1,795 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Management;
+using System.Net;
+using System.Runtime.InteropServices;
+using System.Security.Principal;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Abot.Core;
+using Abot.Crawler;
+using Abot.Poco;
+using LinkProcessorAdvLib;
+using log4net.Config;
+using UpdateMgr;
+
+namespace BribeNor
+{
+    /// <summary>
+    /// Summary description for ASWebEmailExtracter.
+    /// </summary>
+    public partial class WebEmailExtracter : Form
+    {
+        /// <summary>
+        /// Handler for ESearchComplete. It only sets the static completion flag.
+        /// </summary>
+        static void SearchComplete(object _, SearchComplete searchComplete)
+        {
+            IsSearchCompleted = true;
+        }
+        string freeVersionCaption = "Web Email Extractor can extract 500 email address per search. Please get registered to activate all the the features.";
+        int freeVersionLimitedPages = 500;
+        string BcUrlPattern = @"(http|ftp|https):\/\/[\w\-_]+(\.[\w\-_]+)+([\w\-\.,@?^=%&amp;:/~\+#]*[\w\-\@?^=%&amp;/~\+#])?";
+        string errorURL = "URL is not valid: ";
+        Settings objSettings = new Settings();
+        EmailFilters objEmailFilters = new EmailFilters();
+        /// <summary>
+        /// These are concurrent collections because crawler callbacks run on several threads.
+        /// </summary>
+        ConcurrentDictionary<string, object> processedPages = new ConcurrentDictionary<string, object>();
+        ConcurrentDictionary<string, int> domainEmailCount = new ConcurrentDictionary<string, int>();
+        SaveOptions objSaveOptions = new SaveOptions();
+        RegexUtilities reg = new RegexUtilities();
+        private object oUrlLock = new object();
+        private int selectedRowIndex = -1;
+        private readonly List<string> pendingLinks = new List<string>();
+        private readonly List<string> processedLinks = new List<string>();
+        private object oEmailLock = new object();
+        private object oGridLock = new object();
+        private object oFileLock = new object();
+        private bool isFirstRun = true;
+        private readonly object fScrapingLock = new object();
+        public WebEmailExtracter()
+        {
+            // When an elevated copy has been launched, this process kills itself so that two
+            // instances do not run. Kill ends the process without normal form shutdown.
+            if (RunAsAdministrator("Cute Web Email Extractor"))
+            {
+                Process app = Process.GetCurrentProcess();
+                app.Kill();
+            }
+            // This runs after the elevation prompt, because registering the DLL with regsvr32
+            // writes to the registry and usually needs administrator rights.
+            RegisterActiveXDLL("LinkProcessorAdv.dll");
+            InitializeComponent();
+            this.ResizeRedraw = true;
+            wemex = this;
+            // Reading Handle forces the window handle to be created now, so it can be passed to
+            // crt.Initialize below.
+            wemexHandle = (int)this.Handle;
+            // This fills both combos with 1 to 100. The defaults are 10 threads and depth 3.
+            for (int x = 1; x < 101; x++)
+            {
+                maxThreads.Items.Add(x.ToString());
+                maxDepth.Items.Add(x.ToString());
+            }
+            maxThreads.SelectedIndex = maxThreads.Items.IndexOf("10");
+            maxDepth.SelectedIndex = maxDepth.Items.IndexOf("3");
+            chkOption.Checked = true;
+            Point t = chkOption.Location;
+            // The original Y position is kept in point2 before the checkbox is moved up by 10
+            // pixels.
+            point2 = t.Y;
+            t.Y -= 10;
+            chkOption.Location = t;
+            DisableItems(false);
+
+            /* ########################################################################################################################
+             * Load tool's configuration starts
+             * ######################################################################################################################## */
+            keywordList.Columns.Add(new ColumnHeader { Text = "Keywords List", Width = keywordList.Width - 20 });
+            keywordList.View = View.Details;
+            keywordList.GridLines = true;
+            keywordList.FullRowSelect = true;
+            seList.Columns.Add(new ColumnHeader { Text = "Search Engine", Width = 50 });
+            seList.Columns.Add(new ColumnHeader { Text = "Country", Width = seList.Width - 20 });
+            seList.Columns.Add(new ColumnHeader { Text = "Site", Width = 0 });
+            seList.View = View.Details;
+            seList.CheckBoxes = true;
+            seList.FullRowSelect = true;
+            seList.GridLines = true;
+            seList.SmallImageList = imgList;
+            loadSearchEngines();
+            freeVersion = 4;
+            this.wlURLsList.Columns.AddRange(new ColumnHeader[] { new ColumnHeader { Text = "Websites List", Width = wlURLsList.Width - 20 } });
+            wlURLsList.View = View.Details;
+            wlURLsList.GridLines = true;
+            wlURLsList.FullRowSelect = true;
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Email Address" });
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Page Title" });
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Web Site (Double Click to Open Page)" });
+            dataGridView1.RowHeadersWidth = 70;
+            // The results grid and the background worker are enabled only when the returned status
+            // equals freeVersion.
+            crawlerStatus = crt.Initialize(wemexHandle, GetDataSource());
+            WorkerProc = crt.GetWorkerProc();
+            if (crawlerStatus == freeVersion)
+            {
+                gridViewNotActive.Visible = false;
+                cbGridScrollUp.Visible = false;
+                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                // RunWorkerAsync throws InvalidOperationException if the worker is already
+                // running.
+                if (!emailCrawler.IsBusy) {
+                    emailCrawler.RunWorkerAsync();
+                }
+            }
+            // The third column gets a third of the grid width minus 43. For example, a width of
+            // 900 gives 257.
+            dataGridView1.Columns[2].Width = dataGridView1.Width / 3 - 43;
+            foldersList.Columns.Add(new ColumnHeader { Text = "Files List", Width = foldersList.Width - 20 });
+            foldersList.View = View.Details;
+            foldersList.GridLines = true;
+            foldersList.FullRowSelect = true;
+             objSettings.LoadUrlFitlers();
+            /* ########################################################################################################################
+            * Load tool's configuration ends
+            * ######################################################################################################################## */
+            HelpRequested += new HelpEventHandler(help_click);
+            SolidBrush sb = new SolidBrush(dataGridView1.RowHeadersDefaultCellStyle.ForeColor);
+            sb.Color = Color.SteelBlue;
+            nb = sb;
+            btnPause.Visible = false;
+            pnlScraping.Visible = true;
+        }
+
+        private void loadSearchEngines()
+        {
+            string file = "se.ini";
+            if (System.IO.File.Exists(file))
+            {
+                string[] lines = System.IO.File.ReadAllLines(file);
+                var listName = from l in lines
+                               where l.Contains("]")
+                               where l != ""
+                               where l.Trim() != ""
+                               select l;
+
+                foreach (string name in listName)
+                {
+                    // Brackets become spaces and are trimmed away, so "[Google US]" becomes
+                    // "Google US".
+                    string tmpSite = name.Replace(']', ' ').Replace('[', ' ').Trim();
+                    byte[] result = new byte[10000];
+                    // The default icon index is 5. The first name match wins, so "Yahoo Mail" gets
+                    // the Yahoo icon, not the mail one.
+                    int imgIndex = 5;
+                    if (tmpSite.IndexOf("google", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        imgIndex = 5;
+                    }
+                    else if (tmpSite.IndexOf("yahoo", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        imgIndex = 9;
+                    }
+                    else if (tmpSite.IndexOf("bing", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        imgIndex = 3;
+                    }
+                    else if (tmpSite.IndexOf("yandex", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        imgIndex = 10;
+                    }
+                    else if (tmpSite.IndexOf("ask", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        imgIndex = 0;
+                    }
+                    else if (tmpSite.IndexOf("baidu", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        imgIndex = 2;
+                    }
+                    else if (tmpSite.IndexOf("mail", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        imgIndex = 6;
+                    }
+                    else if (tmpSite.IndexOf("rambler", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        imgIndex = 7;
+                    }
+                    ListViewItem lst = seList.Items.Add(tmpSite, imgIndex);
+                    // The result buffer holds 10000 bytes and is reused for both the Country and
+                    // URL reads.
+                    GetPrivateProfileString(tmpSite, "Country", "", result, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
+                    lst.SubItems.Add(Encoding.Default.GetString(result));
+                    GetPrivateProfileString(tmpSite, "URL", "", result, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
+                    lst.SubItems.Add(Encoding.Default.GetString(result));
+
+                    // Only search engines that are Google and International are checked by
+                    // default. SubItems[0] is the item's own text.
+                    if (lst.SubItems[1].Text.IndexOf("International", StringComparison.OrdinalIgnoreCase) >= 0
+                        && lst.SubItems[0].Text.IndexOf("Google", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        lst.Checked = true;
+                    }
+                }
+            }
+        }
+
+        private bool IsAdministrator()
+        {
+            WindowsIdentity identity = WindowsIdentity.GetCurrent();
+            return identity != null && new WindowsPrincipal(identity).IsInRole(WindowsBuiltInRole.Administrator);
+        }
+
+        /// <summary>
+        /// Returns true only when an elevated copy was started. It returns false when already
+        /// elevated, when the user answers No, or when elevation is refused.
+        /// </summary>
+        private bool RunAsAdministrator(string assemblyName)
+        {
+            if (IsAdministrator()==true)
+                return false; /**** ALREADY RUNNING AS ADMINISTRATOR ****/
+            /* Not administrator: Question user if tool should be run in administratior mode */
+            if (MessageBox.Show("UAC is enabled and you will not be able to save changes in configurations and settings permanently with normal access rights. " + Environment.NewLine + Environment.NewLine +"Would you like to run the software with admininstrator rights?", "Runas Administrator [" + assemblyName + "]", MessageBoxButtons.YesNo) == DialogResult.No)
+            {
+                return false;
+            }
+            ProcessStartInfo proc = new ProcessStartInfo();
+            proc.UseShellExecute = true;
+            proc.WorkingDirectory = Environment.CurrentDirectory;
+            proc.FileName = Application.ExecutablePath;
+            proc.Verb = "runas";
+            try
+            {
+                // Process.Start throws when the user cancels the UAC prompt, and that case is
+                // handled in the catch block.
+                Process.Start(proc);
+                return true;
+            }
+            catch
+            {
+                // The user refused the elevation.
+                // Do nothing and return directly ...
+                return false; 
+            }
+        }
+
+        private void RegisterActiveXDLL(string assemblyName)
+        {
+            try
+            {
+                // The COM object is created by CLSID. If this fails, the DLL is registered
+                // silently through a temporary batch file and creation is retried once.
+                crt = (Crawler)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("59900C01-FF23-4777-8212-930806FF4760")));
+            }
+            catch (Exception ex)
+            {
+                StreamWriter sw = new StreamWriter(File.Open(AppDomain.CurrentDomain.BaseDirectory + "reg.bat", FileMode.Create));
+                StringBuilder sb = new StringBuilder();
+                String clsidStr = @"regsvr32 " + "\"" + AppDomain.CurrentDomain.BaseDirectory + assemblyName + "\"" + " /s";
+                sb.Append(clsidStr);
+                sb.AppendLine("");
+                sw.Write(sb);
+                sb.Clear();
+                sw.Close();
+                Process myProcess = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "reg.bat");
+                if (myProcess != null)
+                {
+                    // The wait makes registration finish before reg.bat is deleted and before
+                    // creation is retried.
+                    myProcess.WaitForExit();
+                }
+                if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "reg.bat"))
+                {
+                    File.Delete(AppDomain.CurrentDomain.BaseDirectory + "reg.bat");
+                }
+                try
+                {
+                    crt = (Crawler)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("59900C01-FF23-4777-8212-930806FF4760")));
+                }
+                catch (Exception ex2)
+                {
+                    // After a second failure the registration command is shown to the user and the
+                    // process is terminated, since crt is needed later in the constructor.
+                    MessageBox.Show(assemblyName + " is not registered. Please register the dll." + Environment.NewLine + "To Register the dll; open command prompt with administrator rights and execute the command:" + Environment.NewLine + clsidStr);
+                    Process app = Process.GetCurrentProcess();
+                    app.Kill();
+                }
+            }
+        }
+
+        List<string> GetNewLinks(string content)
+        {
+            // Captures a quoted href value only when href is the first attribute after "<a". For
+            // example, <a href="/x"> yields "/x", but <a class="y" href="/x"> yields nothing.
+            Regex regexLink = new Regex(@"(?<=<a\s*?href=(?:'|""))[^'""]*?(?=(?:'|""))");
+            List<string> newLinks = new List<string>();
+            newLinks.AddRange(from Match m in regexLink.Matches(content) where reg.IsValidHref(m.ToString()) select m.ToString());
+            return newLinks;
+        }
+
+        private void btnAddWebsite_Click(object sender, EventArgs e)
+        {
+            string urls = txtURL.Text.Trim();
+            if (urls.Length <= 0)
+                return;
+            urls = Regex.Replace(urls, @"\t|\n|\r", " ");
+            string[] lsts = urls.Split(' ');
+            // Input is split on whitespace, and empty tokens produced by runs of spaces are
+            // skipped.
+            foreach (string lst in from lst in lsts where lst != "" where lst.Trim() != "" select lst)
+            {
+                string url = !lst.Contains("https://") && !lst.Contains("http://") ? "http://" + lst : lst;
+                if (!Regex.Match(url.Trim(), BcUrlPattern).Success)
+                {
+                    MessageBox.Show(errorURL + lst.Trim());
+                    continue;
+                }
+                ListViewItem lv = wlURLsList.FindItemWithText(url.Trim());
+                if (lv != null && wlURLsList.Items.Contains(lv))
+                {
+                    MessageBox.Show("Item already exists in list:" + lst);
+                    continue;
+                }
+                wlURLsList.Items.Add(new ListViewItem(url.Trim()));
+            }
+            txtURL.Text = "";
+        }
+
+        private void btnUploadFile_Click(object sender, EventArgs e)
+        {
+            // Returns without a message when the grid check does not match freeVersion.
+            if (crt.CheckGridVals() != freeVersion)
+                return;
+            /* Display results in grid if driving */
+            if (gridViewNotActive.Visible)
+            {
+                gridViewNotActive.Visible = false;
+                cbGridScrollUp.Visible = false;
+                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            }
+            OpenFileDialog loadData = new OpenFileDialog()
+            {
+                Filter = "Open as text file|*.txt",
+                FilterIndex = 1,
+                RestoreDirectory = true,
+                CheckPathExists = true,
+                CheckFileExists = true
+            };
+            if (loadData.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            string[] fileLines = System.IO.File.ReadAllLines(loadData.FileName);
+            foreach (string fileLine in fileLines)
+            {
+                if (fileLine.Trim() == String.Empty) continue;
+                string trimmedLine = fileLine.Trim();
+                if (trimmedLine.Length <= 0) 
+                   continue;
+                string cleanedLine = System.Text.RegularExpressions.Regex.Replace(trimmedLine, @"\t|\n|\r", " ");
+                string[] parts = cleanedLine.Split(' ');
+                foreach (string part in from part in parts where part != "" where part.Trim() != "" select part)
+                {
+                    string url = !part.Contains("https://") && !part.Contains("http://") ? "http://" + part : part;
+                    // Unlike manual entry, invalid and duplicate lines from a file are skipped
+                    // without a message.
+                    if (!System.Text.RegularExpressions.Regex.Match(url.Trim(), BcUrlPattern).Success)
+                        continue;
+                    ListViewItem existingItem = wlURLsList.FindItemWithText(url.Trim());
+                    if (existingItem != null && wlURLsList.Items.Contains(existingItem))
+                        continue;
+                    wlURLsList.Items.Add(new ListViewItem(url.Trim()));
+                }
+            }
+        }
+
+        private void saveWebsitesList_Click(object sender, EventArgs e)
+        {
+            if (wlURLsList.Items.Count <= 0)
+            {
+                MessageBox.Show("Empty List can not be saved.");
+                return;
+            }
+            if (crt.CheckGridVals() != freeVersion)
+                return;
+            /* Display results in grid if driving */
+            if (gridViewNotActive.Visible)
+            {
+                gridViewNotActive.Visible = false;
+                cbGridScrollUp.Visible = false;
+                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            }
+            SaveFileDialog sd = new SaveFileDialog
+            {
+                Filter = "Save as text file|*.txt",
+                FilterIndex = 1,
+                RestoreDirectory = true
+            };
+            if (sd.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            List<string> urlList = (from ListViewItem item in wlURLsList.Items select item.Text).ToList();
+            File.WriteAllLines(sd.FileName, urlList);
+        }
+
+        private void btnRemoveWebsite_Click(object sender, EventArgs e)
+        {
+            // The loop runs backwards because each removal shrinks SelectedItems.
+            for (int x = wlURLsList.SelectedItems.Count - 1; x >= 0; x--)
+            {
+                ListViewItem ltw = wlURLsList.SelectedItems[x];
+                wlURLsList.Items.Remove(ltw);
+            }
+        }
+
+        private void btnClearWebsites_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Are you sure to clear the websites/pages list?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            for (int x = wlURLsList.Items.Count - 1; x >= 0; x--)
+            {
+                ListViewItem ltw = wlURLsList.Items[x];
+                wlURLsList.Items.Remove(ltw);
+            }
+        }
+
+        private void btnAddKeyword_Click(object sender, EventArgs e)
+        {
+            string txtKeywords = txtKeyword.Text.Trim();
+            if (txtKeywords.Length <= 0)
+                return;
+            // Keywords are split on '\n' only. A duplicate is reported and skipped.
+            string[] lsts = txtKeywords.Split('\n');
+            foreach (string lst in lsts)
+            {
+                ListViewItem lv = keywordList.FindItemWithText(lst);
+                if (lv != null && keywordList.Items.Contains(lv))
+                {
+                    MessageBox.Show("Item already exists in keywords list.");
+                    continue;
+                }
+                keywordList.Items.Add(new ListViewItem(lst));
+            }
+            txtKeyword.Text = "";
+        }
+
+
+
+        private void selectAllSE_CheckedChanged(object sender, EventArgs e)
+        {
+            if (selectAllSE.Checked)
+            {
+                foreach (ListViewItem item in seList.Items)
+                {
+                    item.Checked = true;
+                }
+            }
+            else
+            {
+                foreach (ListViewItem item in seList.Items)
+                {
+                    item.Checked = false;
+                }
+            }
+        }
+
+        /* ########################################################################################################################
+         * Starting Scraping
+         * ######################################################################################################################## */
+
+
+       
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Reads the scraping flag and, when stop is true, clears it under fScrapingLock. This
+        /// method can only clear the flag, never set it.
+        /// </summary>
+        private bool isScraping(bool stop = false)
+        {
+            bool returnValue;
+            lock (fScrapingLock)
+            {
+                if (stop)
+                    isScrapingRuning = false;
+                returnValue = isScrapingRuning;
+            }
+            return returnValue;
+        }
+
+        private void workerThread0Work()
+        {
+            stopWatch = new Stopwatch();
+            stopWatch.Start();
+            // Polls once a second, so the elapsed-time display stops within about a second after
+            // the flag is cleared.
+            while (isScraping())
+            {
+                FetchTimeElapsed();
+                Thread.Sleep(1000);
+            }
+            stopWatch.Stop();
+        }
+
+        private IWebCrawler GetCrawler(bool test)
+        {
+
+            /* Set Crawling mode */
+            int tpSelectedTabIndex = 2;
+            // Mode mapping: search engines give 1, all-domain gives 3, and anything else gives 2.
+            // The mode is stored in TabPgSelectedIndex only when test is false.
+            if (radioSearchEngins.Checked)
+            {
+                tpSelectedTabIndex = 1;
+            }
+            else if (radioAllDomain.Checked)
+            {
+                tpSelectedTabIndex = 3;
+            }
+           
+            var config = new CrawlConfiguration
+            {
+                CrawlTimeoutSeconds = 0,
+                DownloadableContentTypes = "text/html, text/plain, application/javascript, text/css",
+                IsExternalPageCrawlingEnabled = true,
+                IsExternalPageLinksCrawlingEnabled = true,
+                MaxCrawlDepth = Convert.ToInt32(maxDepth.SelectedItem),
+                MaxConcurrentThreads = Convert.ToInt32(maxThreads.SelectedItem)
+            };
+
+            /* If crawling has not started set user entered number and limits of threads*/
+            if (!test)
+            {
+                config.MaxConcurrentThreads = Convert.ToInt32(maxThreads.SelectedItem);
+                config.MaxCrawlDepth = Convert.ToInt32(maxDepth.SelectedItem);
+                TabPgSelectedIndex = tpSelectedTabIndex;
+                switch (TabPgSelectedIndex)
+                {
+                    case 1:
+                        config.IsExternalPageCrawlingEnabled = true;
+                        config.IsExternalPageLinksCrawlingEnabled = true;
+                        break;
+                    case 2:
+                        config.IsExternalPageCrawlingEnabled = true;
+                        config.IsExternalPageLinksCrawlingEnabled = true;
+                        break;
+                    // Mode 3 sets depth 0 and stops following external links, which keeps the
+                    // crawl to the listed pages themselves.
+                    case 3:
+                        config.IsExternalPageCrawlingEnabled = true;
+                        config.IsExternalPageLinksCrawlingEnabled = false;
+                        config.MaxCrawlDepth = 0;
+                        break;
+                    default:
+                        break;
+                }
+            }
+            config.IsRespectRobotsDotTextEnabled = false;
+            config.IsUriRecrawlingEnabled = false;
+            config.MaxPagesToCrawl = objSettings.MaxPagesPerSearch;
+            config.MaxPagesToCrawlPerSearchEngine = objSettings.MaxPagesPerSearchEngine;
+            config.MaxPagesToCrawlPerDomain = objSettings.MaxPerDomain;
+            config.MinCrawlDelayPerDomainMilliSeconds = objSettings.Delay;
+            config.UserAgentString = objSettings.UserAgent;
+            // Links are saved only when both auto-save and saving of unprocessed links are
+            // enabled.
+            config.IsSaveLinksEnabled = objSettings.AutoSave && objSettings.bSaveUnprocesssedLinks;
+            config.IsMaxEmailsPerDomainEnabled = objSettings.bMaxEmailAddresses;
+            // The user setting replaces the false set above. When it is on, robots.txt rules are
+            // matched for the "googlebot" user agent.
+            config.IsRespectRobotsDotTextEnabled = objSettings.bRespectRobots;
+            if (objSettings.bRespectRobots)
+                config.RobotsDotTextUserAgentString = "googlebot";
+            // A proxy is used only when ProxyServer equals 1. Any other value clears it.
+            if (objSettings.ProxyServer == 1)
+            {
+                IWebProxy proxy = new WebProxy(objSettings.ProxyAddress, objSettings.ProxyPortNumber);
+                proxy.Credentials = new NetworkCredential(objSettings.ProxyUsername, objSettings.ProxyPassword);
+                config.ProxyServer = proxy;
+            }
+            else
+                config.ProxyServer = null;
+            config.ConfigurationExtensions.Add("Somekey1", "SomeValue1");
+            config.ConfigurationExtensions.Add("Somekey2", "SomeValue2");
+             // Passing null for the dependencies lets Abot construct its default components.
+             IWebCrawler crawler = new PoliteWebCrawler(config, null, null, null, null, null, null, null, null);
+            return crawler;
+        }
+
+        private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int searchTab)
+        {
+            /* Set Log4Net Parameters */
+            XmlConfigurator.Configure();
+            /* Sets domain checking parameter for list of URLs */
+            if (searchTab == 1 && TabPgSelectedIndex == 1)
+            {
+                // Same-domain mode is enabled only when both the caller's tab and the selected
+                // crawling mode are 1. Every other combination passes 0.
+                linkProcessor.IsSameDomain(TabPgSelectedIndex);
+                var domainsList = new List<string>();
+                var removeUrlsList = new List<string>();
+              
+                foreach (var url in urlList)
+                {
+                    try
+                    {
+                        // Hosts are lowercased so that differently cased links to the same site
+                        // compare equal.
+                        var urlDomain = (new Uri(url)).Host.ToLower();
+                        domainsList.Add(urlDomain);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Invalid URL:" + url + " Exception " + ex.Message);
+                        removeUrlsList.Add(url);
+                    }
+                }
+                if (domainsList.Count > 0)
+                 linkProcessor.SameSiteDomainList(domainsList);
+                if (removeUrlsList.Count > 0)
+                {
+                    foreach (var url in removeUrlsList)
+                    {
+                        // Bad URLs are collected during the loop and removed afterwards, because
+                        // removing from a List while enumerating it with foreach throws
+                        // InvalidOperationException.
+                        urlList.Remove(url);
+                    }
+                }
+            }
+            else
+            { 
+             linkProcessor.IsSameDomain(0);
+            }
+            /* Sets domainList parameter for list of URLs if list of URLs contains single domain to decide recursive link processing*/
+            if (domainList != null && domainList.Any())
+            {
+                domainList.Clear();
+            }
+            /* Sets domainList parameter for list of URLs ends */
+
+            var siteToCrawl = ToUri(urlList[urlList.Count-1]);
+            /* Remove main site/domain from list of URLs */
+            urlList.RemoveAt(urlList.Count-1);
+            /* Remove main site/domain from list of URLs ends */
+            /* Call function to add list of URLs to crawl in worker thread */
+            linkProcessor.AddLinksToCrawl(urlList);
+            /* Apply user given filters on list of URLS */
+            if (objSettings.SkipUrlParsing != null)
+            {
+                // The filter text is lowercased, tabs and line breaks become '\r', and the result
+                // is split, trimmed and cleared of empties. For example, "Foo\r\n\tbar" gives
+                // ["foo", "bar"]. The filter is sent only if at least one entry remains.
+                var censooredList = System.Text.RegularExpressions.Regex.Replace(objSettings.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
+                var sList = censooredList.Split('\r').Select(str => str.Trim()).Where(str => str != "").ToList();
+                if (sList.Any())
+                    linkProcessor.FilterURLList(sList);
+            }
+            if (objSettings.OnlyParseUrlHaving != null)
+            {
+                // This uses the same normalisation as the skip list. It holds the substrings a
+                // page URL must contain to be parsed.
+                var censooredList = System.Text.RegularExpressions.Regex.Replace(objSettings.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
+                var sList = censooredList.Split('\r').Select(s => s.Trim()).Where(s => s != "").ToList();
+                if (sList.Any())
+                    linkProcessor.FilterPageURLMustHaveList(sList);
+            }
+
+            /* Apply user given filters on list of URLS ends */
+            /* Subscribe events for PoliteWebCrawler */
+            linkProcessor.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+            // The handlers are attached before Crawl so that events from the first page are
+            // delivered.
+            linkProcessor.PageCrawlStartingAsync += crawler_ProcessPageCrawlStarting;
+            linkProcessor.PageCrawlCompletedAsync += crawler_PageCrawlCompleted;
+            linkProcessor.PageCrawlDisallowedAsync += crawler_PageCrawlDisallowed;
+            linkProcessor.PageLinksCrawlDisallowedAsync += crawler_PageLinksCrawlDisallowed;
+            linkProcessor.ELinksHisotry += ProcessLinks;
+            linkProcessor.ESearchComplete +=  SearchComplete;
+
+            linkProcessor.MyBackupLinksOnStop += SaveLinksOnStop;
+
+            // The crawl starts from siteToCrawl, the entry removed from the end of urlList, while
+            // the remaining entries were queued through AddLinksToCrawl, so the root is not queued
+            // twice.
+            linkProcessor.Crawl(siteToCrawl);
+           
+            linkProcessor.StopCrawler();
+            /* CRAWLING ENDS-*/
+            /* Uncheck scrapping progress check */
+            isScraping(true);
+            // Clearing the scraping flag ends the polling loop in workerThread0Work, which then
+            // stops the stopwatch.
+            wemex.StopScraping();
+        }
+
+        private void StopScraping()
+        {
+            MethodInvoker updateElapsedTime = null;
+            try
+            {
+                // SaveView runs only on the first stop. Later calls find TimerStopped set and skip
+                // it.
+                if (!TimerStopped)
+                {
+                    SaveView();
+                }
+                TimerStopped = true;
+                isScraping(true);
+                cnt = 0;
+                // StopScraping is reached from the crawl thread in DoWork, so control changes are
+                // marshalled to the UI thread through Invoke.
+                pnlScraping.Invoke(updateElapsedTime ?? (updateElapsedTime = () =>
+                {
+                    lblURLs.Invoke(new MethodInvoker(() =>
+                    {
+                        if (linkProcessor != null)
+                            lblURLs.Text = linkProcessor.UrlInQueque() + "";
+                    }));
+                    PanelScraping();
+
+                    /* Activate controls in other TABs*/
+                    foreach (Control subControl in stpControls.Controls)
+                    {
+                        subControl.Enabled = true;
+                    }
+
+                    foreach (Control subControl in btnsPanel.Controls)
+                    {
+                        subControl.Enabled = true;
+                    }
+                    SetControlsState(true);
+                    /* Activate controls in other TABs ends*/
+                }));
+
+                // Timers are closed and set to null so that a later stop does not close them
+                // again.
+                if (scrollGridToTimer != null)
+                {
+                    scrollGridToTimer.Close();
+                    scrollGridToTimer = null;
+                }
+                if (executeBakupTimer == null) return;
+                executeBakupTimer.Close();
+                executeBakupTimer = null;
+            }
+            catch (Exception) { }
+        }
+
+        private void ReleaseObject(object obj)
+        {
+            try
+            {
+                Marshal.ReleaseComObject(obj);
+                obj = null;
+            }
+            catch (Exception ex)
+            {
+                obj = null;
+                MessageBox.Show("Unable to release the Object " + ex.ToString());
+            }
+            finally
+            {
+                // GC.Collect runs whether or not the release succeeded.
+                GC.Collect();
+            }
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+}

@@ -1,0 +1,947 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using System.Windows.Forms;
+using Abot.Crawler;
+using Abot.Poco;
+
+namespace BribeNor
+{
+    public partial class WebEmailExtracter : Form
+    {
+        private void go_btnTest_Click(object sender, EventArgs e)
+        {
+            if (ey.Activate() != 1)
+                return;
+
+            cr.Visible = false;
+            CGAA0.Visible = false;
+            an = CDAA0;
+            ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+          
+            // RunWorkerAsync throws InvalidOperationException while the worker is busy.
+            if (!cc.IsBusy)        
+                cc.RunWorkerAsync();
+        }
+
+        void StopCrawler(object sender, EventArgs e)
+        {                                  
+            // Stopping only applies while BBAAA is visible, that is, while a run is active.
+            if (BBAAA.Visible == false)
+            {
+                return;
+            }
+          
+            if (ex)
+            {
+                // fp is set before suspending, because in this mode the worker also checks fp
+                // between addresses and suspends itself.
+                fp = true;
+                // Thread.Suspend throws ThreadStateException on a thread that is not running,
+                // hence the state check.
+                if (en.ThreadState == System.Threading.ThreadState.Running)
+                {
+                    en.Suspend();
+                }
+            }
+            
+            // The worker stays suspended while the dialog is open. Answering No resumes it.
+            if (MessageBox.Show("Are you sure to stop the Phone crawler?", "Web Phone Extractor", MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                if (ex)
+                {
+                    fp = false;
+                    if (en.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        en.Resume();
+                    }
+                }
+                return;
+            }
+
+            if (ex)
+            {
+                fp = false;
+                ai.Invoke(new MethodInvoker(() => { ai.ScrollBars = ScrollBars.Both; }));
+                
+                if (en.ThreadState == System.Threading.ThreadState.Suspended)
+                {
+                    en.Resume();
+                }
+            }
+
+            // In crawl mode, stopping waits for the crawler on a separate thread so the UI is not
+            // blocked. In the other mode, the app closes down at once.
+            if (!ex)
+            {               
+                ed.Invoke(new MethodInvoker(() => {
+                    ed.Left = (ed.Parent.Width - ed.Width) / 2;
+                    ed.Top = (ed.Parent.Height - ed.Height) / 2;
+                    ed.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                    ed.Visible = true;
+                }));
+                ek.StopCrawler();
+                var statusThread = new Thread(CheckingCrawlerStatus);
+                statusThread.Start();
+            }
+            else
+            {
+                ToggleFiltersPanel();
+                MyBeforeClosingApp();
+            }
+        }
+
+        void CheckingCrawlerStatus()
+        {
+            int i = 0;
+            // Polls fu every 100 ms. After 240000 ms (4 minutes) it gives up, but
+            // MyBeforeClosingApp still runs after the loop.
+            while (!fu)
+            {                
+                Thread.Sleep(100);
+                i = i + 100;
+                if (i > 240000)
+                {
+                    ed.Invoke(new MethodInvoker(() => { ed.Visible = false; }));
+                    ToggleFiltersPanel();
+                    break;
+                }
+            }
+
+            ed.Invoke(new MethodInvoker(() => { ed.Visible = false; }));
+            eh.MyBeforeClosingApp();
+        }
+
+        void MyBeforeClosingApp()
+        {
+            // The backup runs at most once. fw is set right after, so repeated calls skip it.
+            if (fw == false)
+                BackupCrawler();
+
+            fw = true;
+            en.Abort();
+            BBAAA.Invoke(new MethodInvoker(() => { BBAAA.Hide(); }));
+            el = 0;
+            C20A0.Stop();
+            er = false;
+
+            // Called from worker threads too, so each control is enabled through Invoke.
+            for (int i = C9AA0.Controls.Count - 1; i >= 0; i--)
+            {
+                Control ctl = C9AA0.Controls[i];
+                ctl.Invoke(new MethodInvoker(() => {                    
+                    ctl.Enabled = true;
+                }));
+            }
+
+            for (int i = cw.Controls.Count - 1; i >= 0; i--)
+            {
+                Control ctl = cw.Controls[i];
+                ctl.Invoke(new MethodInvoker(() => {
+                    ctl.Enabled = true;
+                }));
+            }
+
+            SaveSettings(true);
+
+            try
+            {
+                // ft is closed only when fs was open. Close errors are ignored.
+                if (fs != null)
+                {
+                    fs.Close();
+                    fs = null;
+
+                    if (ft != null)
+                    {
+                        ft.Close();
+                        ft = null;
+                    }
+                }
+            }
+            catch (Exception) {  }
+        }
+
+        private void go_frm1_Load(object sender, EventArgs e)
+        {
+            WindowState = FormWindowState.Maximized;
+            ToggleFiltersPanel();
+            if (an != CDAA0)
+            {
+                return;
+            }
+
+            if (ei.AutoSave && ei.bLoadLastSearchAndData)
+            {
+                // Last data loads on a background thread while LoadPostLv runs on the UI thread.
+                new Thread(new ThreadStart(LoadPostLastData)).Start();
+                LoadPostLv();
+            }
+        }
+
+        private void go_frm1_Shown(object sender, EventArgs e)
+        {
+            MyPerform_layout();
+        }
+
+        private void go_frm1_OnPaintBackground(object sender, PaintEventArgs e)
+        {
+
+            base.OnPaintBackground(e);
+        }
+
+        private void go_frm1_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == Keys.Delete)
+            {
+                // Selected items are removed from the last to the first, so the remaining indexes
+                // stay valid.
+                for (int i = ((ListView)sender).SelectedItems.Count - 1; i >= 0; i--)
+                {
+                    ListViewItem item = ((ListView)sender).SelectedItems[i];
+                    ((ListView)sender).Items.Remove(item);
+                }
+            }
+        }
+
+        private void btnClearlistView1_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Are you sure to clear the keywords list?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            for (int i = be.Items.Count - 1; i >= 0; i--)
+            {
+                ListViewItem item = be.Items[i];
+                be.Items.Remove(item);
+            }
+        }
+
+        void MyPerform_layout()
+        {
+            // Roughly a third of the width per column. For a width of 900 this gives 230, 280 and
+            // 303.
+            ai.Columns[0].Width = ai.Width / 3 - 70;
+            ai.Columns[1].Width = ai.Width / 3 - 20;
+            ai.Columns[2].Width = ai.Width / 3 + 3;
+            
+            bf.Columns[0].Width = bf.Width / 2 - 8;
+            bf.Columns[1].Width = bf.Width / 2 - 15;
+            be.Columns[0].Width = be.Width - 20;
+            bg.Columns[0].Width = bg.Width - 20;
+            bk.Columns[0].Width = bk.Width - 20;
+            // bm is shown only when av is at least 850 pixels wide.
+            this.bm.Visible = av.Width >= 850;
+
+          }
+
+
+        private void tabSearch_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            MyPerform_layout();
+
+            switch(C9AA0.SelectedIndex)
+            {
+                case 0:
+                    Point pos0 = CHAA0.Location;
+                    // Tab 0 moves CHAA0 up 10 and tabs 1 and 3 move it down 10, but only while the
+                    // new Y stays at or below es.
+                    if (pos0.Y - 10 <= es)
+                        pos0.Y = pos0.Y - 10;
+
+                    CHAA0.Location = pos0;
+
+                    CHAA0.Visible = true;
+                    CheckingOutputFileTypes(false);
+                    break;                  
+                case 1:
+                case 3:
+                    Point pos = CHAA0.Location;
+                    if (pos.Y + 10 <= es)
+                        pos.Y = pos.Y + 10;
+
+                    CHAA0.Location = pos;
+
+                    CHAA0.Visible = true;
+                    CheckingOutputFileTypes(true);
+                    break;
+                default:
+                    CHAA0.Visible = false;
+                    CheckingOutputFileTypes(false);
+                    break;
+            }
+
+        }
+
+        private void CheckingOutputFileTypes(bool condition = true)
+        {
+            CCAA0.Visible = condition;
+            bc.Visible = condition;
+            bd.Visible = condition;
+        }
+
+        private void CheckInternetStatus()
+        {
+            if (!IsCrawling(false))
+            {
+                return;
+            }         
+
+            // Only hours, minutes and seconds are shown, so whole days are dropped. For example,
+            // 1:05:09 shows as "Time Elapse: 01:05:09".
+            TimeSpan ts = C20A0.Elapsed;
+
+            string elapsedTime = String.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
+            ts.Hours, ts.Minutes, ts.Seconds);
+
+            // The label is only updated when called from a non-UI thread.
+            if (aw.InvokeRequired)
+            {               
+                aw.Invoke(new MethodInvoker(() => {
+                    aw.Text = elapsedTime;
+                }));
+            }
+
+            if (ex)
+            {
+                return;
+            }
+
+            // Losing the connection suspends the worker and shows bi. It is resumed only when the
+            // user has not paused (ew) and the thread is actually suspended.
+            if (ey.IsInternetAvailable() == 0)
+            {
+                en.Suspend();
+                bi.Invoke(new MethodInvoker(() => {
+                    bi.Visible = true;
+                }));
+
+                ax.Invoke(new MethodInvoker(() => {
+                    ax.Visible = false;
+                }));
+            }
+            else if (!ew)
+            {
+                if (en.ThreadState == System.Threading.ThreadState.Suspended)
+                {
+                  en.Resume();
+                    bi.Invoke(new MethodInvoker(() => {
+                        bi.Visible = false;
+                    }));
+
+                    ax.Invoke(new MethodInvoker(() => {
+                        ax.Visible = true;
+                    }));
+                }
+                
+            }
+
+           
+        }
+
+        private void browsefile_btnLoad_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog ofd = new OpenFileDialog
+            {
+                Filter = "Files (*.html;*.htm;*.txt;*.csv)|*.HTML;*.HTM;*.TXT;*.CSV",
+                FilterIndex = 2,
+                RestoreDirectory = true,
+                Multiselect = true,
+
+                Title = "Raw Files having email addresses"
+            };
+
+            if (ofd.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+
+            foreach (String file in ofd.FileNames)
+            {
+                try
+                {
+                    var isExist = bk.FindItemWithText(file);
+
+                    if (isExist == null || !bk.Items.Contains(isExist))
+                    {
+                        bk.Items.Add(new ListViewItem(file));
+                    }
+                    else
+                        MessageBox.Show("Item already exists in list:" + file);
+                }
+                catch (System.Security.SecurityException ex)
+                {
+                    MessageBox.Show("Security error. Please contact your administrator for details.\\n\\n" +
+                        "Error message: " + ex.Message + "\\n\\n" +
+                        "Details (send to Support):\\n\\n" + ex.StackTrace);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Cannot display the image: " + file.Substring(file.LastIndexOf('\\'))
+                            + ". You may not have permission to read the file, or " +
+                            "it may be corrupt.\\n\\nReported error: " + ex.Message);
+                }
+            }
+        }
+
+        private void btnClearView2_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Are you sure to clear the files list?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            for (int i = bk.Items.Count - 1; i >= 0; i--)
+            {
+                ListViewItem item = bk.Items[i];
+                bk.Items.Remove(item);
+            }
+        }
+
+        void ToggleFiltersPanel()
+        {
+            if (BBAAA.Visible)
+            {
+                BBAAA.Invoke(new MethodInvoker(() =>
+                {
+                    BBAAA.Visible = false;
+                }));
+                // Each call flips BBAAA and moves ec and dd by 46 pixels. Calls must stay paired,
+                // or the heights drift.
+                ec.Invoke(new MethodInvoker(() => { ec.Height = ec.Height + 46; }));
+                dd.Invoke(new MethodInvoker(() => { dd.Height = dd.Height + 46; }));
+            }
+            else
+            {
+                BBAAA.Invoke(new MethodInvoker(() =>
+                {
+                    BBAAA.Visible = true;
+                }));
+                ec.Invoke(new MethodInvoker(() => { ec.Height = ec.Height - 46; }));
+                dd.Invoke(new MethodInvoker(() => { dd.Height = dd.Height - 46; }));
+            }
+        }
+
+        private void btnPauseResume_Click(object sender, EventArgs e)
+        {
+            // Matches on the exact button text, including its leading spaces, so the text set here
+            // and the case labels must stay identical.
+            switch (au.Text)
+            {
+                case "      Resume":                    
+                    en.Resume();
+                    au.Text = "    Pause";                    
+                    ew = false;
+                    au.Image = BribeNor.Properties.Resources.pause;
+                    break;
+                case "    Pause":                    
+                    en.Suspend();                    
+                    au.Text = "      Resume";                    
+                    ew = true;
+                    au.Image = BribeNor.Properties.Resources.resume;
+                    break;
+            }
+        }
+
+        #region CrawlerAttributes      
+        private static IWebCrawler GetManuallyConfiguredWebCrawler()
+        {
+            return new PoliteWebCrawler();
+        }
+
+        static Uri GetSiteToCrawl(string val)
+        {
+            try
+            {
+                // An empty string shows a message and returns null. Input that cannot be parsed as
+                // a URL throws inside the try and also returns null.
+                if (val.Length >= 1)
+                {
+                    string siteToCrawl = val;
+                    if (string.IsNullOrWhiteSpace(siteToCrawl))
+                    {
+                        throw new ApplicationException("Site url to crawl is as a required parameter");
+                    }
+                    return new Uri(siteToCrawl);
+                }
+                MessageBox.Show("Please enter URL", "Message");
+                return null;
+            }
+            catch (Exception)
+            {
+
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Print Url to text box as its being crawled.
+        /// </summary>       
+        static void objCrawler_PageCrawlStarting(object sender, PageCrawlStartingArgs e)
+        {
+            eh.UpdatePageprocessdurl(e.PageToCrawl.Uri.AbsoluteUri);
+        }
+
+        /// <summary>
+        /// Show the current url and the number of queued urls.
+        /// </summary>        
+        void UpdatePageprocessdurl(string pageUrl)
+        {
+            if (!IsCrawling(false))
+            {
+                return;
+            }
+            if (ax.InvokeRequired)
+            {
+                ax.Invoke(new MethodInvoker(() => { ax.Text = pageUrl; }));
+            }
+            if (dv.InvokeRequired)
+            {
+                dv.Invoke(new MethodInvoker(() => { dv.Text = ek.UrlInQueque().ToString() ?? ""; }));
+            }
+        }
+        #endregion
+
+        void BlockDomainsOverLimit()
+        {
+            if (!ei.bMaxEmailAddresses)
+            {
+                return;
+            }
+
+            int countOfEmails;
+            foreach (KeyValuePair<string, int> domain in ev)
+            {
+                ev.TryGetValue(domain.Key, out countOfEmails);
+                // Blocks every domain already at or above the per-domain limit. It does nothing
+                // when the limit is disabled.
+                if (countOfEmails >= ei.iMaxEmailAddressPerDomain)
+                {
+                    ek.DonotCrawlDomain(domain.Key);
+                }
+            }
+        }
+
+        private void AddItemToDataGrid(string key, string title, string pageUrl)
+        {
+            var reqDict = eu;
+            int countOfUnqiqueEmailsPerWebsite;
+            try
+            {
+                lock (fm)
+                {
+                    if (!ex && ei.bMaxEmailAddresses)
+                    {                        
+                        string domainName = new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host;
+                        ev.TryGetValue(domainName, out countOfUnqiqueEmailsPerWebsite);
+
+                        if(countOfUnqiqueEmailsPerWebsite >= ei.iMaxEmailAddressPerDomain)
+                        {
+                            ek.DonotCrawlDomain(domainName);
+                            return;
+                        }
+                    }
+                  
+                    // eu keeps each address once, across all domains. A repeated address adds no
+                    // row and does not raise any domain count.
+                    if (reqDict.TryAdd(key, null))
+                    {
+                        ai.Invoke(new MethodInvoker(() => {
+                            // The new row goes in before the last row, so the grid's last row
+                            // always stays last. That is why the address count elsewhere is shown
+                            // as RowCount - 1.
+                            ep = ai.RowCount-1;
+                            ai.Rows.Insert(ep);
+                            ai[0, ep].Value = key;
+                            ai[1, ep].Value = title.Replace(Environment.NewLine, "");
+                            ai[2, ep].Value = pageUrl.Replace(Environment.NewLine, "");
+
+                            // Auto-scroll follows new rows until the grid has 1000 rows. At
+                            // exactly 1000 it jumps back to the top once, and after that it no
+                            // longer scrolls.
+                            if (!ex && ai.RowCount < 1000)
+                            {
+                                ai.FirstDisplayedScrollingRowIndex = (ai.RowCount - 1);
+                            }
+                            else if (!ex && ai.RowCount == 1000)
+                            {
+                                ai.FirstDisplayedScrollingRowIndex = 0;
+                            }
+
+                            // Backs up once the row count reaches fr plus the auto-save interval.
+                            if (!ex && ai.RowCount >= fr + ei.iAutoSaveNumRecords)
+                            {
+                                BackupCrawler();
+                            }
+
+                            if (pageUrl != "")
+                            {
+                                // The first address seen for a host starts its count at 1, and
+                                // later ones increment it. TryUpdate only succeeds if the count is
+                                // still the value just read, otherwise the increment is dropped.
+                                // The return below leaves only this delegate.
+                                if (ev.TryAdd(new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host, 1))
+                                { }
+                                else
+                                {
+                                    string domainName = new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host;
+                                    int value;
+                                    ev.TryGetValue(domainName, out value);
+                                    ev.TryUpdate(domainName, value+1, value);
+
+                                    if (!ei.bMaxEmailAddresses)
+                                        return;
+
+                                    // value + 1 is the count after this address. With a limit of
+                                    // 5, the fifth address from a host stops further crawling of
+                                    // that domain.
+                                    if(value+1 >= ei.iMaxEmailAddressPerDomain)
+                                    {
+                                       ek.DonotCrawlDomain(domainName);                                   
+                                    }
+                                }
+                            }
+                        }));
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        #region DataMatching
+        void EmailAddressRecoginzer(string rawContent, string pageUrl)        
+        {
+            string web_Url = pageUrl;
+            try
+            {
+                if (IsCrawlingStop(0))
+                {
+                    return;
+                }
+
+                if (et)
+                {
+                    return;
+                }
+
+                if(B30AA != null && B30AA.Count > 0)
+                {
+                    // A page is skipped entirely unless it contains at least one entry of B30AA.
+                    if(!B30AA.Any(x=> rawContent.Contains(x)))
+                        return;
+                }
+
+                #region Add google url`s content
+
+                if (pageUrl.Contains("google.com"))
+                {
+                    Regex regex = new Regex(@"(?<==).*?(?=&)", RegexOptions.IgnoreCase);
+                    MatchCollection lstFileNames = regex.Matches(pageUrl);
+
+                    for (int j = 0; j < lstFileNames.Count; j++)
+                    {
+                        try
+                        {
+                            if (lstFileNames[j].Groups[0].Value == String.Empty ||
+                                (!lstFileNames[j].Groups[0].Value.Contains("http") && !lstFileNames[j].Groups[0].Value.Contains(".")))
+                            {
+                                continue;
+                            }
+
+
+                            Uri hUri = new Uri(lstFileNames[j].Groups[0].Value);
+                            if (!hUri.IsAbsoluteUri)
+                            {
+                                continue;
+                            }
+
+                            web_Url = lstFileNames[j].Groups[0].Value.ToLower();
+                            break;
+                        }
+                        catch (Exception) { }
+                    }
+                }
+                #endregion
+
+                #region removed string replacement
+                if (rawContent != null)
+                {
+                    // Each non-blank word in C30A0 is replaced by "." and each in fb by "@". This
+                    // lets addresses written with those words match the address pattern below.
+                    if (C30A0 != null && C30A0.Any())
+                    {
+                        foreach (var word in C30A0.Where(x => !string.IsNullOrEmpty(x.Trim().ToString())))
+                        {
+                            rawContent = rawContent.Replace(word, ".");
+
+                        }
+                    }
+                    if (fb != null && fb.Any())
+                    {
+                        foreach (var word in fb.Where(x => !string.IsNullOrEmpty(x.Trim().ToString())))
+                        {
+                            rawContent = rawContent.Replace(word, "@");
+
+                        }
+                    }
+                }
+               
+                #endregion
+
+                #region Methods to get emails one by one and add in grid
+                MatchCollection matchcontacts = Regex.Matches(rawContent,
+                    @"([a-zA-Z0-9_\-\.]+)@([a-zA-Z0-9_\-\.]+)\.([a-zA-Z]{2,5})");
+                // Taken from the first <title> element, or empty when the content has none.
+                string title = Regex.Match(rawContent, "\\<title\\b[^>]*\\>\\s*(?<Title>[\\s\\S]*?)\\</title\\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
+
+                for (int i = 0; i < matchcontacts.Count; i++)
+                {
+                    if(ex)
+                    {                        
+                            // While StopCrawler's confirmation dialog is open, fp is set and this
+                            // thread suspends itself. StopCrawler resumes it.
+                            if (fp)
+                                Thread.CurrentThread.Suspend();
+
+                        if (!IsCrawling(false))
+                            return;
+                    }
+
+                    if (fa.IsValidEmail(matchcontacts[i].Groups[0].Value))
+                    {
+                        if (fc != null && fc.Count > 0)
+                        {
+                            // An address is kept only when the page contains at least one entry of
+                            // fc.
+                            if(!fc.Any(x=> rawContent.Contains(x)))
+                            {
+                                continue;
+                            }
+                        }
+
+                        if (B20AA != null && B20AA.Count > 0)
+                        {
+                            // Addresses are lowercased before this check but the entries are not,
+                            // so only lowercase entries can match.
+                            if (B20AA.Any(x => matchcontacts[i].Groups[0].Value.ToLower().Contains(x)))
+                            {
+                                continue;
+                            }
+                        }
+                        AddItemToDataGrid(matchcontacts[i].Groups[0].Value.ToLower() , title, web_Url);                      
+                    }
+                }
+                #endregion
+
+                // el counts processed pages. The labels show pages, addresses (rows minus one) and
+                // domains.
+                el++;
+
+                if (du.InvokeRequired)
+                {
+                    ai.Invoke(new MethodInvoker(() => { du.Text = el.ToString(); }));
+                }
+                if (du.InvokeRequired)
+                {
+                    ai.Invoke(new MethodInvoker(() => { dt.Text = (ai.RowCount - 1).ToString(); }));
+                }
+                if (du.InvokeRequired)
+                {
+                    ai.Invoke(new MethodInvoker(() => { ds.Text = ev.Count.ToString(); }));
+                }
+
+                if (ex)
+                {
+                    return;
+                }
+
+                if (an == CDAA0)
+                {
+                    return;
+                }
+
+
+                if (ai.RowCount <= ap)
+                {
+                    return;
+                }
+
+                else
+                {
+                    #region code                    
+                    // The first thread through, while fn is still true, sets et so later pages
+                    // return early. It then backs up records and shows ao. Other threads wait on
+                    // fo and then return, because fn is false by then.
+                    lock (fo)
+                    {
+                        if (fn == false)
+                        {
+                            return;
+                        }
+
+                        et = true;
+                        MyBackupRecords();
+                        fn = false;
+
+                        MessageBox.Show(ao);
+
+                        if (ey.Activate() != 1)
+                            return;
+
+                        an = CDAA0;
+                        cr.Visible = false;
+                        CGAA0.Visible = false;
+
+                        if (!cc.IsBusy)
+                            cc.RunWorkerAsync();
+                        ai.Invoke(new MethodInvoker(() => { ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText; }));
+                        
+                    }
+                    #endregion
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion
+
+        #region after processing all pagesToCrawl
+        void EmailExtraction()
+        {
+            string pageTitle = "";
+            string pageUrl = "";
+            bool resultType = true;
+            try
+            {
+                // Keeps draining the queue after crawling ends and exits only when the queue is
+                // empty. It waits 1 s when there is nothing queued and 10 ms between pages.
+                while (IsCrawling(false) || resultType)
+                {               
+                    resultType = PageToProcess("", "", ref pageTitle, ref pageUrl, false);                
+                    if (resultType)
+                    {
+                        // The variable named pageTitle holds the page's raw content as queued in
+                        // B40AA. HTML entities are decoded before matching.
+                        pageTitle = HttpUtility.HtmlDecode(pageTitle);
+                        EmailAddressRecoginzer(pageTitle, pageUrl);
+                        UpdatedStatedLabel1(pageUrl);
+                        Thread.Sleep(10);
+                    }
+                    else
+                    {
+                        Thread.Sleep(1000);
+                    }
+
+                }
+            }
+            catch (Exception) { }
+        }
+        #endregion
+
+        #region CollectDefferenceMethods
+
+        /// <summary>
+        /// B40AA (page content) and C40A0 (page URL) are parallel lists and must stay the same
+        /// length. Adding appends to both, and taking removes index 0 from both, so pages come out
+        /// first in, first out. Returns true only when a page was taken.
+        /// </summary>
+        private bool PageToProcess(string rawContent, string pageUrl, ref string pageTitle, ref string PageLink, bool add=true)
+        {
+            bool trueFaulse = false;
+            lock (fl)
+                {
+                try
+                {
+                    if (add)
+                    {
+                        B40AA.Add(rawContent);
+                        C40A0.Add(pageUrl);
+                    }
+                    else
+                    {
+                        if (B40AA.Any())
+                        {
+                            pageTitle = B40AA[0];
+                            B40AA.RemoveAt(0);
+                            PageLink = C40A0[0];
+                            C40A0.RemoveAt(0);
+                            trueFaulse = true;
+                        }
+                        else
+                        {
+                            pageTitle = null; PageLink = null;
+                        }
+                    }
+                    C00A0.Invoke(new MethodInvoker(() => { C00A0.Text = B40AA.Count.ToString(); }));
+                    // Backpressure on the crawler. Above 50 queued pages it is paused, and below
+                    // 50 it is resumed. C50A0 records the current state, so each call happens once
+                    // per crossing, and exactly 50 changes nothing.
+                    if (B40AA.Count > 50 && C50A0 == true)
+                    {
+                        C50A0 = false;
+                        ek.PauseCrawler(true);
+                    }
+                    else if (B40AA.Count < 50 && C50A0 == false)
+                    {
+                        C50A0 = true;
+                        ek.PauseCrawler(false);
+                    }
+                    }
+                   catch (Exception) { }
+                
+                }
+            return trueFaulse;
+        }
+        #endregion
+
+        static void objCrawler_PageCrawlCompleted(object sender, PageCrawlCompletedArgs e)
+        {
+            string Jsk = "";
+            // Jsk is only a placeholder for the ref parameters, which are not written when adding.
+            eh.PageToProcess(e.CrawledPage.RawContent,
+                ((PageToCrawl)e.CrawledPage).Uri.ToString(), ref Jsk, ref Jsk, true);
+            // fi records crawled URLs, so MyBackupLinksOnStop does not re-queue them.
+            fi.TryAdd(((PageToCrawl)e.CrawledPage).Uri.AbsoluteUri, null);
+        }
+
+        static void objCrawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e)
+        {
+
+        }
+
+        static void objCrawler_PageCrawlDisallowed(object sender, PageCrawlDisallowedArgs e)
+        {
+
+        }
+
+        #region HistoryEvents
+        static void objCrawler_CrawlHistory(object sender, PagesCrawlHistoryArgs e)
+        {
+            fh = e._pagesToCrawl;
+        }
+
+        /// <summary>
+        /// Keep pages that were not crawled yet when the crawler stops.
+        /// </summary>
+        static void objCrawler_MyBackupLinksOnStop(object sender, MyBackupLinksOnStopArg e)
+        {
+            try
+            {
+                if (fi.ContainsKey(e.page.Uri.AbsoluteUri))
+                {
+                    return;
+                }
+
+                // A page not yet crawled is queued once for the next run.
+                if (!fh.Contains(e.page))
+                {                                        
+                    fh.Enqueue(e.page);
+                }
+            }
+            catch (Exception) { }            
+        }
+        #endregion
+    }
+}

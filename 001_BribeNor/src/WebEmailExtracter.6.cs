@@ -1,0 +1,713 @@
+using Abot.Poco;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace BribeNor
+{
+  public partial class WebEmailExtracter : Form
+  {
+    private void exportButton_Click(object sender, EventArgs e)
+    {
+      if (this.C5AA0(0))
+      {
+        MessageBox.Show((IWin32Window)this.Parent, "Your registration has been canceled due to refunding amount or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
+        return;
+      }
+      // The grid keeps one trailing row with no data (counts elsewhere subtract one), so fewer
+      // than two rows means nothing to export.
+      if (this.ai.RowCount < 2)
+      {
+        MessageBox.Show("Email list is empty.");
+        return;
+      }
+      if (this.ey.CheckGridVals() != this.CDAA0)
+        return;
+      if (this.ez.ShowDialog() != DialogResult.OK)
+        return;
+      if (!this.ez.title && !this.ez.email && !this.ez.website && !this.ez.serial)
+        return;
+
+      SaveFileDialog saveFileDialog = new SaveFileDialog()
+      {
+        Filter = "Save as Excel file(.xlsx)|*.xlsx | Save as csv file(.csv)|*.csv | Save as text file(.txt)|*.txt",
+        FilterIndex = 1,
+        RestoreDirectory = true
+      };
+      if (saveFileDialog.ShowDialog() != DialogResult.OK)
+        return;
+
+      int num = this.ai.Rows.Count;
+      StringBuilder stringBuilder = new StringBuilder();
+      int i = 1;
+
+      // The format is chosen by a substring of the file name, not by the filter index. Any name
+      // without ".txt" or ".xlsx" goes to the CSV branch.
+      if (saveFileDialog.FileName.Contains(".txt"))
+      {
+        StreamWriter streamWriter = this.ez.isUnicode ? new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create));
+        for (int index = 0; index < num; ++index)
+        {
+          // A row is written only when it has an email and either a title or a website that is not
+          // empty.
+          if (this.ai.Rows[index].Cells[0].Value != null && (!this.ai.Rows[index].Cells[1].Value.Equals("") || !this.ai.Rows[index].Cells[2].Value.Equals("")))
+          {
+            if (this.ez.serial)
+            {
+              // Serial numbers are right-aligned in 8 characters, so 7 becomes seven spaces then
+              // "7". A tab follows only when the next column in the fixed order is enabled,
+              // otherwise a space.
+              streamWriter.Write(i++.ToString().PadLeft(8, ' '));
+              streamWriter.Write(this.ez.email ? "\t" : " ");
+            }
+            if (this.ez.email)
+            {
+              // Email is padded to 50 characters and title to 60 so short values line up. Longer
+              // values are not cut.
+              streamWriter.Write(this.ai.Rows[index].Cells[0].Value.ToString().PadRight(50, ' '));
+              streamWriter.Write(this.ez.title ? "\t" : " ");
+            }
+            if (this.ez.title)
+            {
+              streamWriter.Write(this.ai.Rows[index].Cells[1].Value.ToString().PadRight(60, ' '));
+              streamWriter.Write(this.ez.website ? "\t" : " ");
+            }
+            if (this.ez.website)
+              streamWriter.Write(this.ai.Rows[index].Cells[2].Value);
+            streamWriter.Write("\r\n");
+          }
+        }
+        streamWriter.Close();
+      }
+      else if (saveFileDialog.FileName.Contains(".xlsx"))
+      {
+        try
+        {
+          Excel.Application instance = (Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+          Excel.Workbook workbook = instance.Workbooks.Add(Type.Missing);
+          Excel.Worksheet worksheet = (Excel.Worksheet)workbook.ActiveSheet;
+          instance.Visible = true;
+          worksheet.Name = "Email Addresses";
+          int index1 = 1;
+          // Widths go to the enabled columns in order and unused slots stay 0. With only email and
+          // website enabled, A=35, B=50, and C and D get width 0.
+          int[] numArray = new int[4]
+          {
+            0,
+            0,
+            0,
+            0
+          };
+          if (this.ez.serial)
+          {
+            numArray[index1 - 1] = 10;
+            worksheet.Cells[1, index1++] = "#Sr";
+          }
+          if (this.ez.email)
+          {
+            numArray[index1 - 1] = 35;
+            worksheet.Cells[1, index1++] = this.ai.Columns[0].HeaderText;
+          }
+          if (this.ez.title)
+          {
+            numArray[index1 - 1] = 35;
+            worksheet.Cells[1, index1++] = this.ai.Columns[1].HeaderText;
+          }
+          if (this.ez.website)
+          {
+            numArray[index1 - 1] = 50;
+            // This is the last possible column, so index1 is not advanced.
+            worksheet.Cells[1, index1] = this.ai.Columns[2].HeaderText;
+          }
+          // The sheet row follows the grid index, so row 1 holds headers and a skipped grid row
+          // leaves an empty sheet row. The serial i stays consecutive.
+          for (int index2 = 0; index2 < this.ai.Rows.Count - 1; ++index2)
+          {
+            if (this.ai.Rows[index2].Cells[1].Value != null)
+            {
+              index1 = 1;
+              if (this.ez.serial)
+                worksheet.Cells[index2 + 2, index1++] = (object)i++.ToString();
+              if (this.ez.email)
+                worksheet.Cells[index2 + 2, index1++] = this.ai.Rows[index2].Cells[0].Value != null ? (object)this.ai.Rows[index2].Cells[0].Value.ToString() : (object)"";
+              if (this.ez.title)
+                worksheet.Cells[index2 + 2, index1++] = this.ai.Rows[index2].Cells[1].Value != null ? (object)this.ai.Rows[index2].Cells[1].Value.ToString() : (object)"";
+              if (this.ez.website)
+                worksheet.Cells[index2 + 2, index1] = this.ai.Rows[index2].Cells[2].Value != null ? (object)this.ai.Rows[index2].Cells[2].Value.ToString() : (object)"";
+            }
+          }
+
+          Excel.Range range1 = (Excel.Range)worksheet.Rows[(object)1, Missing.Value];
+          range1.Font.Bold = (object)true;
+          int index3 = 0;
+          range1 = worksheet.Range["A:A", Type.Missing];
+          range1.EntireColumn.ColumnWidth = (object)numArray[index3++];
+          range1 = worksheet.Range["B:B", Type.Missing];
+          range1.EntireColumn.ColumnWidth = (object)numArray[index3++];
+          range1 = worksheet.Range["C:C", Type.Missing];
+          range1.EntireColumn.ColumnWidth = (object)numArray[index3++];
+          range1 = worksheet.Range["D:D", Type.Missing];
+          range1.EntireColumn.ColumnWidth = (object)numArray[index3];
+          ((Excel._Workbook)workbook).SaveAs(saveFileDialog.FileName, (object)Excel.XlFileFormat.xlOpenXMLWorkbook, Missing.Value, Missing.Value, (object)false, (object)false, Excel.XlSaveAsAccessMode.xlNoChange, (object)Excel.XlSaveConflictResolution.xlUserResolution, (object)true, Missing.Value, Missing.Value, Missing.Value);
+          // The workbook is marked saved so that Close with SaveChanges 0 discards nothing and
+          // does not prompt.
+          workbook.Saved = true;
+          ((Excel._Workbook)workbook).Close((object)0, Missing.Value, Missing.Value);
+          instance.Quit();
+          this.hm((object)instance);
+          this.hm((object)workbook);
+          this.hm((object)worksheet);
+          this.hm((object)range1);
+        }
+        catch (Exception ex)
+        {
+          // Any failure in the Excel path only shows its message, and the file may not have been
+          // written.
+          MessageBox.Show(ex.Message);
+        }
+      }
+      else
+      {
+        // Encoding.UTF8 writes a byte order mark. The plain StreamWriter uses UTF-8 without one.
+        StreamWriter streamWriter = this.ez.isUnicode ? new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create));
+        if (this.ez.serial)
+        {
+          stringBuilder.Append("Sr#");
+          // A comma is written only if some later column is enabled, so there is no trailing
+          // comma. Serial plus website gives "Sr#,Websites".
+          stringBuilder.Append(this.ez.email ? "," : (this.ez.title ? "," : (this.ez.website ? "," : "")));
+        }
+        if (this.ez.email)
+        {
+          stringBuilder.Append("Email");
+          stringBuilder.Append(this.ez.title ? "," : (this.ez.website ? "," : ""));
+        }
+        if (this.ez.title)
+        {
+          stringBuilder.Append("Page Title");
+          stringBuilder.Append(this.ez.website ? "," : "");
+        }
+        if (this.ez.website)
+          stringBuilder.Append("Websites");
+        stringBuilder.AppendLine("");
+        for (int index = 0; index < num; ++index)
+        {
+          // A row is kept only when its title cell is not null, which also skips the trailing
+          // empty row.
+          if (this.ai.Rows[index].Cells[1].Value != null)
+          {
+            if (this.ez.serial)
+            {
+              stringBuilder.Append(i++.ToString());
+              stringBuilder.Append(this.ez.email ? "," : (this.ez.title ? "," : (this.ez.website ? "," : "")));
+            }
+            if (this.ez.email)
+            {
+              // There is no quoting, so commas become ';' and newlines become spaces to keep one
+              // field per value and one line per row. "Acme, Inc" becomes "Acme; Inc".
+              stringBuilder.Append(this.ai.Rows[index].Cells[0].Value != null ? this.ai.Rows[index].Cells[0].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
+              stringBuilder.Append(this.ez.title ? "," : (this.ez.website ? "," : ""));
+            }
+            if (this.ez.title)
+            {
+              stringBuilder.Append(this.ai.Rows[index].Cells[1].Value != null ? this.ai.Rows[index].Cells[1].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
+              stringBuilder.Append(this.ez.website ? "," : "");
+            }
+            if (this.ez.website)
+              stringBuilder.Append(this.ai.Rows[index].Cells[2].Value != null ? this.ai.Rows[index].Cells[2].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
+            stringBuilder.AppendLine("");
+          }
+        }
+        streamWriter.Write((object)stringBuilder);
+        streamWriter.Close();
+      }
+    }
+
+    private void filterButton_Click(object sender, EventArgs e)
+    {
+      if (this.ej.ShowDialog() != DialogResult.OK)
+        return;
+
+      List<string> stringList = this.ej.RunTimeFilters();
+      if (stringList == null || stringList.Count <= 0)
+        return;
+
+      int count = this.ai.Rows.Count;
+      Func<string, bool> predicate = (Func<string, bool>)null;
+      for (int index = 0; index < count; ++index)
+      {
+        if (this.ai.Rows[index].Cells[0].Value != null)
+        {
+          // The predicate is built once but captures the loop variable, so each call reads
+          // whichever row index points at when Any runs. Email text is lowercased before matching,
+          // so a filter with uppercase letters will not match.
+          if (predicate == null)
+            predicate = filter => this.ai.Rows[index].Cells[0].Value.ToString().ToLower().Contains(filter);
+          if (stringList.Any<string>(predicate))
+          {
+            // After a removal the next row moves into this slot, so count and index both step back
+            // and that row is checked on the next pass.
+            this.ai.Rows.RemoveAt(index);
+            --count;
+            --index;
+          }
+        }
+      }
+    }
+
+    private void clearListButton_Click(object sender, EventArgs e)
+    {
+      if (MessageBox.Show("Are you sure to clear the email addresses list?", "Web Email Extactor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
+      {
+        this.ai.Rows.Clear();
+        // eu, ev and ep are reset together with the grid rows.
+        this.eu = new ConcurrentDictionary<string, object>();
+        this.ev = new ConcurrentDictionary<string, int>();
+        this.ep = 0;
+      }
+      // This question is asked whatever the answer to the first one was.
+      if (MessageBox.Show("Would like to clear crawl history?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
+        return;
+      fi = new ConcurrentDictionary<string, object>();
+      // fh is set to null rather than emptied. LoadAutoSaveData creates a new queue when it finds
+      // null.
+      fh = (ConcurrentQueue<PageToCrawl>)null;
+    }
+
+    private void WebEmailExtracter_HelpRequested(object sender, HelpEventArgs e)
+    {
+      Help.ShowHelp((Control)this, "Web Email Extractor.chm");
+    }
+
+    private void helpToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      Help.ShowHelp((Control)this, "Web Email Extractor.chm");
+    }
+
+    private void aboutWebEmailExtractorToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      new About().ShowDialog();
+    }
+
+    private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      this.Close();
+    }
+
+    private void startButton_Click(object sender, EventArgs e)
+    {
+      if (this.ey.Activate() != 1)
+        return;
+      this.cr.Visible = false;
+      this.CGAA0.Visible = false;
+      this.an = this.CDAA0;
+      this.ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+      // A click while the worker is busy still applies the changes above but starts no second run.
+      if (this.cc.IsBusy)
+        return;
+      this.cc.RunWorkerAsync();
+    }
+
+    private void EnableControls(bool enable = true)
+    {
+      bool bEnable = enable;
+      try
+      {
+        // Exceptions from Invoke, such as those after the handle is destroyed, are ignored.
+        this.ce.Invoke((Delegate)new MethodInvoker(() =>
+        {
+          this.cf.Enabled = bEnable;
+          this.BFAAA.Enabled = bEnable;
+          this.cp.Enabled = bEnable;
+          this.ch.Enabled = bEnable;
+          this.cr.Enabled = bEnable;
+          this.cl.Enabled = bEnable;
+          this.cj.Enabled = bEnable;
+          this.cn.Enabled = bEnable;
+          this.BGAAA.Enabled = bEnable;
+          this.dc.Enabled = bEnable;
+          this.bs.Enabled = bEnable;
+          this.bu.Enabled = bEnable;
+          this.BEAAA.Enabled = bEnable;
+        }));
+      }
+      catch (Exception)
+      {
+      }
+    }
+
+    private void clearHistoryToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Cute Web Email Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
+      {
+        fi = new ConcurrentDictionary<string, object>();
+        fh = (ConcurrentQueue<PageToCrawl>)null;
+      }
+    }
+
+    private void asLoggerToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      Process.Start("http://vendor.example/10/call-recording-software-aslogger.html");
+    }
+
+    private void smsGadgetToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      Process.Start("http://www.vendor.example/87/bulk-sms-sender-smsgadget.html");
+    }
+
+    private void leadExtractorToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      Process.Start("http://vendor.example/90/top-lead-extractor.html");
+    }
+
+    private void asCallRecorderToolStripMenuItem1_Click(object sender, EventArgs e)
+    {
+      Process.Start("http://www.vendor.example/68/free-telephone-call-recording-system.html");
+    }
+
+    private void fastBackupToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      Process.Start("http://vendor.example/56/backup-manager-fastsqlbackup.html");
+    }
+
+    private void backupManagerFastSQLBackupToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      Process.Start("http://vendor.example/80/fastbackup-backup-software.html");
+    }
+
+    private void intelliRecToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      Process.Start("http://www.vendor.example/55/free-screen-recorder-software-intellirec.html");
+    }
+
+    private void listView_ItemChecked(object sender, ItemCheckedEventArgs e)
+    {
+      e.Item.BackColor = e.Item.Checked ? Color.PowderBlue : Color.Azure;
+    }
+
+    private void listView_MouseClick(object sender, MouseEventArgs e)
+    {
+      if (this.bf.SelectedItems.Count <= 0)
+        return;
+      this.bf.SelectedItems[0].Checked = !this.bf.SelectedItems[0].Checked;
+    }
+
+    private void SaveProcessedLink(string link)
+    {
+      try
+      {
+        // Links are written only while an equals CDAA0, the value startButton_Click assigns.
+        if (this.an != this.CDAA0)
+          return;
+        if (!this.ei.AutoSave || !this.ei.bSaveFetchedLinks)
+          return;
+        // Append mode keeps links from earlier sessions and creates the file if it is missing.
+        if (this.fs == null)
+          this.fs = new StreamWriter((Stream)File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
+        if (this.fs == null)
+          return;
+        StringBuilder stringBuilder = new StringBuilder();
+        stringBuilder.Append(link);
+        stringBuilder.AppendLine("");
+        this.fs.Write((object)stringBuilder);
+        this.fs.Flush();
+        stringBuilder.Clear();
+        // fv is read before it increments, so the return covers fv values 0 to 20. On the 22nd
+        // link the writer is closed and reopened later, and every line is flushed before that.
+        if (this.fv++ <= 20)
+          return;
+        this.fs.Close();
+        this.fs = (StreamWriter)null;
+        this.fv = 0;
+      }
+      catch (Exception)
+      {
+      }
+    }
+
+    private void AutoSaveGrid()
+    {
+      try
+      {
+        if (this.an != this.CDAA0)
+          return;
+        if (!this.ei.AutoSave || !this.ei.bAutoSaveGrid)
+          return;
+        // B50AA stops a second save from starting while one is running. It is cleared after the
+        // grid write and again in the catch.
+        if (this.B50AA)
+          return;
+        this.B50AA = true;
+        if (this.ft == null)
+          this.ft = new StreamWriter((Stream)File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
+        if (this.ft == null)
+          return;
+        StringBuilder stringBuilder = new StringBuilder();
+        int num = 0;
+        // fr is the first grid row not yet written. Only rows added since the last save are
+        // appended. For example, with fr = 10 and 16 rows, rows 10 to 14 are written and fr
+        // becomes 15.
+        for (int index = this.fr; index < this.ai.Rows.Count - 1; ++index)
+        {
+          if (this.ai.Rows[index].Cells[0].Value != null)
+          {
+            stringBuilder.Append(this.ai.Rows[index].Cells[0].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+            stringBuilder.Append(",");
+            stringBuilder.Append(this.ai.Rows[index].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+            stringBuilder.Append(",");
+            stringBuilder.Append(this.ai.Rows[index].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+            stringBuilder.AppendLine("");
+            ++num;
+            // The buffer is handed to the writer every 101 rows, so a large grid is not held in
+            // one string.
+            if (num > 100)
+            {
+              this.ft.Write((object)stringBuilder);
+              stringBuilder.Clear();
+              num = 0;
+            }
+          }
+        }
+
+        this.ft.Write((object)stringBuilder);
+        this.ft.Close();
+        this.ft = (StreamWriter)null;
+        stringBuilder.Clear();
+        this.fr = this.ai.Rows.Count - 1;
+        this.B50AA = false;
+        // stats.dat is overwritten each time with one line of five values joined by ';'.
+        // LoadAutoSaveData restores fields 0, 2, 3 and 4 but not field 1.
+        using (StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("stats.dat"), FileMode.Create), Encoding.UTF8))
+        {
+          stringBuilder = new StringBuilder();
+          stringBuilder.Append(this.dv.Text + ";" + this.C00A0.Text + ";" + this.du.Text + ";" + this.dt.Text + ";" + this.ds.Text);
+          streamWriter.Write((object)stringBuilder);
+          stringBuilder.Clear();
+          streamWriter.Close();
+        }
+      }
+      catch (Exception)
+      {
+        this.B50AA = false;
+      }
+    }
+
+    private void LoadAutoSaveData()
+    {
+      try
+      {
+        // Every control is touched through Invoke, so this method can run off the UI thread.
+        this.ed.Invoke((Delegate)new MethodInvoker(() =>
+        {
+          this.ed.Left = (this.ed.Parent.Width - this.ed.Width) / 2;
+          this.ed.Top = (this.ed.Parent.Height - this.ed.Height) / 2;
+          this.ed.Text = "Loading auto save data. Please Wait...";
+          this.ed.Visible = true;
+        }));
+        string file = GetTempFilePath("GridData.csv");
+        if (File.Exists(file))
+        {
+          this.ai.Invoke((Delegate)new MethodInvoker(() =>
+          {
+            foreach (string line in File.ReadLines(file))
+            {
+              // Autosave turns commas into ';', so a saved row splits into exactly three fields.
+              // Shorter lines are dropped and any extra fields are ignored.
+              string[] values = line.Split(',');
+              if (values.Length >= 3)
+                this.ai.Rows.Add(values[0], values[1], values[2]);
+            }
+          }));
+          file = GetTempFilePath("stats.dat");
+          if (File.Exists(file))
+          {
+            if (gq == null)
+              gq = new Func<string, bool>(mh);
+            // Only the first line that passes gq and parses is applied. A line with too few fields
+            // throws partway, possibly after some labels were set, and the next line is tried.
+            foreach (string line in File.ReadLines(file).Where<string>(gq))
+            {
+              try
+              {
+                string[] param = line.Split(';');
+                this.dv.Invoke((Delegate)new MethodInvoker(() => this.dv.Text = param[0]));
+                this.du.Invoke((Delegate)new MethodInvoker(() => this.du.Text = param[2]));
+                this.dt.Invoke((Delegate)new MethodInvoker(() => this.dt.Text = param[3]));
+                this.ds.Invoke((Delegate)new MethodInvoker(() => this.ds.Text = param[4]));
+                break;
+              }
+              catch (Exception)
+              {
+              }
+            }
+          }
+          // dt is set again from the rows actually loaded, whatever stats.dat held.
+          this.dt.Invoke((Delegate)new MethodInvoker(() =>
+          {
+            this.dt.Text = (this.ai.Rows.Count - 1).ToString();
+          }));
+        }
+        this.ds.Invoke((Delegate)new MethodInvoker(() =>
+        {
+          this.ds.Text = this.ev.Count.ToString();
+        }));
+
+        file = GetTempFilePath("LinksProcessed.dat");
+        if (File.Exists(file))
+        {
+          if (gr == null)
+            gr = new Func<string, bool>(mk);
+          // Keys are trimmed before they go into fi.
+          foreach (string str in File.ReadLines(file).Where<string>(gr))
+            fi.TryAdd(str.Trim(), (object)null);
+          this.du.Invoke((Delegate)new MethodInvoker(() =>
+          {
+            this.du.Text = fi.Count.ToString();
+          }));
+        }
+
+        file = GetTempFilePath("UnprocesssedLinks.dat");
+        if (File.Exists(file))
+        {
+          if (fh == null)
+            fh = new ConcurrentQueue<PageToCrawl>();
+          // Links already queued or already processed are skipped, and duplicates within the file
+          // are enqueued once.
+          ConcurrentDictionary<string, object> queuedLinks = new ConcurrentDictionary<string, object>();
+          foreach (PageToCrawl pageToCrawl in fh)
+            queuedLinks.TryAdd(pageToCrawl.Uri.AbsoluteUri, (object)null);
+          foreach (string url in File.ReadLines(file))
+          {
+            try
+            {
+              if (fi.ContainsKey(url))
+                continue;
+              if (!queuedLinks.TryAdd(url, (object)null))
+                continue;
+              // A line that is not a valid absolute URI throws here and is skipped.
+              CrawledPage crawledPage = new CrawledPage(new Uri(url));
+              fh.Enqueue((PageToCrawl)crawledPage);
+            }
+            catch (Exception)
+            {
+            }
+          }
+          this.dv.Invoke((Delegate)new MethodInvoker(() =>
+          {
+            this.dv.Text = fh.Count.ToString();
+          }));
+        }
+
+        this.ed.Invoke((Delegate)new MethodInvoker(() =>
+        {
+          this.ed.Visible = false;
+          this.ed.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+        }));
+      }
+      catch (Exception)
+      {
+        this.ed.Invoke((Delegate)new MethodInvoker(() =>
+        {
+          this.ed.Visible = false;
+          this.ed.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+        }));
+      }
+    }
+
+    private static string GetTempFilePath(string fileName)
+    {
+      try
+      {
+        string friendlyName = AppDomain.CurrentDomain.FriendlyName;
+        // FriendlyName is cut at the first dot, so "App.exe" gives "App". A name with no dot makes
+        // Substring throw, and "" is returned.
+        friendlyName = friendlyName.Substring(0, friendlyName.IndexOf('.'));
+        string str = Path.Combine(Path.GetTempPath(), friendlyName);
+        Directory.CreateDirectory(str);
+        return str + "\\" + fileName;
+      }
+      catch (Exception)
+      {
+      }
+      return "";
+    }
+
+    private void ClearAutoSaveFiles()
+    {
+      try
+      {
+        if (!this.ei.AutoSave)
+          return;
+        if (this.ft != null)
+        {
+          this.ft.Close();
+          this.ft = (StreamWriter)null;
+        }
+        if (this.fs != null)
+        {
+          this.fs.Close();
+          this.fs = (StreamWriter)null;
+        }
+        // FileMode.Create truncates each file to empty. The open writers are closed first so the
+        // files are not held open, and fr restarts at row 0.
+        StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Create), Encoding.UTF8);
+        streamWriter.Close();
+        streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("GridData.csv"), FileMode.Create), Encoding.UTF8);
+        streamWriter.Close();
+        streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("UnprocesssedLinks.dat"), FileMode.Create), Encoding.UTF8);
+        streamWriter.Close();
+        this.fr = 0;
+      }
+      catch (Exception)
+      {
+      }
+    }
+
+    private void SaveSearchSettings()
+    {
+      try
+      {
+        if (!this.ei.AutoSave)
+          return;
+        StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("SearchSettings.dat"), FileMode.Create), Encoding.UTF8);
+        StringBuilder stringBuilder = new StringBuilder();
+        // Each list is saved as a marker line followed by one line of items, each ending in "^!~".
+        // Items "a" and "b" give "a^!~b^!~".
+        stringBuilder.Append("***#####([Keyword]***#####)");
+        stringBuilder.AppendLine("");
+        Cursor.Current = Cursors.WaitCursor;
+        foreach (ListViewItem listViewItem in this.be.Items)
+        {
+          stringBuilder.Append(listViewItem.SubItems[0].Text);
+          stringBuilder.Append("^!~");
+        }
+        stringBuilder.AppendLine("");
+        streamWriter.Write((object)stringBuilder);
+        stringBuilder.Clear();
+        stringBuilder.Append("***#####([WebSitesList]***#####)");
+        stringBuilder.AppendLine("");
+        foreach (ListViewItem listViewItem in this.bg.Items)
+        {
+          stringBuilder.Append(listViewItem.SubItems[0].Text);
+          stringBuilder.Append("^!~");
+        }
+        stringBuilder.AppendLine("");
+        streamWriter.Write((object)stringBuilder);
+        stringBuilder.Clear();
+        streamWriter.Close();
+        Cursor.Current = Cursors.Default;
+      }
+      catch (Exception)
+      {
+      }
+    }
+  }
+}
