@@ -18,7 +18,6 @@ using Abot.Crawler;
 using Abot.Poco;
 using LinkProcessorAdvLib;
 using log4net.Config;
-using UpdateMgr;
 
 namespace BribeNor
 {
@@ -32,7 +31,7 @@ namespace BribeNor
         /// </summary>
         static void SearchComplete(object _, SearchComplete searchComplete)
         {
-            IsSearchCompleted = true;
+            fu = true;
         }
         string freeVersionCaption = "Web Email Extractor can extract 500 email address per search. Please get registered to activate all the the features.";
         int freeVersionLimitedPages = 500;
@@ -70,84 +69,84 @@ namespace BribeNor
             RegisterActiveXDLL("LinkProcessorAdv.dll");
             InitializeComponent();
             this.ResizeRedraw = true;
-            wemex = this;
+            eh = this;
             // Reading Handle forces the window handle to be created now, so it can be passed to
             // crt.Initialize below.
             wemexHandle = (int)this.Handle;
             // This fills both combos with 1 to 100. The defaults are 10 threads and depth 3.
             for (int x = 1; x < 101; x++)
             {
-                maxThreads.Items.Add(x.ToString());
-                maxDepth.Items.Add(x.ToString());
+                cy.Items.Add(x.ToString());
+                da.Items.Add(x.ToString());
             }
-            maxThreads.SelectedIndex = maxThreads.Items.IndexOf("10");
-            maxDepth.SelectedIndex = maxDepth.Items.IndexOf("3");
-            chkOption.Checked = true;
-            Point t = chkOption.Location;
+            cy.SelectedIndex = cy.Items.IndexOf("10");
+            da.SelectedIndex = da.Items.IndexOf("3");
+            CHAA0.Checked = true;
+            Point t = CHAA0.Location;
             // The original Y position is kept in point2 before the checkbox is moved up by 10
             // pixels.
-            point2 = t.Y;
+            es = t.Y;
             t.Y -= 10;
-            chkOption.Location = t;
-            DisableItems(false);
+            CHAA0.Location = t;
+            CheckingOutputFileTypes(false);
 
             /* ########################################################################################################################
              * Load tool's configuration starts
              * ######################################################################################################################## */
-            keywordList.Columns.Add(new ColumnHeader { Text = "Keywords List", Width = keywordList.Width - 20 });
-            keywordList.View = View.Details;
-            keywordList.GridLines = true;
-            keywordList.FullRowSelect = true;
-            seList.Columns.Add(new ColumnHeader { Text = "Search Engine", Width = 50 });
-            seList.Columns.Add(new ColumnHeader { Text = "Country", Width = seList.Width - 20 });
-            seList.Columns.Add(new ColumnHeader { Text = "Site", Width = 0 });
-            seList.View = View.Details;
-            seList.CheckBoxes = true;
-            seList.FullRowSelect = true;
-            seList.GridLines = true;
-            seList.SmallImageList = imgList;
+            be.Columns.Add(new ColumnHeader { Text = "Keywords List", Width = be.Width - 20 });
+            be.View = View.Details;
+            be.GridLines = true;
+            be.FullRowSelect = true;
+            bf.Columns.Add(new ColumnHeader { Text = "Search Engine", Width = 50 });
+            bf.Columns.Add(new ColumnHeader { Text = "Country", Width = bf.Width - 20 });
+            bf.Columns.Add(new ColumnHeader { Text = "Site", Width = 0 });
+            bf.View = View.Details;
+            bf.CheckBoxes = true;
+            bf.FullRowSelect = true;
+            bf.GridLines = true;
+            bf.SmallImageList = dw;
             loadSearchEngines();
-            freeVersion = 4;
-            this.wlURLsList.Columns.AddRange(new ColumnHeader[] { new ColumnHeader { Text = "Websites List", Width = wlURLsList.Width - 20 } });
-            wlURLsList.View = View.Details;
-            wlURLsList.GridLines = true;
-            wlURLsList.FullRowSelect = true;
-            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Email Address" });
-            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Page Title" });
-            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Web Site (Double Click to Open Page)" });
-            dataGridView1.RowHeadersWidth = 70;
+            CDAA0 = 4;
+            this.bg.Columns.AddRange(new ColumnHeader[] { new ColumnHeader { Text = "Websites List", Width = bg.Width - 20 } });
+            bg.View = View.Details;
+            bg.GridLines = true;
+            bg.FullRowSelect = true;
+            ai.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Email Address" });
+            ai.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Page Title" });
+            ai.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Web Site (Double Click to Open Page)" });
+            ai.RowHeadersWidth = 70;
             // The results grid and the background worker are enabled only when the returned status
             // equals freeVersion.
-            crawlerStatus = crt.Initialize(wemexHandle, GetDataSource());
-            WorkerProc = crt.GetWorkerProc();
-            if (crawlerStatus == freeVersion)
+            an = ey.Initialize(wemexHandle, GetUniqueKey());
+            WorkerProc = ey.GetWorkerProc();
+            if (an == CDAA0)
             {
-                gridViewNotActive.Visible = false;
-                cbGridScrollUp.Visible = false;
-                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                cr.Visible = false;
+                CGAA0.Visible = false;
+                ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                 // RunWorkerAsync throws InvalidOperationException if the worker is already
                 // running.
-                if (!emailCrawler.IsBusy) {
-                    emailCrawler.RunWorkerAsync();
+                if (!cc.IsBusy) {
+                    cc.RunWorkerAsync();
                 }
             }
             // The third column gets a third of the grid width minus 43. For example, a width of
             // 900 gives 257.
-            dataGridView1.Columns[2].Width = dataGridView1.Width / 3 - 43;
-            foldersList.Columns.Add(new ColumnHeader { Text = "Files List", Width = foldersList.Width - 20 });
-            foldersList.View = View.Details;
-            foldersList.GridLines = true;
-            foldersList.FullRowSelect = true;
+            ai.Columns[2].Width = ai.Width / 3 - 43;
+            bk.Columns.Add(new ColumnHeader { Text = "Files List", Width = bk.Width - 20 });
+            bk.View = View.Details;
+            bk.GridLines = true;
+            bk.FullRowSelect = true;
              objSettings.LoadUrlFitlers();
             /* ########################################################################################################################
             * Load tool's configuration ends
             * ######################################################################################################################## */
-            HelpRequested += new HelpEventHandler(help_click);
-            SolidBrush sb = new SolidBrush(dataGridView1.RowHeadersDefaultCellStyle.ForeColor);
+            HelpRequested += new HelpEventHandler(WebEmailExtracter_HelpRequested);
+            SolidBrush sb = new SolidBrush(ai.RowHeadersDefaultCellStyle.ForeColor);
             sb.Color = Color.SteelBlue;
-            nb = sb;
-            btnPause.Visible = false;
-            pnlScraping.Visible = true;
+            fq = sb;
+            au.Visible = false;
+            BBAAA.Visible = true;
         }
 
         private void loadSearchEngines()
@@ -203,7 +202,7 @@ namespace BribeNor
                     {
                         imgIndex = 7;
                     }
-                    ListViewItem lst = seList.Items.Add(tmpSite, imgIndex);
+                    ListViewItem lst = bf.Items.Add(tmpSite, imgIndex);
                     // The result buffer holds 10000 bytes and is reused for both the Country and
                     // URL reads.
                     GetPrivateProfileString(tmpSite, "Country", "", result, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
@@ -265,9 +264,9 @@ namespace BribeNor
         {
             try
             {
-                // The COM object is created by CLSID. If this fails, the DLL is registered
+                // The COM object is created through its interop type, whose CoClass names the CLSID. If this fails, the DLL is registered
                 // silently through a temporary batch file and creation is retried once.
-                crt = (Crawler)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("59900C01-FF23-4777-8212-930806FF4760")));
+                ey = new Crawler();
             }
             catch (Exception ex)
             {
@@ -292,7 +291,7 @@ namespace BribeNor
                 }
                 try
                 {
-                    crt = (Crawler)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("59900C01-FF23-4777-8212-930806FF4760")));
+                    ey = new Crawler();
                 }
                 catch (Exception ex2)
                 {
@@ -317,7 +316,7 @@ namespace BribeNor
 
         private void btnAddWebsite_Click(object sender, EventArgs e)
         {
-            string urls = txtURL.Text.Trim();
+            string urls = ba.Text.Trim();
             if (urls.Length <= 0)
                 return;
             urls = Regex.Replace(urls, @"\t|\n|\r", " ");
@@ -332,28 +331,28 @@ namespace BribeNor
                     MessageBox.Show(errorURL + lst.Trim());
                     continue;
                 }
-                ListViewItem lv = wlURLsList.FindItemWithText(url.Trim());
-                if (lv != null && wlURLsList.Items.Contains(lv))
+                ListViewItem lv = bg.FindItemWithText(url.Trim());
+                if (lv != null && bg.Items.Contains(lv))
                 {
                     MessageBox.Show("Item already exists in list:" + lst);
                     continue;
                 }
-                wlURLsList.Items.Add(new ListViewItem(url.Trim()));
+                bg.Items.Add(new ListViewItem(url.Trim()));
             }
-            txtURL.Text = "";
+            ba.Text = "";
         }
 
         private void btnUploadFile_Click(object sender, EventArgs e)
         {
             // Returns without a message when the grid check does not match freeVersion.
-            if (crt.CheckGridVals() != freeVersion)
+            if (ey.CheckGridVals() != CDAA0)
                 return;
             /* Display results in grid if driving */
-            if (gridViewNotActive.Visible)
+            if (cr.Visible)
             {
-                gridViewNotActive.Visible = false;
-                cbGridScrollUp.Visible = false;
-                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                cr.Visible = false;
+                CGAA0.Visible = false;
+                ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
             OpenFileDialog loadData = new OpenFileDialog()
             {
@@ -383,29 +382,29 @@ namespace BribeNor
                     // without a message.
                     if (!System.Text.RegularExpressions.Regex.Match(url.Trim(), BcUrlPattern).Success)
                         continue;
-                    ListViewItem existingItem = wlURLsList.FindItemWithText(url.Trim());
-                    if (existingItem != null && wlURLsList.Items.Contains(existingItem))
+                    ListViewItem existingItem = bg.FindItemWithText(url.Trim());
+                    if (existingItem != null && bg.Items.Contains(existingItem))
                         continue;
-                    wlURLsList.Items.Add(new ListViewItem(url.Trim()));
+                    bg.Items.Add(new ListViewItem(url.Trim()));
                 }
             }
         }
 
         private void saveWebsitesList_Click(object sender, EventArgs e)
         {
-            if (wlURLsList.Items.Count <= 0)
+            if (bg.Items.Count <= 0)
             {
                 MessageBox.Show("Empty List can not be saved.");
                 return;
             }
-            if (crt.CheckGridVals() != freeVersion)
+            if (ey.CheckGridVals() != CDAA0)
                 return;
             /* Display results in grid if driving */
-            if (gridViewNotActive.Visible)
+            if (cr.Visible)
             {
-                gridViewNotActive.Visible = false;
-                cbGridScrollUp.Visible = false;
-                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                cr.Visible = false;
+                CGAA0.Visible = false;
+                ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
             SaveFileDialog sd = new SaveFileDialog
             {
@@ -417,17 +416,17 @@ namespace BribeNor
             {
                 return;
             }
-            List<string> urlList = (from ListViewItem item in wlURLsList.Items select item.Text).ToList();
+            List<string> urlList = (from ListViewItem item in bg.Items select item.Text).ToList();
             File.WriteAllLines(sd.FileName, urlList);
         }
 
         private void btnRemoveWebsite_Click(object sender, EventArgs e)
         {
             // The loop runs backwards because each removal shrinks SelectedItems.
-            for (int x = wlURLsList.SelectedItems.Count - 1; x >= 0; x--)
+            for (int x = bg.SelectedItems.Count - 1; x >= 0; x--)
             {
-                ListViewItem ltw = wlURLsList.SelectedItems[x];
-                wlURLsList.Items.Remove(ltw);
+                ListViewItem ltw = bg.SelectedItems[x];
+                bg.Items.Remove(ltw);
             }
         }
 
@@ -435,47 +434,47 @@ namespace BribeNor
         {
             if (MessageBox.Show("Are you sure to clear the websites/pages list?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
-            for (int x = wlURLsList.Items.Count - 1; x >= 0; x--)
+            for (int x = bg.Items.Count - 1; x >= 0; x--)
             {
-                ListViewItem ltw = wlURLsList.Items[x];
-                wlURLsList.Items.Remove(ltw);
+                ListViewItem ltw = bg.Items[x];
+                bg.Items.Remove(ltw);
             }
         }
 
         private void btnAddKeyword_Click(object sender, EventArgs e)
         {
-            string txtKeywords = txtKeyword.Text.Trim();
+            string txtKeywords = aj.Text.Trim();
             if (txtKeywords.Length <= 0)
                 return;
             // Keywords are split on '\n' only. A duplicate is reported and skipped.
             string[] lsts = txtKeywords.Split('\n');
             foreach (string lst in lsts)
             {
-                ListViewItem lv = keywordList.FindItemWithText(lst);
-                if (lv != null && keywordList.Items.Contains(lv))
+                ListViewItem lv = be.FindItemWithText(lst);
+                if (lv != null && be.Items.Contains(lv))
                 {
                     MessageBox.Show("Item already exists in keywords list.");
                     continue;
                 }
-                keywordList.Items.Add(new ListViewItem(lst));
+                be.Items.Add(new ListViewItem(lst));
             }
-            txtKeyword.Text = "";
+            aj.Text = "";
         }
 
 
 
         private void selectAllSE_CheckedChanged(object sender, EventArgs e)
         {
-            if (selectAllSE.Checked)
+            if (am.Checked)
             {
-                foreach (ListViewItem item in seList.Items)
+                foreach (ListViewItem item in bf.Items)
                 {
                     item.Checked = true;
                 }
             }
             else
             {
-                foreach (ListViewItem item in seList.Items)
+                foreach (ListViewItem item in bf.Items)
                 {
                     item.Checked = false;
                 }
@@ -503,24 +502,24 @@ namespace BribeNor
             lock (fScrapingLock)
             {
                 if (stop)
-                    isScrapingRuning = false;
-                returnValue = isScrapingRuning;
+                    er = false;
+                returnValue = er;
             }
             return returnValue;
         }
 
         private void workerThread0Work()
         {
-            stopWatch = new Stopwatch();
-            stopWatch.Start();
+            C20A0 = new Stopwatch();
+            C20A0.Start();
             // Polls once a second, so the elapsed-time display stops within about a second after
             // the flag is cleared.
             while (isScraping())
             {
-                FetchTimeElapsed();
+                CheckInternetStatus();
                 Thread.Sleep(1000);
             }
-            stopWatch.Stop();
+            C20A0.Stop();
         }
 
         private IWebCrawler GetCrawler(bool test)
@@ -530,11 +529,11 @@ namespace BribeNor
             int tpSelectedTabIndex = 2;
             // Mode mapping: search engines give 1, all-domain gives 3, and anything else gives 2.
             // The mode is stored in TabPgSelectedIndex only when test is false.
-            if (radioSearchEngins.Checked)
+            if (CCAA0.Checked)
             {
                 tpSelectedTabIndex = 1;
             }
-            else if (radioAllDomain.Checked)
+            else if (bd.Checked)
             {
                 tpSelectedTabIndex = 3;
             }
@@ -545,15 +544,15 @@ namespace BribeNor
                 DownloadableContentTypes = "text/html, text/plain, application/javascript, text/css",
                 IsExternalPageCrawlingEnabled = true,
                 IsExternalPageLinksCrawlingEnabled = true,
-                MaxCrawlDepth = Convert.ToInt32(maxDepth.SelectedItem),
-                MaxConcurrentThreads = Convert.ToInt32(maxThreads.SelectedItem)
+                MaxCrawlDepth = Convert.ToInt32(da.SelectedItem),
+                MaxConcurrentThreads = Convert.ToInt32(cy.SelectedItem)
             };
 
             /* If crawling has not started set user entered number and limits of threads*/
             if (!test)
             {
-                config.MaxConcurrentThreads = Convert.ToInt32(maxThreads.SelectedItem);
-                config.MaxCrawlDepth = Convert.ToInt32(maxDepth.SelectedItem);
+                config.MaxConcurrentThreads = Convert.ToInt32(cy.SelectedItem);
+                config.MaxCrawlDepth = Convert.ToInt32(da.SelectedItem);
                 TabPgSelectedIndex = tpSelectedTabIndex;
                 switch (TabPgSelectedIndex)
                 {
@@ -617,7 +616,7 @@ namespace BribeNor
             {
                 // Same-domain mode is enabled only when both the caller's tab and the selected
                 // crawling mode are 1. Every other combination passes 0.
-                linkProcessor.IsSameDomain(TabPgSelectedIndex);
+                ek.IsSameDomain(TabPgSelectedIndex);
                 var domainsList = new List<string>();
                 var removeUrlsList = new List<string>();
               
@@ -637,7 +636,7 @@ namespace BribeNor
                     }
                 }
                 if (domainsList.Count > 0)
-                 linkProcessor.SameSiteDomainList(domainsList);
+                 ek.SameSiteDomainList(domainsList);
                 if (removeUrlsList.Count > 0)
                 {
                     foreach (var url in removeUrlsList)
@@ -651,7 +650,7 @@ namespace BribeNor
             }
             else
             { 
-             linkProcessor.IsSameDomain(0);
+             ek.IsSameDomain(0);
             }
             /* Sets domainList parameter for list of URLs if list of URLs contains single domain to decide recursive link processing*/
             if (domainList != null && domainList.Any())
@@ -660,12 +659,12 @@ namespace BribeNor
             }
             /* Sets domainList parameter for list of URLs ends */
 
-            var siteToCrawl = ToUri(urlList[urlList.Count-1]);
+            var siteToCrawl = GetSiteToCrawl(urlList[urlList.Count-1]);
             /* Remove main site/domain from list of URLs */
             urlList.RemoveAt(urlList.Count-1);
             /* Remove main site/domain from list of URLs ends */
             /* Call function to add list of URLs to crawl in worker thread */
-            linkProcessor.AddLinksToCrawl(urlList);
+            ek.AddLinksToCrawl(urlList);
             /* Apply user given filters on list of URLS */
             if (objSettings.SkipUrlParsing != null)
             {
@@ -675,7 +674,7 @@ namespace BribeNor
                 var censooredList = System.Text.RegularExpressions.Regex.Replace(objSettings.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
                 var sList = censooredList.Split('\r').Select(str => str.Trim()).Where(str => str != "").ToList();
                 if (sList.Any())
-                    linkProcessor.FilterURLList(sList);
+                    ek.FilterURLList(sList);
             }
             if (objSettings.OnlyParseUrlHaving != null)
             {
@@ -684,35 +683,35 @@ namespace BribeNor
                 var censooredList = System.Text.RegularExpressions.Regex.Replace(objSettings.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
                 var sList = censooredList.Split('\r').Select(s => s.Trim()).Where(s => s != "").ToList();
                 if (sList.Any())
-                    linkProcessor.FilterPageURLMustHaveList(sList);
+                    ek.FilterPageURLMustHaveList(sList);
             }
 
             /* Apply user given filters on list of URLS ends */
             /* Subscribe events for PoliteWebCrawler */
-            linkProcessor.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+            ek.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
             // The handlers are attached before Crawl so that events from the first page are
             // delivered.
-            linkProcessor.PageCrawlStartingAsync += crawler_ProcessPageCrawlStarting;
-            linkProcessor.PageCrawlCompletedAsync += crawler_PageCrawlCompleted;
-            linkProcessor.PageCrawlDisallowedAsync += crawler_PageCrawlDisallowed;
-            linkProcessor.PageLinksCrawlDisallowedAsync += crawler_PageLinksCrawlDisallowed;
-            linkProcessor.ELinksHisotry += ProcessLinks;
-            linkProcessor.ESearchComplete +=  SearchComplete;
+            ek.PageCrawlStartingAsync += objCrawler_PageCrawlStarting;
+            ek.PageCrawlCompletedAsync += objCrawler_PageCrawlCompleted;
+            ek.PageCrawlDisallowedAsync += objCrawler_PageCrawlDisallowed;
+            ek.PageLinksCrawlDisallowedAsync += objCrawler_PageLinksCrawlDisallowed;
+            ek.ELinksHisotry += objCrawler_CrawlHistory;
+            ek.ESearchComplete +=  SearchComplete;
 
-            linkProcessor.MyBackupLinksOnStop += SaveLinksOnStop;
+            ek.MyBackupLinksOnStop += objCrawler_MyBackupLinksOnStop;
 
             // The crawl starts from siteToCrawl, the entry removed from the end of urlList, while
             // the remaining entries were queued through AddLinksToCrawl, so the root is not queued
             // twice.
-            linkProcessor.Crawl(siteToCrawl);
+            ek.Crawl(siteToCrawl);
            
-            linkProcessor.StopCrawler();
+            ek.StopCrawler();
             /* CRAWLING ENDS-*/
             /* Uncheck scrapping progress check */
             isScraping(true);
             // Clearing the scraping flag ends the polling loop in workerThread0Work, which then
             // stops the stopwatch.
-            wemex.StopScraping();
+            eh.StopScraping();
         }
 
         private void StopScraping()
@@ -722,35 +721,35 @@ namespace BribeNor
             {
                 // SaveView runs only on the first stop. Later calls find TimerStopped set and skip
                 // it.
-                if (!TimerStopped)
+                if (!fw)
                 {
-                    SaveView();
+                    AutoSaveGrid();
                 }
-                TimerStopped = true;
+                fw = true;
                 isScraping(true);
-                cnt = 0;
+                el = 0;
                 // StopScraping is reached from the crawl thread in DoWork, so control changes are
                 // marshalled to the UI thread through Invoke.
-                pnlScraping.Invoke(updateElapsedTime ?? (updateElapsedTime = () =>
+                BBAAA.Invoke(updateElapsedTime ?? (updateElapsedTime = () =>
                 {
-                    lblURLs.Invoke(new MethodInvoker(() =>
+                    dv.Invoke(new MethodInvoker(() =>
                     {
-                        if (linkProcessor != null)
-                            lblURLs.Text = linkProcessor.UrlInQueque() + "";
+                        if (ek != null)
+                            dv.Text = ek.UrlInQueque() + "";
                     }));
-                    PanelScraping();
+                    ToggleFiltersPanel();
 
                     /* Activate controls in other TABs*/
-                    foreach (Control subControl in stpControls.Controls)
+                    foreach (Control subControl in C9AA0.Controls)
                     {
                         subControl.Enabled = true;
                     }
 
-                    foreach (Control subControl in btnsPanel.Controls)
+                    foreach (Control subControl in cw.Controls)
                     {
                         subControl.Enabled = true;
                     }
-                    SetControlsState(true);
+                    EnableControls(true);
                     /* Activate controls in other TABs ends*/
                 }));
 
@@ -772,7 +771,9 @@ namespace BribeNor
         {
             try
             {
-                Marshal.ReleaseComObject(obj);
+                // Only a COM object holds a reference count to release.
+                if (Marshal.IsComObject(obj))
+                    Marshal.ReleaseComObject(obj);
                 obj = null;
             }
             catch (Exception ex)

@@ -120,7 +120,7 @@ namespace BribeNor
         {
             // The backup runs at most once. fw is set right after, so repeated calls skip it.
             if (fw == false)
-                BackupCrawler();
+                AutoSaveGrid();
 
             fw = true;
             en.Abort();
@@ -146,7 +146,7 @@ namespace BribeNor
                 }));
             }
 
-            SaveSettings(true);
+            EnableControls(true);
 
             try
             {
@@ -175,11 +175,11 @@ namespace BribeNor
                 return;
             }
 
-            if (ei.AutoSave && ei.bLoadLastSearchAndData)
+            if (objSettings.AutoSave && objSettings.bLoadLastSearchAndData)
             {
                 // Last data loads on a background thread while LoadPostLv runs on the UI thread.
-                new Thread(new ThreadStart(LoadPostLastData)).Start();
-                LoadPostLv();
+                new Thread(new ThreadStart(LoadAutoSaveData)).Start();
+                LoadKeywordsAndWebSites();
             }
         }
 
@@ -284,7 +284,7 @@ namespace BribeNor
 
         private void CheckInternetStatus()
         {
-            if (!IsCrawling(false))
+            if (!isScraping(false))
             {
                 return;
             }         
@@ -486,7 +486,7 @@ namespace BribeNor
         /// </summary>        
         void UpdatePageprocessdurl(string pageUrl)
         {
-            if (!IsCrawling(false))
+            if (!isScraping(false))
             {
                 return;
             }
@@ -503,18 +503,18 @@ namespace BribeNor
 
         void BlockDomainsOverLimit()
         {
-            if (!ei.bMaxEmailAddresses)
+            if (!objSettings.bMaxEmailAddresses)
             {
                 return;
             }
 
             int countOfEmails;
-            foreach (KeyValuePair<string, int> domain in ev)
+            foreach (KeyValuePair<string, int> domain in domainEmailCount)
             {
-                ev.TryGetValue(domain.Key, out countOfEmails);
+                domainEmailCount.TryGetValue(domain.Key, out countOfEmails);
                 // Blocks every domain already at or above the per-domain limit. It does nothing
                 // when the limit is disabled.
-                if (countOfEmails >= ei.iMaxEmailAddressPerDomain)
+                if (countOfEmails >= objSettings.iMaxEmailAddressPerDomain)
                 {
                     ek.DonotCrawlDomain(domain.Key);
                 }
@@ -523,18 +523,18 @@ namespace BribeNor
 
         private void AddItemToDataGrid(string key, string title, string pageUrl)
         {
-            var reqDict = eu;
+            var reqDict = processedPages;
             int countOfUnqiqueEmailsPerWebsite;
             try
             {
-                lock (fm)
+                lock (oGridLock)
                 {
-                    if (!ex && ei.bMaxEmailAddresses)
+                    if (!ex && objSettings.bMaxEmailAddresses)
                     {                        
                         string domainName = new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host;
-                        ev.TryGetValue(domainName, out countOfUnqiqueEmailsPerWebsite);
+                        domainEmailCount.TryGetValue(domainName, out countOfUnqiqueEmailsPerWebsite);
 
-                        if(countOfUnqiqueEmailsPerWebsite >= ei.iMaxEmailAddressPerDomain)
+                        if(countOfUnqiqueEmailsPerWebsite >= objSettings.iMaxEmailAddressPerDomain)
                         {
                             ek.DonotCrawlDomain(domainName);
                             return;
@@ -568,9 +568,9 @@ namespace BribeNor
                             }
 
                             // Backs up once the row count reaches fr plus the auto-save interval.
-                            if (!ex && ai.RowCount >= fr + ei.iAutoSaveNumRecords)
+                            if (!ex && ai.RowCount >= fr + objSettings.iAutoSaveNumRecords)
                             {
-                                BackupCrawler();
+                                AutoSaveGrid();
                             }
 
                             if (pageUrl != "")
@@ -579,22 +579,22 @@ namespace BribeNor
                                 // later ones increment it. TryUpdate only succeeds if the count is
                                 // still the value just read, otherwise the increment is dropped.
                                 // The return below leaves only this delegate.
-                                if (ev.TryAdd(new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host, 1))
+                                if (domainEmailCount.TryAdd(new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host, 1))
                                 { }
                                 else
                                 {
                                     string domainName = new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host;
                                     int value;
-                                    ev.TryGetValue(domainName, out value);
-                                    ev.TryUpdate(domainName, value+1, value);
+                                    domainEmailCount.TryGetValue(domainName, out value);
+                                    domainEmailCount.TryUpdate(domainName, value+1, value);
 
-                                    if (!ei.bMaxEmailAddresses)
+                                    if (!objSettings.bMaxEmailAddresses)
                                         return;
 
                                     // value + 1 is the count after this address. With a limit of
                                     // 5, the fifth address from a host stops further crawling of
                                     // that domain.
-                                    if(value+1 >= ei.iMaxEmailAddressPerDomain)
+                                    if(value+1 >= objSettings.iMaxEmailAddressPerDomain)
                                     {
                                        ek.DonotCrawlDomain(domainName);                                   
                                     }
@@ -615,7 +615,7 @@ namespace BribeNor
             string web_Url = pageUrl;
             try
             {
-                if (IsCrawlingStop(0))
+                if (IsWorking(0))
                 {
                     return;
                 }
@@ -704,11 +704,11 @@ namespace BribeNor
                             if (fp)
                                 Thread.CurrentThread.Suspend();
 
-                        if (!IsCrawling(false))
+                        if (!isScraping(false))
                             return;
                     }
 
-                    if (fa.IsValidEmail(matchcontacts[i].Groups[0].Value))
+                    if (reg.IsValidEmail(matchcontacts[i].Groups[0].Value))
                     {
                         if (fc != null && fc.Count > 0)
                         {
@@ -748,7 +748,7 @@ namespace BribeNor
                 }
                 if (du.InvokeRequired)
                 {
-                    ai.Invoke(new MethodInvoker(() => { ds.Text = ev.Count.ToString(); }));
+                    ai.Invoke(new MethodInvoker(() => { ds.Text = domainEmailCount.Count.ToString(); }));
                 }
 
                 if (ex)
@@ -762,7 +762,7 @@ namespace BribeNor
                 }
 
 
-                if (ai.RowCount <= ap)
+                if (ai.RowCount <= freeVersionLimitedPages)
                 {
                     return;
                 }
@@ -773,7 +773,7 @@ namespace BribeNor
                     // The first thread through, while fn is still true, sets et so later pages
                     // return early. It then backs up records and shows ao. Other threads wait on
                     // fo and then return, because fn is false by then.
-                    lock (fo)
+                    lock (oFileLock)
                     {
                         if (fn == false)
                         {
@@ -781,10 +781,10 @@ namespace BribeNor
                         }
 
                         et = true;
-                        MyBackupRecords();
+                        SaveSearchSettings();
                         fn = false;
 
-                        MessageBox.Show(ao);
+                        MessageBox.Show(freeVersionCaption);
 
                         if (ey.Activate() != 1)
                             return;
@@ -817,7 +817,7 @@ namespace BribeNor
             {
                 // Keeps draining the queue after crawling ends and exits only when the queue is
                 // empty. It waits 1 s when there is nothing queued and 10 ms between pages.
-                while (IsCrawling(false) || resultType)
+                while (isScraping(false) || resultType)
                 {               
                     resultType = PageToProcess("", "", ref pageTitle, ref pageUrl, false);                
                     if (resultType)
@@ -826,7 +826,7 @@ namespace BribeNor
                         // B40AA. HTML entities are decoded before matching.
                         pageTitle = HttpUtility.HtmlDecode(pageTitle);
                         EmailAddressRecoginzer(pageTitle, pageUrl);
-                        UpdatedStatedLabel1(pageUrl);
+                        SaveProcessedLink(pageUrl);
                         Thread.Sleep(10);
                     }
                     else
@@ -850,23 +850,23 @@ namespace BribeNor
         private bool PageToProcess(string rawContent, string pageUrl, ref string pageTitle, ref string PageLink, bool add=true)
         {
             bool trueFaulse = false;
-            lock (fl)
+            lock (oEmailLock)
                 {
                 try
                 {
                     if (add)
                     {
-                        B40AA.Add(rawContent);
-                        C40A0.Add(pageUrl);
+                        pendingLinks.Add(rawContent);
+                        processedLinks.Add(pageUrl);
                     }
                     else
                     {
-                        if (B40AA.Any())
+                        if (pendingLinks.Any())
                         {
-                            pageTitle = B40AA[0];
-                            B40AA.RemoveAt(0);
-                            PageLink = C40A0[0];
-                            C40A0.RemoveAt(0);
+                            pageTitle = pendingLinks[0];
+                            pendingLinks.RemoveAt(0);
+                            PageLink = processedLinks[0];
+                            processedLinks.RemoveAt(0);
                             trueFaulse = true;
                         }
                         else
@@ -874,18 +874,18 @@ namespace BribeNor
                             pageTitle = null; PageLink = null;
                         }
                     }
-                    C00A0.Invoke(new MethodInvoker(() => { C00A0.Text = B40AA.Count.ToString(); }));
+                    C00A0.Invoke(new MethodInvoker(() => { C00A0.Text = pendingLinks.Count.ToString(); }));
                     // Backpressure on the crawler. Above 50 queued pages it is paused, and below
                     // 50 it is resumed. C50A0 records the current state, so each call happens once
                     // per crossing, and exactly 50 changes nothing.
-                    if (B40AA.Count > 50 && C50A0 == true)
+                    if (pendingLinks.Count > 50 && isFirstRun == true)
                     {
-                        C50A0 = false;
+                        isFirstRun = false;
                         ek.PauseCrawler(true);
                     }
-                    else if (B40AA.Count < 50 && C50A0 == false)
+                    else if (pendingLinks.Count < 50 && isFirstRun == false)
                     {
-                        C50A0 = true;
+                        isFirstRun = true;
                         ek.PauseCrawler(false);
                     }
                     }
@@ -903,7 +903,7 @@ namespace BribeNor
             eh.PageToProcess(e.CrawledPage.RawContent,
                 ((PageToCrawl)e.CrawledPage).Uri.ToString(), ref Jsk, ref Jsk, true);
             // fi records crawled URLs, so MyBackupLinksOnStop does not re-queue them.
-            fi.TryAdd(((PageToCrawl)e.CrawledPage).Uri.AbsoluteUri, null);
+            _fetchedLinks.TryAdd(((PageToCrawl)e.CrawledPage).Uri.AbsoluteUri, null);
         }
 
         static void objCrawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e)
@@ -929,7 +929,7 @@ namespace BribeNor
         {
             try
             {
-                if (fi.ContainsKey(e.page.Uri.AbsoluteUri))
+                if (_fetchedLinks.ContainsKey(e.page.Uri.AbsoluteUri))
                 {
                     return;
                 }

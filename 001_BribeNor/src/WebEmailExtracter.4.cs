@@ -23,16 +23,16 @@ namespace BribeNor
     {
         private void files_extract()
         {
-            if (!C1AA0(false))
+            if (!isScraping(false))
             {
                 return;
             }
             string path = "";
             for (int j = bk.Items.Count - 1; j >= 0; j--)
             {
-                if (an != CDAA0 && ai.RowCount >= ap)
+                if (an != CDAA0 && ai.RowCount >= freeVersionLimitedPages)
                 {
-                    MessageBox.Show(ao);
+                    MessageBox.Show(freeVersionCaption);
                     if (ey.Activate() == 1)
                     {
                         cr.Visible = false;
@@ -76,7 +76,7 @@ namespace BribeNor
                             if (cnt++ > 1000)
                             {
                                 text += line + Environment.NewLine;
-                                hy(text, "");
+                                EmailAddressRecoginzer(text, "");
                                 text = "";
                                 cnt = 0;
                             }
@@ -84,19 +84,19 @@ namespace BribeNor
                                 text += line + Environment.NewLine;
                         }
                         if (text.Length > 0)
-                            hy(text, "");
+                            EmailAddressRecoginzer(text, "");
                     }
                     else
                         txt_extract(File.ReadAllText(path), "");
                 }
 
             }
-            eh.hl();
+            eh.StopScraping();
         }
 
         private void txt_extract(string text, string url)
         {
-            if (!C1AA0(false))
+            if (!isScraping(false))
             {
                 return;
             }
@@ -110,7 +110,7 @@ namespace BribeNor
                 }
                 if (ai.InvokeRequired)
                 {
-                    if (eu.TryAdd(matches[i].Groups[0].Value.ToLower(), null))
+                    if (processedPages.TryAdd(matches[i].Groups[0].Value.ToLower(), null))
                     {
                         ai.Invoke(new MethodInvoker(
                             delegate()
@@ -121,7 +121,7 @@ namespace BribeNor
                     }
                     Thread.Sleep(40);
                 }
-                if (!C1AA0(false))
+                if (!isScraping(false))
                 {
                     break;
                 }
@@ -150,7 +150,7 @@ namespace BribeNor
                 ai.Invoke(new MethodInvoker(
                     delegate()
                     {
-                        ds.Text = ev.Count.ToString();
+                        ds.Text = domainEmailCount.Count.ToString();
                     }
                 ));
             }
@@ -182,7 +182,7 @@ namespace BribeNor
 
         void WebWordExtracter_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (C1AA0(false))
+            if (isScraping(false))
             {
                 MessageBox.Show("Email Extractor is fetching emails. Please first stop it and try again to close the application.", "Web Email Extactor ");
                 e.Cancel = true;
@@ -194,7 +194,7 @@ namespace BribeNor
                 return;
             }
 
-            C1AA0(true);
+            isScraping(true);
         }
 
         void grdEmail_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -250,12 +250,12 @@ namespace BribeNor
                     }
                     ));
                 ek.StopCrawler();
-                Thread thread = new Thread(new ThreadStart(hq));
+                Thread thread = new Thread(new ThreadStart(CheckingCrawlerStatus));
                 thread.Start();
             }
             else
             {
-                hr();
+                MyBeforeClosingApp();
             }
         }
 
@@ -305,7 +305,7 @@ namespace BribeNor
         }
         private bool IsWorking(int st = 0)
         {
-            lock (fg)
+            lock (oUrlLock)
             {
                 if (st != 0)
                 {

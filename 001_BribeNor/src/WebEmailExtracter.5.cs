@@ -16,92 +16,92 @@ namespace BribeNor
     {
         private void extractLinkEmails_Click(object sender, EventArgs e)
         {
-            if (CheckExpireRegistration(0))
+            if (IsWorking(0))
             {
                 MessageBox.Show(this.Parent, @"Your registration has been canceled due to refunding amount or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
                 return;
             }
-            IsCrawlingBegin = true;
+            er = true;
             _isDataAvailableInDatabase = false;
-            isStopCrawlingCalled = false;
-            if (crawler.IsInternetAvailable() == 0 && tabControlWebScraper.SelectedIndex != 2)
+            et = false;
+            if (ey.IsInternetAvailable() == 0 && C9AA0.SelectedIndex != 2)
             {
                 MessageBox.Show(@"Internet connection is not available. Please check your internet connection.", "Internet Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            set.LoadSettings();
+            objSettings.LoadSettings();
             var uriList = new List<string>();
             bool isSearchEngineEmailCrawling = false;
             string searchKeywords="" ;
             _isDatabaseCleaned = false;
-            switch (tabControlWebScraper.SelectedIndex)
+            switch (C9AA0.SelectedIndex)
             {
                 case 0://search in search-engines
-                    if (lvSearchString.Items.Count < 1)
+                    if (be.Items.Count < 1)
                     {
                         MessageBox.Show(@"Please add Keywords to search email address.");
                         return;
                     }
-                    if (lvSearchEngines.CheckedItems.Count == 0)
+                    if (bf.CheckedItems.Count == 0)
                     {
                         MessageBox.Show(@"Please select one or more search engines from search engine list.");
                         return;
                     }
-                    var checkedSearchEngines = lvSearchEngines.CheckedItems;
+                    var checkedSearchEngines = bf.CheckedItems;
                     foreach (ListViewItem listItem in checkedSearchEngines)
                     {
                         if (listItem.SubItems[0].Text.IndexOf("Bing", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(lvSearchString.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Google", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(lvSearchString.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Yahoo", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(lvSearchString.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%",
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%",
                                      item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("ASk", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(lvSearchString.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Baidu", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(lvSearchString.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Trim()).Replace("%page%",(0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Trim()).Replace("%page%",(0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Mail", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(lvSearchString.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Yandex", StringComparison.OrdinalIgnoreCase) >= 0)
                             uriList.AddRange(
-                                lvSearchString.Items.Cast<ListViewItem>().Select(item =>
+                                be.Items.Cast<ListViewItem>().Select(item =>
                                      listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(" ", "%20")).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty))
                                     );
                         else if (listItem.SubItems[0].Text.IndexOf("Rambler", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(lvSearchString.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                     }
-                    for (int i = 0; i < lvSearchString.Items.Count; i++)
+                    for (int i = 0; i < be.Items.Count; i++)
                     {
-                        searchKeywords += lvSearchString.Items[i].SubItems[0].Text;
+                        searchKeywords += be.Items[i].SubItems[0].Text;
                     }
                     isSearchEngineEmailCrawling = true;
                     break;
                 case 1://search in url list
-                    uriList.AddRange(lvEmailUriList.Items.Cast<ListViewItem>().Select(item => item.SubItems[0].Text.Trim()));
+                    uriList.AddRange(bg.Items.Cast<ListViewItem>().Select(item => item.SubItems[0].Text.Trim()));
                     break;
                 case 2://search in local drive
                     break;
             }
 
-            if (tabControlWebScraper.SelectedIndex != 2 && uriList.Count == 0)
+            if (C9AA0.SelectedIndex != 2 && uriList.Count == 0)
             {
                 MessageBox.Show(@"URL List is empty.");
                 return;
             }
-            if (!pnlListItemsControls.Visible) ShowHideControlsOnExtract();//in case user hide the checkboxes - show them
+            if (!BBAAA.Visible) ToggleFiltersPanel();//in case user hide the checkboxes - show them
 
-            if (set.OmitEamilsContainging != null)
+            if (objSettings.OmitEamilsContainging != null)
             {
-                string modifiedText = Regex.Replace(set.OmitEamilsContainging, @"\t|\n|\r", " ");
+                string modifiedText = Regex.Replace(objSettings.OmitEamilsContainging, @"\t|\n|\r", " ");
                 var omitEmailKeyword = modifiedText.Split(' ');
-                _omitEmailKeywords = new List<string>();
+                B20AA = new List<string>();
                 foreach (var emailKeyword in omitEmailKeyword.Select(item => item.Trim()).Where(item => item.Length > 1))
                 {
-                    _omitEmailKeywords.Add(emailKeyword.ToLower());
+                    B20AA.Add(emailKeyword.ToLower());
                 }
             }
-            if (set.ChkClearLogs)
+            if (objSettings.ChkClearLogs)
             {
                 try
                 {
@@ -111,146 +111,146 @@ namespace BribeNor
                 {
                 }
             }
-            if (_pageMustHaveAnyOne != null && _pageMustHaveAnyOne.Any())
-                _pageMustHaveAnyOne.Clear();
+            if (B30AA != null && B30AA.Any())
+                B30AA.Clear();
 
-            if (set.TextBoxParsePageonlyHaving != null)
+            if (objSettings.TextBoxParsePageonlyHaving != null)
             {
-                string modifiedText = Regex.Replace(set.TextBoxParsePageonlyHaving.ToLower(), @"\t|\n|\r", "\r");
+                string modifiedText = Regex.Replace(objSettings.TextBoxParsePageonlyHaving.ToLower(), @"\t|\n|\r", "\r");
                 var pageMustHave = modifiedText.Split('\r');
                 var tempList = pageMustHave.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
-                _pageMustHaveAnyOne = tempList.Any() ? tempList : null;
+                B30AA = tempList.Any() ? tempList : null;
             }
 
-            if (_dotString != null && _dotString.Any())
-                _dotString.Clear();
+            if (C30A0 != null && C30A0.Any())
+                C30A0.Clear();
 
-            if (_atString != null && _atString.Any())
-                _atString.Clear();
+            if (fb != null && fb.Any())
+                fb.Clear();
 
-            if (set.TextDotSymbol != null)
+            if (objSettings.TextDotSymbol != null)
             {
-                string modifiedText = Regex.Replace(set.TextDotSymbol.ToLower(), @"\t|\n|\r", "\r");
+                string modifiedText = Regex.Replace(objSettings.TextDotSymbol.ToLower(), @"\t|\n|\r", "\r");
                 var dotString = modifiedText.Split('\r');
                 var tempList = dotString.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
-                _dotString = tempList.Any() ? tempList : null;
+                C30A0 = tempList.Any() ? tempList : null;
             }
-            if (set.TextAtRateOfSymbol != null)
+            if (objSettings.TextAtRateOfSymbol != null)
             {
-                string modifiedText = Regex.Replace(set.TextAtRateOfSymbol.ToLower(), @"\t|\n|\r", "\r");
+                string modifiedText = Regex.Replace(objSettings.TextAtRateOfSymbol.ToLower(), @"\t|\n|\r", "\r");
                 var atString = modifiedText.Split('\r');
                 var tempList = atString.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
-                _atString = tempList.Any() ? tempList : null;
+                fb = tempList.Any() ? tempList : null;
             }
 
-            if (set.EmailMustHave != null)
+            if (objSettings.EmailMustHave != null)
             {
-                string modifiedText = Regex.Replace(set.EmailMustHave.ToLower(), @"\t|\n|\r| ", "\r");
+                string modifiedText = Regex.Replace(objSettings.EmailMustHave.ToLower(), @"\t|\n|\r| ", "\r");
                 var emailMustHave = modifiedText.Split('\r');
-                _emailMustHaveAnyOne = emailMustHave.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
+                fc = emailMustHave.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
             }
-            _isTabExtracting = true;
-            if (tabControlWebScraper.SelectedIndex == 2)
+            fn = true;
+            if (C9AA0.SelectedIndex == 2)
             {
-                _isStartProcessor = true;
-                _isTabExtracting = true;
-                _extractor = new Thread(StartSearchingInLocalDrive);
-                _extractor.Start();
+                ex = true;
+                fn = true;
+                en = new Thread(files_extract);
+                en.Start();
             }
             else
             {
                 CleanCrawledQueCollection();
                 CleanCrawledPagesHistoryCollection();
                 CleanCrawledPagesCollection();
-                objCrawler = CreateCrawler(isSearchEngineEmailCrawling);
-                _isStartProcessor = false;
-                _isTabExtracting = true;
-                var tab = tabControlWebScraper.SelectedIndex;
-                if (chkUsePreviousQueue.Checked)
+                ek = GetCrawler(isSearchEngineEmailCrawling);
+                ex = false;
+                fn = true;
+                var tab = C9AA0.SelectedIndex;
+                if (CHAA0.Checked)
                 {
                     object removedItem;
                     foreach (var item in uriList.Where(item => item != null))
-                        _crawledPagesArray.TryRemove(item, out removedItem);
+                        _fetchedLinks.TryRemove(item, out removedItem);
                     if (_currentTabIndex == tab)
-                        switch (tabControlWebScraper.SelectedIndex)
+                        switch (C9AA0.SelectedIndex)
                         {
                             case 0:
-                                if (_previousSearchItem != searchKeywords)
+                                if (fj != searchKeywords)
                                 {
-                                    if (_previousPages != null && _previousPages.Count > 0)
+                                    if (fh != null && fh.Count > 0)
                                     {
-                                        if (MessageBox.Show(@"In the last search there were " + _previousPages.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                            _previousPages = null;
-                                        _previousSearchItem = searchKeywords;
+                                        if (MessageBox.Show(@"In the last search there were " + fh.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                                            fh = null;
+                                        fj = searchKeywords;
                                     }
                                 }
                                 break;
                             case 1:
                             case 3:
-                                switch (_previousQueueMode)
+                                switch (TabPgSelectedIndex)
                                 {
                                     case 1:
                                     case 2:
-                                        if (_previousPages != null && _previousPages.Count > 0)
+                                        if (fh != null && fh.Count > 0)
                                         {
-                                            if (MessageBox.Show(@"In the last search there were " + _previousPages.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                                _previousPages = null;
+                                            if (MessageBox.Show(@"In the last search there were " + fh.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                                                fh = null;
                                         }
                                         break;
                                     case 3:
-                                        _previousPages = null;
+                                        fh = null;
                                         break;
                                 }
                                 break;
                         }
                     else
                     {
-                        if (_previousPages != null && _previousPages.Count > 0)
-                            if (MessageBox.Show(@"In the last search there were " + _previousPages.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                _previousPages = null;
+                        if (fh != null && fh.Count > 0)
+                            if (MessageBox.Show(@"In the last search there were " + fh.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                                fh = null;
                     }
-                    if (_previousPages != null && _previousPages.Count > 0 || _crawledPagesArray != null && _crawledPagesArray.Count > 0)
+                    if (fh != null && fh.Count > 0 || _fetchedLinks != null && _fetchedLinks.Count > 0)
                     {
-                        objCrawler.PreviousCrawledPagesHistory(_previousPages, _crawledPagesArray);
-                        foreach (var tempItem in _crawledPagesArray)
+                        ek.PreviousCrawledPagesHistory(fh, _fetchedLinks);
+                        foreach (var tempItem in _fetchedLinks)
                             RemoveExtractedLinksFromHistory(tempItem.Key); //let's remove extracted links from the queue to be extracted again
                     }
                 }
-                _extractor = new Thread(() =>
+                en = new Thread(() =>
                 {
-                    DoWork(uriList, isSearchEngineEmailCrawling, objCrawler, tab);//start crawling in a different thread
+                    DoWork(uriList, isSearchEngineEmailCrawling, ek, tab);//start crawling in a different thread
                 });
                 CheckCrawlingWorkIsDone();
-                _extractor.Start();
-                _currentTabIndex = tabControlWebScraper.SelectedIndex;
-                int threadsNum = Convert.ToInt32(cmbThreadsNum.SelectedItem);
-                if(!isSearchEngineEmailCrawling) threadsNum = Convert.ToInt32(cmbThreadsNum.SelectedItem);
+                en.Start();
+                _currentTabIndex = C9AA0.SelectedIndex;
+                int threadsNum = Convert.ToInt32(cy.SelectedItem);
+                if(!isSearchEngineEmailCrawling) threadsNum = Convert.ToInt32(cy.SelectedItem);
                 if (threadsNum >= 5)//below 5 selected threads start one additional thread, otherwise one additional thread per 5 selected threads
                 {
                     for (int i = 0; i < (threadsNum / 5); i++)
                     {
-                        Thread startMoreThreads = new Thread(StartAdditionalCrawlingThreads);
+                        Thread startMoreThreads = new Thread(EmailExtraction);
                         startMoreThreads.Start();
                     }
                 }
                 else
                 {
-                    Thread startMoreThreads = new Thread(StartAdditionalCrawlingThreads);
+                    Thread startMoreThreads = new Thread(EmailExtraction);
                     startMoreThreads.Start();
                 }
             }
-            _checkStopCrawling = new Thread(StopCrawlingIfQuequeIsEmpty);
-            _checkStopCrawling.Start();
+            eo = new Thread(workerThread0Work);
+            eo.Start();
 
-            foreach (Control item in tabControlWebScraper.Controls)
+            foreach (Control item in C9AA0.Controls)
                 item.Enabled=false;
-            foreach (Control item in pnlLogo.Controls)
+            foreach (Control item in cw.Controls)
                 item.Enabled = false;
-            ShowHideControlsWhenCrawlingIsRunning(false);
+            EnableControls(false);
         }
         private void Options_Click(object sender, EventArgs e)
         {
-            set.ShowDialog();
+            objSettings.ShowDialog();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace BribeNor
   {
     private void exportButton_Click(object sender, EventArgs e)
     {
-      if (this.C5AA0(0))
+      if (this.IsWorking(0))
       {
         MessageBox.Show((IWin32Window)this.Parent, "Your registration has been canceled due to refunding amount or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
         return;
@@ -31,9 +31,9 @@ namespace BribeNor
       }
       if (this.ey.CheckGridVals() != this.CDAA0)
         return;
-      if (this.ez.ShowDialog() != DialogResult.OK)
+      if (this.objSaveOptions.ShowDialog() != DialogResult.OK)
         return;
-      if (!this.ez.title && !this.ez.email && !this.ez.website && !this.ez.serial)
+      if (!this.objSaveOptions.title && !this.objSaveOptions.email && !this.objSaveOptions.website && !this.objSaveOptions.serial)
         return;
 
       SaveFileDialog saveFileDialog = new SaveFileDialog()
@@ -53,34 +53,34 @@ namespace BribeNor
       // without ".txt" or ".xlsx" goes to the CSV branch.
       if (saveFileDialog.FileName.Contains(".txt"))
       {
-        StreamWriter streamWriter = this.ez.isUnicode ? new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create));
+        StreamWriter streamWriter = this.objSaveOptions.isUnicode ? new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create));
         for (int index = 0; index < num; ++index)
         {
           // A row is written only when it has an email and either a title or a website that is not
           // empty.
           if (this.ai.Rows[index].Cells[0].Value != null && (!this.ai.Rows[index].Cells[1].Value.Equals("") || !this.ai.Rows[index].Cells[2].Value.Equals("")))
           {
-            if (this.ez.serial)
+            if (this.objSaveOptions.serial)
             {
               // Serial numbers are right-aligned in 8 characters, so 7 becomes seven spaces then
               // "7". A tab follows only when the next column in the fixed order is enabled,
               // otherwise a space.
               streamWriter.Write(i++.ToString().PadLeft(8, ' '));
-              streamWriter.Write(this.ez.email ? "\t" : " ");
+              streamWriter.Write(this.objSaveOptions.email ? "\t" : " ");
             }
-            if (this.ez.email)
+            if (this.objSaveOptions.email)
             {
               // Email is padded to 50 characters and title to 60 so short values line up. Longer
               // values are not cut.
               streamWriter.Write(this.ai.Rows[index].Cells[0].Value.ToString().PadRight(50, ' '));
-              streamWriter.Write(this.ez.title ? "\t" : " ");
+              streamWriter.Write(this.objSaveOptions.title ? "\t" : " ");
             }
-            if (this.ez.title)
+            if (this.objSaveOptions.title)
             {
               streamWriter.Write(this.ai.Rows[index].Cells[1].Value.ToString().PadRight(60, ' '));
-              streamWriter.Write(this.ez.website ? "\t" : " ");
+              streamWriter.Write(this.objSaveOptions.website ? "\t" : " ");
             }
-            if (this.ez.website)
+            if (this.objSaveOptions.website)
               streamWriter.Write(this.ai.Rows[index].Cells[2].Value);
             streamWriter.Write("\r\n");
           }
@@ -91,7 +91,7 @@ namespace BribeNor
       {
         try
         {
-          Excel.Application instance = (Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+          Excel.Application instance = new Excel.Application();
           Excel.Workbook workbook = instance.Workbooks.Add(Type.Missing);
           Excel.Worksheet worksheet = (Excel.Worksheet)workbook.ActiveSheet;
           instance.Visible = true;
@@ -106,22 +106,22 @@ namespace BribeNor
             0,
             0
           };
-          if (this.ez.serial)
+          if (this.objSaveOptions.serial)
           {
             numArray[index1 - 1] = 10;
             worksheet.Cells[1, index1++] = "#Sr";
           }
-          if (this.ez.email)
+          if (this.objSaveOptions.email)
           {
             numArray[index1 - 1] = 35;
             worksheet.Cells[1, index1++] = this.ai.Columns[0].HeaderText;
           }
-          if (this.ez.title)
+          if (this.objSaveOptions.title)
           {
             numArray[index1 - 1] = 35;
             worksheet.Cells[1, index1++] = this.ai.Columns[1].HeaderText;
           }
-          if (this.ez.website)
+          if (this.objSaveOptions.website)
           {
             numArray[index1 - 1] = 50;
             // This is the last possible column, so index1 is not advanced.
@@ -134,13 +134,13 @@ namespace BribeNor
             if (this.ai.Rows[index2].Cells[1].Value != null)
             {
               index1 = 1;
-              if (this.ez.serial)
+              if (this.objSaveOptions.serial)
                 worksheet.Cells[index2 + 2, index1++] = (object)i++.ToString();
-              if (this.ez.email)
+              if (this.objSaveOptions.email)
                 worksheet.Cells[index2 + 2, index1++] = this.ai.Rows[index2].Cells[0].Value != null ? (object)this.ai.Rows[index2].Cells[0].Value.ToString() : (object)"";
-              if (this.ez.title)
+              if (this.objSaveOptions.title)
                 worksheet.Cells[index2 + 2, index1++] = this.ai.Rows[index2].Cells[1].Value != null ? (object)this.ai.Rows[index2].Cells[1].Value.ToString() : (object)"";
-              if (this.ez.website)
+              if (this.objSaveOptions.website)
                 worksheet.Cells[index2 + 2, index1] = this.ai.Rows[index2].Cells[2].Value != null ? (object)this.ai.Rows[index2].Cells[2].Value.ToString() : (object)"";
             }
           }
@@ -162,10 +162,10 @@ namespace BribeNor
           workbook.Saved = true;
           ((Excel._Workbook)workbook).Close((object)0, Missing.Value, Missing.Value);
           instance.Quit();
-          this.hm((object)instance);
-          this.hm((object)workbook);
-          this.hm((object)worksheet);
-          this.hm((object)range1);
+          this.ReleaseObject((object)instance);
+          this.ReleaseObject((object)workbook);
+          this.ReleaseObject((object)worksheet);
+          this.ReleaseObject((object)range1);
         }
         catch (Exception ex)
         {
@@ -177,25 +177,25 @@ namespace BribeNor
       else
       {
         // Encoding.UTF8 writes a byte order mark. The plain StreamWriter uses UTF-8 without one.
-        StreamWriter streamWriter = this.ez.isUnicode ? new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create));
-        if (this.ez.serial)
+        StreamWriter streamWriter = this.objSaveOptions.isUnicode ? new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create));
+        if (this.objSaveOptions.serial)
         {
           stringBuilder.Append("Sr#");
           // A comma is written only if some later column is enabled, so there is no trailing
           // comma. Serial plus website gives "Sr#,Websites".
-          stringBuilder.Append(this.ez.email ? "," : (this.ez.title ? "," : (this.ez.website ? "," : "")));
+          stringBuilder.Append(this.objSaveOptions.email ? "," : (this.objSaveOptions.title ? "," : (this.objSaveOptions.website ? "," : "")));
         }
-        if (this.ez.email)
+        if (this.objSaveOptions.email)
         {
           stringBuilder.Append("Email");
-          stringBuilder.Append(this.ez.title ? "," : (this.ez.website ? "," : ""));
+          stringBuilder.Append(this.objSaveOptions.title ? "," : (this.objSaveOptions.website ? "," : ""));
         }
-        if (this.ez.title)
+        if (this.objSaveOptions.title)
         {
           stringBuilder.Append("Page Title");
-          stringBuilder.Append(this.ez.website ? "," : "");
+          stringBuilder.Append(this.objSaveOptions.website ? "," : "");
         }
-        if (this.ez.website)
+        if (this.objSaveOptions.website)
           stringBuilder.Append("Websites");
         stringBuilder.AppendLine("");
         for (int index = 0; index < num; ++index)
@@ -204,24 +204,24 @@ namespace BribeNor
           // empty row.
           if (this.ai.Rows[index].Cells[1].Value != null)
           {
-            if (this.ez.serial)
+            if (this.objSaveOptions.serial)
             {
               stringBuilder.Append(i++.ToString());
-              stringBuilder.Append(this.ez.email ? "," : (this.ez.title ? "," : (this.ez.website ? "," : "")));
+              stringBuilder.Append(this.objSaveOptions.email ? "," : (this.objSaveOptions.title ? "," : (this.objSaveOptions.website ? "," : "")));
             }
-            if (this.ez.email)
+            if (this.objSaveOptions.email)
             {
               // There is no quoting, so commas become ';' and newlines become spaces to keep one
               // field per value and one line per row. "Acme, Inc" becomes "Acme; Inc".
               stringBuilder.Append(this.ai.Rows[index].Cells[0].Value != null ? this.ai.Rows[index].Cells[0].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
-              stringBuilder.Append(this.ez.title ? "," : (this.ez.website ? "," : ""));
+              stringBuilder.Append(this.objSaveOptions.title ? "," : (this.objSaveOptions.website ? "," : ""));
             }
-            if (this.ez.title)
+            if (this.objSaveOptions.title)
             {
               stringBuilder.Append(this.ai.Rows[index].Cells[1].Value != null ? this.ai.Rows[index].Cells[1].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
-              stringBuilder.Append(this.ez.website ? "," : "");
+              stringBuilder.Append(this.objSaveOptions.website ? "," : "");
             }
-            if (this.ez.website)
+            if (this.objSaveOptions.website)
               stringBuilder.Append(this.ai.Rows[index].Cells[2].Value != null ? this.ai.Rows[index].Cells[2].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
             stringBuilder.AppendLine("");
           }
@@ -233,10 +233,10 @@ namespace BribeNor
 
     private void filterButton_Click(object sender, EventArgs e)
     {
-      if (this.ej.ShowDialog() != DialogResult.OK)
+      if (this.objEmailFilters.ShowDialog() != DialogResult.OK)
         return;
 
-      List<string> stringList = this.ej.RunTimeFilters();
+      List<string> stringList = this.objEmailFilters.RunTimeFilters();
       if (stringList == null || stringList.Count <= 0)
         return;
 
@@ -269,14 +269,14 @@ namespace BribeNor
       {
         this.ai.Rows.Clear();
         // eu, ev and ep are reset together with the grid rows.
-        this.eu = new ConcurrentDictionary<string, object>();
-        this.ev = new ConcurrentDictionary<string, int>();
+        this.processedPages = new ConcurrentDictionary<string, object>();
+        this.domainEmailCount = new ConcurrentDictionary<string, int>();
         this.ep = 0;
       }
       // This question is asked whatever the answer to the first one was.
       if (MessageBox.Show("Would like to clear crawl history?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
         return;
-      fi = new ConcurrentDictionary<string, object>();
+      _fetchedLinks = new ConcurrentDictionary<string, object>();
       // fh is set to null rather than emptied. LoadAutoSaveData creates a new queue when it finds
       // null.
       fh = (ConcurrentQueue<PageToCrawl>)null;
@@ -348,7 +348,7 @@ namespace BribeNor
     {
       if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Cute Web Email Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
       {
-        fi = new ConcurrentDictionary<string, object>();
+        _fetchedLinks = new ConcurrentDictionary<string, object>();
         fh = (ConcurrentQueue<PageToCrawl>)null;
       }
     }
@@ -407,7 +407,7 @@ namespace BribeNor
         // Links are written only while an equals CDAA0, the value startButton_Click assigns.
         if (this.an != this.CDAA0)
           return;
-        if (!this.ei.AutoSave || !this.ei.bSaveFetchedLinks)
+        if (!this.objSettings.AutoSave || !this.objSettings.bSaveFetchedLinks)
           return;
         // Append mode keeps links from earlier sessions and creates the file if it is missing.
         if (this.fs == null)
@@ -439,7 +439,7 @@ namespace BribeNor
       {
         if (this.an != this.CDAA0)
           return;
-        if (!this.ei.AutoSave || !this.ei.bAutoSaveGrid)
+        if (!this.objSettings.AutoSave || !this.objSettings.bAutoSaveGrid)
           return;
         // B50AA stops a second save from starting while one is running. It is cleared after the
         // grid write and again in the catch.
@@ -530,7 +530,7 @@ namespace BribeNor
           if (File.Exists(file))
           {
             if (gq == null)
-              gq = new Func<string, bool>(mh);
+              gq = new Func<string, bool>(CheckFileLines);
             // Only the first line that passes gq and parses is applied. A line with too few fields
             // throws partway, possibly after some labels were set, and the next line is tried.
             foreach (string line in File.ReadLines(file).Where<string>(gq))
@@ -557,20 +557,20 @@ namespace BribeNor
         }
         this.ds.Invoke((Delegate)new MethodInvoker(() =>
         {
-          this.ds.Text = this.ev.Count.ToString();
+          this.ds.Text = this.domainEmailCount.Count.ToString();
         }));
 
         file = GetTempFilePath("LinksProcessed.dat");
         if (File.Exists(file))
         {
           if (gr == null)
-            gr = new Func<string, bool>(mk);
+            gr = new Func<string, bool>(CheckFileLinks);
           // Keys are trimmed before they go into fi.
           foreach (string str in File.ReadLines(file).Where<string>(gr))
-            fi.TryAdd(str.Trim(), (object)null);
+            _fetchedLinks.TryAdd(str.Trim(), (object)null);
           this.du.Invoke((Delegate)new MethodInvoker(() =>
           {
-            this.du.Text = fi.Count.ToString();
+            this.du.Text = _fetchedLinks.Count.ToString();
           }));
         }
 
@@ -588,7 +588,7 @@ namespace BribeNor
           {
             try
             {
-              if (fi.ContainsKey(url))
+              if (_fetchedLinks.ContainsKey(url))
                 continue;
               if (!queuedLinks.TryAdd(url, (object)null))
                 continue;
@@ -644,7 +644,7 @@ namespace BribeNor
     {
       try
       {
-        if (!this.ei.AutoSave)
+        if (!this.objSettings.AutoSave)
           return;
         if (this.ft != null)
         {
@@ -675,7 +675,7 @@ namespace BribeNor
     {
       try
       {
-        if (!this.ei.AutoSave)
+        if (!this.objSettings.AutoSave)
           return;
         StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("SearchSettings.dat"), FileMode.Create), Encoding.UTF8);
         StringBuilder stringBuilder = new StringBuilder();

@@ -36,13 +36,13 @@ namespace BribeNor
                 string filePath = string.Empty;
 
                 // With AutoSave off nothing is reloaded, and the wait cursor is left as it was.
-                if (false == this.ei.AutoSave)
+                if (false == this.objSettings.AutoSave)
                 {
                     return;
                 }
 
                 Application.UseWaitCursor = false;
-                filePath = webEmailExtractorAppInstance.GetExeFolderPath("SearchSettings.dat");
+                filePath = GetTempFilePath("SearchSettings.dat");
 
                 if(File.Exists(filePath))
                 {
@@ -155,19 +155,19 @@ namespace BribeNor
                 }
 
                 // Both AutoSave and the per-list flag must be on.
-                if (!ei.AutoSave || !ei.bSaveUnprocesssedLinks)
+                if (!objSettings.AutoSave || !objSettings.bSaveUnprocesssedLinks)
                 {
                     MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
-                if (File.Exists(GetExeFolderPath("UnprocesssedLinks.dat")))
+                if (File.Exists(GetTempFilePath("UnprocesssedLinks.dat")))
                 {
-                    Process.Start("notepad.exe", GetExeFolderPath("UnprocesssedLinks.dat"));
+                    Process.Start("notepad.exe", GetTempFilePath("UnprocesssedLinks.dat"));
                 }
                 else
                 {
-                    MessageBox.Show("File not found at path:" + GetExeFolderPath("UnprocesssedLinks.dat"));
+                    MessageBox.Show("File not found at path:" + GetTempFilePath("UnprocesssedLinks.dat"));
                 }
             }
             catch (Exception exp)
@@ -188,19 +188,19 @@ namespace BribeNor
                     return;
                 }
 
-                if (!ei.AutoSave || !ei.bSaveFetchedLinks)
+                if (!objSettings.AutoSave || !objSettings.bSaveFetchedLinks)
                 {
                     MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
-                if (File.Exists(GetExeFolderPath("LinksProcessed.dat")))
+                if (File.Exists(GetTempFilePath("LinksProcessed.dat")))
                 {
-                    Process.Start("notepad.exe", GetExeFolderPath("LinksProcessed.dat"));
+                    Process.Start("notepad.exe", GetTempFilePath("LinksProcessed.dat"));
                 }
                 else
                 {
-                    MessageBox.Show("File not found at path:" + GetExeFolderPath("LinksProcessed.dat"));
+                    MessageBox.Show("File not found at path:" + GetTempFilePath("LinksProcessed.dat"));
                 }
             }
             catch (Exception exp)
@@ -222,7 +222,7 @@ namespace BribeNor
             // new Thread is a foreground thread by default, so the process stays alive until
             // Task_Run returns, even after the form closes. The reload below runs on the UI thread
             // after the thread has already started.
-            new Thread(Task_Run).Start();
+            new Thread(LoadAutoSaveData).Start();
             LoadKeywordsAndWebSites();
         }
 

@@ -179,10 +179,7 @@ namespace BribeNor
         private int eq;
         private List<string> B20AA;
         private Stopwatch C20A0;
-        /// <summary>
-        /// Starts as true before any method has run.
-        /// </summary>
-        private bool er = true; 
+        private bool er;
         private int es;
         private bool et;
         private bool ew;
@@ -215,6 +212,21 @@ namespace BribeNor
         private bool B50AA;
         private int fv;
         private bool fw;
+        private int wemexHandle;
+        private int WorkerProc;
+        //爬取模式: 1 同一域名, 2 所有域名, 3 仅列表中的页面
+        private int TabPgSelectedIndex;
+        private List<string> domainList;
+        private System.Timers.Timer scrollGridToTimer;
+        private System.Timers.Timer executeBakupTimer;
+        private bool _isDataAvailableInDatabase;
+        private bool _isDatabaseCleaned;
+        /// <summary>
+        /// Tab of the previous run; -1 so that the first run is never taken for the same tab.
+        /// </summary>
+        private int _currentTabIndex = -1;
+        private static System.Func<string, bool> gq;
+        private static System.Func<string, bool> gr;
         #endregion
 
         /// <summary>
@@ -250,6 +262,52 @@ namespace BribeNor
             // Called last so the base form still owns its window handle while the components above
             // are torn down.
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Empties the queue of downloaded pages that the extraction threads drain, and lets the
+        /// crawler run again.
+        /// </summary>
+        private void CleanCrawledQueCollection()
+        {
+            lock (oEmailLock)
+            {
+                pendingLinks.Clear();
+                processedLinks.Clear();
+                isFirstRun = true;
+            }
+        }
+
+        /// <summary>
+        /// The pages left in the queue (fh) and the crawled pages (_fetchedLinks) are kept for
+        /// "use previous queue", so these two leave them as they are.
+        /// </summary>
+        private void CleanCrawledPagesHistoryCollection()
+        {
+        }
+
+        private void CleanCrawledPagesCollection()
+        {
+        }
+
+        /// <summary>
+        /// Removes an extracted page from the queue of pages left by the last run.
+        /// </summary>
+        private void RemoveExtractedLinksFromHistory(string url)
+        {
+            if (fh != null)
+            {
+                fh = new ConcurrentQueue<PageToCrawl>(System.Linq.Enumerable.Where(fh, page => page.Uri.AbsoluteUri != url));
+            }
+        }
+
+        /// <summary>
+        /// Sets back the flags that the last run ended with, before the crawl thread starts.
+        /// </summary>
+        private void CheckCrawlingWorkIsDone()
+        {
+            fu = false;
+            fw = false;
         }
     }
 }
