@@ -214,10 +214,10 @@ namespace BribeNor
                 return;
             if (!ai.CurrentRow.Cells[2].Value.ToString().Contains("http://") && !ai.CurrentRow.Cells[2].Value.ToString().Contains("https://"))
             {
-                Process.Start("http://" + ai.CurrentRow.Cells[2].Value.ToString());
+                OpenInBrowser("http://" + ai.CurrentRow.Cells[2].Value.ToString());
                 return;
             }
-            Process.Start(ai.CurrentRow.Cells[2].Value.ToString());
+            OpenInBrowser(ai.CurrentRow.Cells[2].Value.ToString());
         }
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -231,7 +231,7 @@ namespace BribeNor
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://www.vendor.example");
+            OpenInBrowser("http://www.vendor.example");
         }
         private void lbl_over()
         {

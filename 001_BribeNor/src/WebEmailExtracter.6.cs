@@ -337,6 +337,8 @@ namespace BribeNor
           this.bs.Enabled = bEnable;
           this.bu.Enabled = bEnable;
           this.BEAAA.Enabled = bEnable;
+          // The Pause button is shown only while a run is going.
+          this.au.Visible = !bEnable;
         }));
       }
       catch (Exception)
@@ -355,37 +357,37 @@ namespace BribeNor
 
     private void asLoggerToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      Process.Start("http://vendor.example/10/call-recording-software-aslogger.html");
+      OpenInBrowser("http://vendor.example/10/call-recording-software-aslogger.html");
     }
 
     private void smsGadgetToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      Process.Start("http://www.vendor.example/87/bulk-sms-sender-smsgadget.html");
+      OpenInBrowser("http://www.vendor.example/87/bulk-sms-sender-smsgadget.html");
     }
 
     private void leadExtractorToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      Process.Start("http://vendor.example/90/top-lead-extractor.html");
+      OpenInBrowser("http://vendor.example/90/top-lead-extractor.html");
     }
 
     private void asCallRecorderToolStripMenuItem1_Click(object sender, EventArgs e)
     {
-      Process.Start("http://www.vendor.example/68/free-telephone-call-recording-system.html");
+      OpenInBrowser("http://www.vendor.example/68/free-telephone-call-recording-system.html");
     }
 
     private void fastBackupToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      Process.Start("http://vendor.example/56/backup-manager-fastsqlbackup.html");
+      OpenInBrowser("http://vendor.example/56/backup-manager-fastsqlbackup.html");
     }
 
     private void backupManagerFastSQLBackupToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      Process.Start("http://vendor.example/80/fastbackup-backup-software.html");
+      OpenInBrowser("http://vendor.example/80/fastbackup-backup-software.html");
     }
 
     private void intelliRecToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      Process.Start("http://www.vendor.example/55/free-screen-recorder-software-intellirec.html");
+      OpenInBrowser("http://www.vendor.example/55/free-screen-recorder-software-intellirec.html");
     }
 
     private void listView_ItemChecked(object sender, ItemCheckedEventArgs e)

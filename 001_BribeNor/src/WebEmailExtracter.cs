@@ -302,6 +302,18 @@ namespace BribeNor
         }
 
         /// <summary>
+        /// Opens an address in the browser. Mono's shell execute does not hand an address to
+        /// xdg-open, so under Mono xdg-open is started by name.
+        /// </summary>
+        private static void OpenInBrowser(string url)
+        {
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + url + "\"");
+            else
+                Process.Start(url);
+        }
+
+        /// <summary>
         /// Sets back the flags that the last run ended with, before the crawl thread starts.
         /// </summary>
         private void CheckCrawlingWorkIsDone()
