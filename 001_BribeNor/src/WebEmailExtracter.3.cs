@@ -817,7 +817,7 @@ namespace BribeNor
             {
                 // Keeps draining the queue after crawling ends and exits only when the queue is
                 // empty. It waits 1 s when there is nothing queued and 10 ms between pages.
-                while (isScraping(false) || resultType)
+                while (isScraping(false) || resultType || pendingLinks.Count > 0)
                 {               
                     resultType = PageToProcess("", "", ref pageTitle, ref pageUrl, false);                
                     if (resultType)
