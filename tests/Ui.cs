@@ -8,7 +8,8 @@ using System.Windows.Forms;
 
 /// <summary>
 /// WinForms test helper for Mono. While alive, it answers each open message box (MessageBox.Show
-/// blocks its thread in a modal loop) with Answer and records the box's text in Texts.
+/// blocks its thread in a modal loop) with Answer and records the box's text in Texts; other
+/// modal forms go to OnForm.
 /// Run calls a handler and pumps the calling thread until a condition holds.
 /// Test classes that show forms join [Collection(Ui.Collection)], so they never run in parallel.
 /// </summary>
@@ -18,6 +19,8 @@ public sealed class Ui : IDisposable
     const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
     public DialogResult Answer;
+    /// <summary>Called on its own thread for every other modal form that opens (a dialog); it fills and closes it.</summary>
+    public Action<Form> OnForm;
     public readonly List<string> Texts = new List<string>();
     readonly HashSet<Form> answered = new HashSet<Form>();
     readonly System.Threading.Timer timer;
@@ -34,12 +37,15 @@ public sealed class Ui : IDisposable
         Form[] forms;
         try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
         catch (InvalidOperationException) { return; } // changed while copied: next tick
-        foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && f.Visible))
+        foreach (Form box in forms.Where(f => f.IsHandleCreated && f.Visible && f.Modal))
         {
+            bool message = box.GetType().Name == "MessageBoxForm";
+            if (!message && OnForm == null) continue;
             lock (answered)
                 if (!answered.Add(box)) continue;
             box.BeginInvoke(new Action(() =>
             {
+                if (!message) { OnForm(box); return; }
                 lock (Texts) Texts.Add((string)Field(box, "msgbox_text"));
                 box.DialogResult = Answer;
             }));
