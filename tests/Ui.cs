@@ -37,6 +37,7 @@ public sealed class Ui : IDisposable
         Form[] forms;
         try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
         catch (InvalidOperationException) { return; } // changed while copied: next tick
+        lock (answered) answered.RemoveWhere(f => !f.Visible); // a dialog shown again is answered again
         foreach (Form box in forms.Where(f => f.IsHandleCreated && f.Visible && f.Modal))
         {
             bool message = box.GetType().Name == "MessageBoxForm";
@@ -93,6 +94,17 @@ public sealed class Ui : IDisposable
     public static object Call(object target, string name, params object[] args)
     {
         return target.GetType().GetMethod(name, Any).Invoke(target, args);
+    }
+
+    /// <summary>
+    /// Answers a file dialog's form (from OnForm) as a user who types names and presses Open or Save:
+    /// one path, or several quoted ("\"/a\" \"/b\"") where the dialog allows it.
+    /// </summary>
+    public static void ChooseFile(Form dialog, string names)
+    {
+        var fileDialog = (FileDialog)Field(dialog, "owner");
+        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fileDialog)).Text = names;
+        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(fileDialog, new object[] { null, EventArgs.Empty });
     }
 
     // Mono's own WinForms context posts to one control shared by all threads; this one posts to

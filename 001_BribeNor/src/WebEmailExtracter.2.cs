@@ -331,7 +331,7 @@ namespace BribeNor
                     MessageBox.Show(errorURL + lst.Trim());
                     continue;
                 }
-                ListViewItem lv = bg.FindItemWithText(url.Trim());
+                ListViewItem lv = bg.Items.Cast<ListViewItem>().FirstOrDefault(i => string.Equals(i.Text, url.Trim(), StringComparison.OrdinalIgnoreCase));
                 if (lv != null && bg.Items.Contains(lv))
                 {
                     MessageBox.Show("Item already exists in list:" + lst);
@@ -448,9 +448,9 @@ namespace BribeNor
                 return;
             // Keywords are split on '\n' only. A duplicate is reported and skipped.
             string[] lsts = txtKeywords.Split('\n');
-            foreach (string lst in lsts)
+            foreach (string lst in lsts.Where(FilterKeywords))
             {
-                ListViewItem lv = be.FindItemWithText(lst);
+                ListViewItem lv = be.Items.Cast<ListViewItem>().FirstOrDefault(i => string.Equals(i.Text, lst, StringComparison.OrdinalIgnoreCase));
                 if (lv != null && be.Items.Contains(lv))
                 {
                     MessageBox.Show("Item already exists in keywords list.");
@@ -724,6 +724,7 @@ namespace BribeNor
                 if (!fw)
                 {
                     AutoSaveGrid();
+                    SaveUnprocessedLinks();
                 }
                 fw = true;
                 isScraping(true);

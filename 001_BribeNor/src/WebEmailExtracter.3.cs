@@ -63,6 +63,10 @@ namespace BribeNor
                 return;
             }
 
+            // A paused run is resumed first: a suspended thread cannot end its crawl or be aborted.
+            if (ew)
+                btnPauseResume_Click(sender, e);
+
             if (ex)
             {
                 fp = false;
@@ -119,6 +123,8 @@ namespace BribeNor
         void MyBeforeClosingApp()
         {
             // The backup runs at most once. fw is set right after, so repeated calls skip it.
+            if (fw == false)
+                SaveUnprocessedLinks();
             if (fw == false)
                 AutoSaveGrid();
 
@@ -835,6 +841,9 @@ namespace BribeNor
                     }
 
                 }
+                // The save at the crawl's end (StopScraping) comes before these last pages are
+                // read, so their rows are saved here.
+                AutoSaveGrid();
             }
             catch (Exception) { }
         }

@@ -149,6 +149,8 @@ namespace BribeNor
                 var emailMustHave = modifiedText.Split('\r');
                 fc = emailMustHave.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
             }
+            // The keywords and websites of this search, for "Load Last Search".
+            SaveSearchSettings();
             fn = true;
             if (C9AA0.SelectedIndex == 2)
             {

@@ -634,7 +634,7 @@ namespace BribeNor
         friendlyName = friendlyName.Substring(0, friendlyName.IndexOf('.'));
         string str = Path.Combine(Path.GetTempPath(), friendlyName);
         Directory.CreateDirectory(str);
-        return str + "\\" + fileName;
+        return Path.Combine(str, fileName);
       }
       catch (Exception)
       {

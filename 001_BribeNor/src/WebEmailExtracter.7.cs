@@ -128,9 +128,10 @@ namespace BribeNor
             {
                 // Row index 0 is drawn as "1", offset 10 px right and 4 px down from the row's
                 // top-left. InvariantCulture keeps the digits independent of the user's culture.
+                // Mono leaves the row style's font unset, so the grid's font stands in.
                 f.Graphics.DrawString(
                     (f.RowIndex + 1).ToString(CultureInfo.InvariantCulture),
-                    f.InheritedRowStyle.Font,
+                    f.InheritedRowStyle.Font ?? ai.Font,
                     fq,
                     f.RowBounds.Location.X + 10,
                     f.RowBounds.Location.Y + 4);

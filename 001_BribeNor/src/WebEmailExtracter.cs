@@ -314,6 +314,22 @@ namespace BribeNor
         }
 
         /// <summary>
+        /// Writes the pages left in the queue to UnprocesssedLinks.dat, which "Show Unprocessed
+        /// Links" and "Load Last Search" read. Like the other autosave files, only when registered.
+        /// </summary>
+        private void SaveUnprocessedLinks()
+        {
+            try
+            {
+                if (an == CDAA0 && objSettings.AutoSave && objSettings.bSaveUnprocesssedLinks && fh != null)
+                    File.WriteAllLines(GetTempFilePath("UnprocesssedLinks.dat"), System.Linq.Enumerable.Select(fh, page => page.Uri.AbsoluteUri));
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        /// <summary>
         /// Sets back the flags that the last run ended with, before the crawl thread starts.
         /// </summary>
         private void CheckCrawlingWorkIsDone()
