@@ -270,11 +270,21 @@ namespace BribeNor
         /// </summary>
         private void CleanCrawledQueCollection()
         {
-            lock (oEmailLock)
+            // An extraction thread holds the lock while it updates a label through Invoke, so this
+            // thread's messages go on being handled while it waits for the lock.
+            while (!Monitor.TryEnter(oEmailLock, 50))
+            {
+                Application.DoEvents();
+            }
+            try
             {
                 pendingLinks.Clear();
                 processedLinks.Clear();
                 isFirstRun = true;
+            }
+            finally
+            {
+                Monitor.Exit(oEmailLock);
             }
         }
 
