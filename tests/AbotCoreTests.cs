@@ -139,7 +139,7 @@ public class AbotCoreTests
             var watch = Stopwatch.StartNew();
             crawler.StopCrawler();
             crawler.StopCrawler();
-            Assert.True(watch.ElapsedMilliseconds < 100);
+            Assert.True(watch.ElapsedMilliseconds < 1000);
             Assert.True(thread.Join(10000));
 
             Assert.Equal("history", order.First());

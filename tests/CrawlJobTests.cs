@@ -120,9 +120,8 @@ public class CrawlJobTests
                 {
                     int start = site.Hits.Count;
                     Assert.True(Ui.Run(() => Click(form, "extractLinkEmails_Click"), () => site.Hits.Count >= start + 3 && text("aw") != "Time Elapse: 00:00:00"
-                        && int.Parse(text("du")) > 0 && int.Parse(text("dt")) > 0, 10000));
+                        && int.Parse(text("du")) > 0 && int.Parse(text("dt")) > 0 && text("ds") == "1", 10000));
                     Assert.StartsWith(site.Root + "p", text("ax"));
-                    Assert.Equal("1", text("ds"));
                     Assert.True(au.Visible && au.Text == "    Pause" && int.Parse(text("dv")) >= 0 && int.Parse(text("C00A0")) >= 0);
                     Click(form, "btnPauseResume_Click");
                     Assert.Equal("      Resume", au.Text);
