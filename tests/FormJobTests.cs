@@ -184,7 +184,7 @@ public class FormJobTests
     {
         string dir = Path.Combine(Path.GetTempPath(), "FormJobTests" + Guid.NewGuid().ToString("N")), browser = dir + "/browser.log", help = dir + "/help.log";
         Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Base + "../../../../stubs/bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+        StandIns();
         Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
         Environment.SetEnvironmentVariable("BROWSER_LOG", browser);
         Environment.SetEnvironmentVariable("HELP_VIEWER_LOG", help);
@@ -213,10 +213,8 @@ public class FormJobTests
                 Click(form, "viewLog_Click");
                 Assert.Equal(new[] { "log file not found." }, ui.Texts);
                 File.WriteAllText("log.txt", "a log line");
-                Process viewer = null;
                 Click(form, "viewLog_Click");
-                Assert.True(Ui.Run(() => { }, () => (viewer = Notepad()) != null, 5000));
-                viewer.Kill();
+                Assert.True(Started("log.txt - Notepad"));
             });
         }
         finally
@@ -224,21 +222,5 @@ public class FormJobTests
             File.Delete("log.txt");
             Directory.Delete(dir, true);
         }
-    }
-
-    static Process Notepad()
-    {
-        foreach (var process in Process.GetProcesses())
-        {
-            try
-            {
-                if (File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains("log.txt - Notepad"))
-                    return process;
-            }
-            catch (Exception)
-            {
-            }
-        }
-        return null;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -84,5 +85,33 @@ public static class MainWindow
     public static string Page(string title, string body)
     {
         return "<html><head><title>" + title + "</title></head><body>" + body + "</body></html>";
+    }
+
+    /// <summary>Puts the stand-ins of stubs/bin (xdg-open, notepad.exe) first on PATH.</summary>
+    public static void StandIns()
+    {
+        string bin = Path.GetFullPath(Base + "../../../../stubs/bin");
+        if (!Environment.GetEnvironmentVariable("PATH").StartsWith(bin))
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+    }
+
+    /// <summary>
+    /// Waits for a program started from this process (e.g. the notepad stand-in and its window)
+    /// whose command line holds text, and ends it.
+    /// </summary>
+    public static bool Started(string text)
+    {
+        string me = Process.GetCurrentProcess().Id.ToString();
+        return Ui.Run(() => { }, () => Directory.GetDirectories("/proc").Any(d =>
+        {
+            try
+            {
+                if (File.ReadAllText(d + "/stat").Split(')')[1].Split(' ')[2] != me || !File.ReadAllText(d + "/cmdline").Contains(text))
+                    return false;
+                Process.GetProcessById(int.Parse(Path.GetFileName(d))).Kill();
+                return true;
+            }
+            catch (Exception) { return false; }
+        }), 5000);
     }
 }
