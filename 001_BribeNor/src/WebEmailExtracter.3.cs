@@ -124,9 +124,10 @@ namespace BribeNor
         {
             // The backup runs at most once. fw is set right after, so repeated calls skip it.
             if (fw == false)
+            {
                 SaveUnprocessedLinks();
-            if (fw == false)
                 AutoSaveGrid();
+            }
 
             fw = true;
             en.Abort();
