@@ -99,7 +99,8 @@ public class CrawlJobTests
 
     // An endless chain of slow pages, one thread: the labels follow the run; Pause holds it and
     // Resume goes on; Stop asks first (No goes on), and stops a paused run too; a second run
-    // works like the first.
+    // works like the first. A last run of depth 6 ends while its last pages wait: "Pages
+    // processed" counts its 7 pages from 0.
     [Fact]
     public void RunShowsProgressPausesAndStopsAndRunsAgain() { In(typeof(CrawlJobTests), nameof(RunShowsProgressPausesAndStopsAndRunsAgain_)); }
     static void RunShowsProgressPausesAndStopsAndRunsAgain_()
@@ -141,6 +142,11 @@ public class CrawlJobTests
                     Assert.True(!au.Visible && au.Text == "    Pause");
                     Assert.Equal(run * 2, ui.Texts.Count(t => t == "Are you sure to stop the Phone crawler?"));
                 }
+                pump(1500);
+                C<CheckBox>(form, "CHAA0").Checked = false;
+                C<ComboBox>(form, "da").SelectedItem = "6";
+                Extract(form);
+                Assert.Equal("7", text("du"));
             });
     }
 

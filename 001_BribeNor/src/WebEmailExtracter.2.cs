@@ -728,7 +728,6 @@ namespace BribeNor
                 }
                 fw = true;
                 isScraping(true);
-                el = 0;
                 // StopScraping is reached from the crawl thread in DoWork, so control changes are
                 // marshalled to the UI thread through Invoke.
                 BBAAA.Invoke(updateElapsedTime ?? (updateElapsedTime = () =>

@@ -132,7 +132,6 @@ namespace BribeNor
             fw = true;
             en.Abort();
             BBAAA.Invoke(new MethodInvoker(() => { BBAAA.Hide(); }));
-            el = 0;
             C20A0.Stop();
             er = false;
 

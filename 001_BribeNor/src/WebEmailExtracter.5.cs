@@ -152,6 +152,7 @@ namespace BribeNor
             // The keywords and websites of this search, for "Load Last Search".
             SaveSearchSettings();
             fn = true;
+            el = 0;
             if (C9AA0.SelectedIndex == 2)
             {
                 ex = true;
