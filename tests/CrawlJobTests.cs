@@ -27,7 +27,8 @@ public class CrawlJobTests
     }
 
     // One website on 127.0.0.1 (a host of its own): modes 1 and 2 follow its links as deep as
-    // combo da allows, mode 3 fetches the listed page only; combo cy caps the parallel fetches.
+    // combo da allows, mode 3 fetches the listed page only; combo cy caps the parallel fetches. A
+    // list with no URL that parses ends the run.
     [Fact]
     public void WebsitesAreCrawledInEachModeWithDepthAndThreadsFromTheCombos() { In(typeof(CrawlJobTests), nameof(WebsitesAreCrawledInEachModeWithDepthAndThreadsFromTheCombos_)); }
     static void WebsitesAreCrawledInEachModeWithDepthAndThreadsFromTheCombos_()
@@ -55,10 +56,17 @@ public class CrawlJobTests
                         Assert.Equal(new[] { "127.0.0.1" }, C<System.Collections.Generic.List<string>>(crawler, "_sameHosts"));
                     Assert.Equal(mode.Item3 == "/" ? 1 : 2, site.MaxConcurrent);
                 }
+                // Same domain, and no listed URL parses: the run says so and ends.
+                Click(form, "btnClearWebsites_Click");
+                C<TextBox>(form, "ba").Text = "127.0.0.1:99999";
+                Click(form, "btnAddWebsite_Click");
+                C<RadioButton>(form, "CCAA0").Checked = true;
+                Extract(form);
+                Assert.StartsWith("Invalid URL:http://127.0.0.1:99999 ", ui.Texts.Last());
             });
     }
 
-    // se.ini gives the engines (icon by name: google 5, yahoo 9, bing 3; only Google and
+    // se.ini gives the engines and their countries (icon by name: google 5, yahoo 9, bing 3; only Google and
     // International checked); the search fills %search%, %linksnum% and %page% and crawls the
     // result pages of the checked engines and the sites they link to.
     [Fact]
@@ -78,6 +86,7 @@ public class CrawlJobTests
                 {
                     var engines = C<ListView>(form, "bf").Items.Cast<ListViewItem>().ToList();
                     Assert.Equal("Google Test:5:True,Yahoo Mail:9:False,Bing UK:3:False", string.Join(",", engines.Select(i => i.Text + ":" + i.ImageIndex + ":" + i.Checked)));
+                    Assert.Equal("International,International,United Kingdom", string.Join(",", engines.Select(i => i.SubItems[1].Text)));
                     C<CheckBox>(form, "am").Checked = true;
                     Assert.All(engines, i => Assert.True(i.Checked));
                     engines[2].Checked = false;

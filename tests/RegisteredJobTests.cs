@@ -156,6 +156,24 @@ public class RegisteredJobTests
                     Assert.Equal(new[] { 10.0, 35, 35, 50 }, Enumerable.Range(1, 4).Select(c => sheet.Column(c).Width));
                 }
                 Assert.Empty(ui.Texts);
+
+                // A key other than Enter, or Save with no field checked, leaves the dialog open; Cancel exports nothing.
+                bool closing = false, closedBeforeCancel = true;
+                opened = Dialogs(ui, f =>
+                {
+                    if (!(f is BribeNor.SaveOptions)) { f.Close(); return; }
+                    f.FormClosing += (s, e) => closing = true;
+                    Ui.Call(f, "button1_KeyDown", f, new KeyEventArgs(Keys.A));
+                    foreach (string box in new[] { "checkBoxSaveEmails", "checkBoxSaveSr", "checkBoxTitle", "checkBoxSaveWebsiteURL" })
+                        C<CheckBox>(f, box).Checked = false;
+                    C<Button>(f, "buttonSaveEmails").PerformClick();
+                    closedBeforeCancel = closing;
+                    C<Button>(f, "buttonCancelEmailOptions").PerformClick();
+                });
+                Click(form, "exportButton_Click");
+                Assert.Equal(new[] { "SaveOptions" }, opened);
+                Assert.False(closedBeforeCancel);
+                Assert.Equal("Please select atleast one option.", ui.Texts.Single());
             }));
     }
 

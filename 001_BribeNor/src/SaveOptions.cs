@@ -45,19 +45,24 @@ namespace BribeNor
                 serial = checkBoxSaveSr.Checked;
                 title = checkBoxTitle.Checked;
                 isUnicode = checkBoxUnicode.Checked;
+                DialogResult = DialogResult.OK;
             }
             else
             {
+                // The dialog stays open until a field is checked or Cancel is pressed.
                 MessageBox.Show("Please select atleast one option.");
+                return;
             }
             Close();
         }
 
         /// <summary>
-        /// This fires for any key pressed while the Save button has focus, not only Enter.
+        /// This fires for keys pressed while the Save button has focus; only Enter saves.
         /// </summary>
         private void button1_KeyDown(object sender, KeyEventArgs e)
         {
+            if (e.KeyCode != Keys.Enter)
+                return;
             if (checkBoxTitle.Checked || checkBoxSaveEmails.Checked || checkBoxSaveSr.Checked || checkBoxSaveWebsiteURL.Checked)
             {
                 email = checkBoxSaveEmails.Checked;
@@ -65,11 +70,13 @@ namespace BribeNor
                 serial = checkBoxSaveSr.Checked;
                 title = checkBoxTitle.Checked;
                 isUnicode = checkBoxUnicode.Checked;
+                DialogResult = DialogResult.OK;
                 Close();
             }
             else
             {
                 MessageBox.Show("Please select atleast one option.");
+                return;
             }
             Close();
         }
@@ -167,7 +174,6 @@ namespace BribeNor
             // 
             // buttonSaveEmails
             // 
-            this.buttonSaveEmails.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonSaveEmails.Location = new System.Drawing.Point(12, 4);
             this.buttonSaveEmails.Name = "buttonSaveEmails";
             this.buttonSaveEmails.Size = new System.Drawing.Size(75, 23);

@@ -204,11 +204,11 @@ namespace BribeNor
                     }
                     ListViewItem lst = bf.Items.Add(tmpSite, imgIndex);
                     // The result buffer holds 10000 bytes and is reused for both the Country and
-                    // URL reads.
-                    GetPrivateProfileString(tmpSite, "Country", "", result, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
-                    lst.SubItems.Add(Encoding.Default.GetString(result));
-                    GetPrivateProfileString(tmpSite, "URL", "", result, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
-                    lst.SubItems.Add(Encoding.Default.GetString(result));
+                    // URL reads, so only the bytes that each read returns are decoded.
+                    int length = GetPrivateProfileString(tmpSite, "Country", "", result, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
+                    lst.SubItems.Add(Encoding.Default.GetString(result, 0, length));
+                    length = GetPrivateProfileString(tmpSite, "URL", "", result, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
+                    lst.SubItems.Add(Encoding.Default.GetString(result, 0, length));
 
                     // Only search engines that are Google and International are checked by
                     // default. SubItems[0] is the item's own text.
@@ -659,9 +659,10 @@ namespace BribeNor
             }
             /* Sets domainList parameter for list of URLs ends */
 
-            var siteToCrawl = GetSiteToCrawl(urlList[urlList.Count-1]);
+            // With no URL left (each one failed to parse) the crawl starts from nothing and ends.
+            var siteToCrawl = urlList.Count > 0 ? GetSiteToCrawl(urlList[urlList.Count-1]) : null;
             /* Remove main site/domain from list of URLs */
-            urlList.RemoveAt(urlList.Count-1);
+            if (urlList.Count > 0) urlList.RemoveAt(urlList.Count-1);
             /* Remove main site/domain from list of URLs ends */
             /* Call function to add list of URLs to crawl in worker thread */
             ek.AddLinksToCrawl(urlList);

@@ -130,8 +130,12 @@ namespace BribeNor
             }
 
             fw = true;
+            // A thread suspended by a lost connection cannot be aborted.
+            if ((en.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0)
+                en.Resume();
             en.Abort();
-            BBAAA.Invoke(new MethodInvoker(() => { BBAAA.Hide(); }));
+            // Hidden through the toggle, so that ec and dd get their heights back.
+            if (BBAAA.Visible) ToggleFiltersPanel();
             C20A0.Stop();
             er = false;
 
@@ -253,8 +257,8 @@ namespace BribeNor
                 case 0:
                     Point pos0 = CHAA0.Location;
                     // Tab 0 moves CHAA0 up 10 and tabs 1 and 3 move it down 10, but only while the
-                    // new Y stays at or below es.
-                    if (pos0.Y - 10 <= es)
+                    // new Y stays between es - 10 and es.
+                    if (pos0.Y - 10 >= es - 10)
                         pos0.Y = pos0.Y - 10;
 
                     CHAA0.Location = pos0;

@@ -51,25 +51,25 @@ namespace BribeNor
                     foreach (ListViewItem listItem in checkedSearchEngines)
                     {
                         if (listItem.SubItems[0].Text.IndexOf("Bing", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Google", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Yahoo", StringComparison.OrdinalIgnoreCase) >= 0)
                             uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%",
-                                     item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                                     HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("ASk", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Baidu", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Trim()).Replace("%page%",(0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text.Trim())).Replace("%page%",(0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Mail", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Yandex", StringComparison.OrdinalIgnoreCase) >= 0)
                             uriList.AddRange(
                                 be.Items.Cast<ListViewItem>().Select(item =>
-                                     listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(" ", "%20")).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty))
+                                     listItem.SubItems[2].Text.Replace("%search%", Uri.EscapeDataString(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty))
                                     );
                         else if (listItem.SubItems[0].Text.IndexOf("Rambler", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                     }
                     for (int i = 0; i < be.Items.Count; i++)
                     {

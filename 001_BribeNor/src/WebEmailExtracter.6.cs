@@ -31,6 +31,9 @@ namespace BribeNor
       }
       if (this.ey.CheckGridVals() != this.CDAA0)
         return;
+      // Mono keeps the result of the last showing until a new one is set, so Cancel or the
+      // window's close box would still give OK.
+      this.objSaveOptions.DialogResult = DialogResult.None;
       if (this.objSaveOptions.ShowDialog() != DialogResult.OK)
         return;
       if (!this.objSaveOptions.title && !this.objSaveOptions.email && !this.objSaveOptions.website && !this.objSaveOptions.serial)
