@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Abot.Core;
 using Abot.Crawler;
 using Abot.Poco;
 using Xunit;
@@ -150,6 +151,9 @@ public class AbotCoreTests
         }
     }
 
+    // The SQLite-backed crawl finds the pages of the in-memory one. Then the Scheduler on its own:
+    // one without a database thread closes, a batch that fails to insert does not keep the links
+    // after it out of the database, and a link whose address is a prefix of a queued one is stored.
     [Fact]
     public void SqliteBackedModeCrawlsTheSamePagesAsTheInMemoryOne()
     {
@@ -164,6 +168,7 @@ public class AbotCoreTests
                 var runner = (DbCrawlRunner)domain.CreateInstanceAndUnwrap(typeof(DbCrawlRunner).Assembly.FullName, typeof(DbCrawlRunner).FullName);
                 Assert.Equal(new[] { "/", "/a", "/b", "/c" }, inMemory);
                 Assert.Equal(inMemory, runner.Crawl(site.Root));
+                Assert.Equal(7, runner.StoreLinks());
             }
             finally
             {
@@ -178,6 +183,28 @@ public class DbCrawlRunner : MarshalByRefObject
     public string[] Crawl(string root)
     {
         return AbotCoreTests.CrawlPaths(root, true);
+    }
+
+    /// <summary>
+    /// A Scheduler without a database thread closes; it leaves a new database. One without a
+    /// database of its own stores links there: a full batch whose first link has no parent fails
+    /// to insert, then the next 5 links and /ab and /a. The count stored is returned, or -1 when
+    /// the first Scheduler does not close.
+    /// </summary>
+    public long StoreLinks()
+    {
+        if (!System.Threading.Tasks.Task.Run(() => new Scheduler(false).CloseDbConnection()).Wait(5000))
+            return -1;
+        var root = new Uri("http://x.test/");
+        var scheduler = new Scheduler();
+        scheduler.AddPageCrawlQ(new PageToCrawl(root));
+        scheduler.AddLinkstoDB(new PageToCrawl(new Uri(root, "orphan")));
+        for (int i = 0; i < 1005; i++)
+            scheduler.AddLinkstoDB(new PageToCrawl(new Uri(root, "p" + i)) { ParentUri = root });
+        scheduler.AddLinkstoDB(new PageToCrawl(new Uri(root, "ab")) { ParentUri = root });
+        scheduler.AddLinkstoDB(new PageToCrawl(new Uri(root, "a")) { ParentUri = root });
+        scheduler.DbOperation(true);
+        return scheduler.DBCountLast();
     }
 }
 

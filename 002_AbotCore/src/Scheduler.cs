@@ -456,8 +456,9 @@ namespace Abot.Core
 
 
         /// <summary>
-        /// Blocks until DbThread has finished its final flush, then closes the connection.
-        /// CrawlStopReported must already be true, or this waits forever. It always returns true.
+        /// Blocks until DbThread, where one was started, has finished its final flush, then closes
+        /// the connection. CrawlStopReported must already be true, or this waits forever. It always
+        /// returns true.
         /// </summary>
         public bool CloseDbConnection()
         {
@@ -475,7 +476,7 @@ namespace Abot.Core
                         // database before the final status-2 flush.
                         GetDbCounterProcessed();
                         GetDbCounterToBeProcessed();
-                        while (!DbThreadEnded)
+                        while (dbThreadId != null && !DbThreadEnded)
                         {
                             Thread.Sleep(100);
                         }
@@ -743,6 +744,10 @@ namespace Abot.Core
                                         {
                                             Console.Write(
                                                 @"Scheduling for crawl [{0}]", exi.Message);
+                                            // The failed batch is dropped, so later pages start a new one.
+                                            totalRecords = 0;
+                                            linkedList.Clear();
+                                            pendingPages.Clear();
                                         }
                                     }
                                 }
@@ -827,9 +832,8 @@ namespace Abot.Core
                 }
 
                 myList.RowIndex = rowindex;
-                // This drops the link if any queued address contains it as a substring, not only
-                // on exact equality.
-                if (linksListQ.Any(pageToCrawl => pageToCrawl.Uri.AbsoluteUri.Contains(myList.Uri.AbsoluteUri)) ==
+                // This drops the link if the same address is already queued.
+                if (linksListQ.Any(pageToCrawl => pageToCrawl.Uri.AbsoluteUri == myList.Uri.AbsoluteUri) ==
                     true)
                 {
                     return;
