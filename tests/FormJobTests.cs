@@ -108,6 +108,10 @@ public class FormJobTests
             };
             Ui.Run(() => Click(form, "filterButton_Click"), () => false, 200);
             Assert.Equal(new[] { "a@x.test", "d@x.test" }, Rows(form).Select(r => r[0]));
+            // Shown again and closed from its title bar, it removes nothing.
+            ui.OnForm = dialog => { dialog.Controls.OfType<TextBox>().Single().Text = "x.test"; dialog.Close(); };
+            Ui.Run(() => Click(form, "filterButton_Click"), () => false, 200);
+            Assert.Equal("a@x.test,d@x.test", string.Join(",", Rows(form).Select(r => r[0])));
         });
     }
 

@@ -31,8 +31,8 @@ namespace BribeNor
       }
       if (this.ey.CheckGridVals() != this.CDAA0)
         return;
-      // Mono keeps the result of the last showing until a new one is set, so Cancel or the
-      // window's close box would still give OK.
+      // Mono keeps a dialog's result from its last showing until a new one is set, so Cancel or
+      // the window's close box would still give OK (the filter dialog below too).
       this.objSaveOptions.DialogResult = DialogResult.None;
       if (this.objSaveOptions.ShowDialog() != DialogResult.OK)
         return;
@@ -236,6 +236,7 @@ namespace BribeNor
 
     private void filterButton_Click(object sender, EventArgs e)
     {
+      this.objEmailFilters.DialogResult = DialogResult.None;
       if (this.objEmailFilters.ShowDialog() != DialogResult.OK)
         return;
 
