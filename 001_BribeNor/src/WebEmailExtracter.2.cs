@@ -446,8 +446,8 @@ namespace BribeNor
             string txtKeywords = aj.Text.Trim();
             if (txtKeywords.Length <= 0)
                 return;
-            // Keywords are split on '\n' only. A duplicate is reported and skipped.
-            string[] lsts = txtKeywords.Split('\n');
+            // Keywords are split at line ends, "\r\n" too. A duplicate is reported and skipped.
+            string[] lsts = txtKeywords.Split('\r', '\n');
             foreach (string lst in lsts.Where(FilterKeywords))
             {
                 ListViewItem lv = be.Items.Cast<ListViewItem>().FirstOrDefault(i => string.Equals(i.Text, lst, StringComparison.OrdinalIgnoreCase));
