@@ -16,8 +16,8 @@ public class CrawlJobTests
         using (var site = new Site(p => p == "/" ? Page("Home", "mail a@one.test <a href='/b'>b</a>") : p == "/b" ? Page("Bee", "b@two.test") : null))
             WithForm("", (form, ui) =>
             {
-                C<TabControl>(form, "C9AA0").SelectedIndex = 1;
-                C<TextBox>(form, "ba").Text = site.Root;
+                C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
+                C<TextBox>(form, "txtURL").Text = site.Root;
                 Click(form, "btnAddWebsite_Click");
                 Extract(form);
                 var rows = Rows(form);
@@ -27,7 +27,7 @@ public class CrawlJobTests
     }
 
     // One website on 127.0.0.1 (a host of its own): modes 1 and 2 follow its links as deep as
-    // combo da allows, mode 3 fetches the listed page only; combo cy caps the parallel fetches. A
+    // combo cmbDepth allows, mode 3 fetches the listed page only; combo cmbThreadsNum caps the parallel fetches. A
     // list with no URL that parses ends the run.
     [Fact]
     public void WebsitesAreCrawledInEachModeWithDepthAndThreadsFromTheCombos() { In(typeof(CrawlJobTests), nameof(WebsitesAreCrawledInEachModeWithDepthAndThreadsFromTheCombos_)); }
@@ -37,20 +37,20 @@ public class CrawlJobTests
             : p == "/b" ? Page("B", "<a href='/d'>d</a>") : Page("X", "x@m.test"), 300))
             WithForm("", (form, ui) =>
             {
-                C<TabControl>(form, "C9AA0").SelectedIndex = 1;
-                C<TextBox>(form, "ba").Text = site.Root;
+                C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
+                C<TextBox>(form, "txtURL").Text = site.Root;
                 Click(form, "btnAddWebsite_Click");
-                C<CheckBox>(form, "CHAA0").Checked = false;
-                C<ComboBox>(form, "da").SelectedItem = "1";
-                C<ComboBox>(form, "cy").SelectedItem = "2";
-                foreach (var mode in new[] { Tuple.Create("CCAA0", 1, "/,/b,/c,/e"), Tuple.Create("bc", 0, "/,/b,/c,/e"), Tuple.Create("bd", 0, "/") })
+                C<CheckBox>(form, "chkUsePreviousQueue").Checked = false;
+                C<ComboBox>(form, "cmbDepth").SelectedItem = "1";
+                C<ComboBox>(form, "cmbThreadsNum").SelectedItem = "2";
+                foreach (var mode in new[] { Tuple.Create("radioSameDomain", 1, "/,/b,/c,/e"), Tuple.Create("radioAllDomains", 0, "/,/b,/c,/e"), Tuple.Create("radioListedPagesOnly", 0, "/") })
                 {
                     site.Hits.Clear();
                     site.MaxConcurrent = 0;
                     C<RadioButton>(form, mode.Item1).Checked = true;
                     Extract(form);
                     Assert.Equal(mode.Item3, string.Join(",", site.Hits.Keys.OrderBy(k => k)));
-                    object crawler = F(form, "ek");
+                    object crawler = F(form, "objCrawler");
                     Assert.Equal(mode.Item2, F(crawler, "_sameDomainMode"));
                     if (mode.Item2 == 1)
                         Assert.Equal(new[] { "127.0.0.1" }, C<System.Collections.Generic.List<string>>(crawler, "_sameHosts"));
@@ -58,9 +58,9 @@ public class CrawlJobTests
                 }
                 // Same domain, and no listed URL parses: the run says so and ends.
                 Click(form, "btnClearWebsites_Click");
-                C<TextBox>(form, "ba").Text = "127.0.0.1:99999";
+                C<TextBox>(form, "txtURL").Text = "127.0.0.1:99999";
                 Click(form, "btnAddWebsite_Click");
-                C<RadioButton>(form, "CCAA0").Checked = true;
+                C<RadioButton>(form, "radioSameDomain").Checked = true;
                 Extract(form);
                 Assert.StartsWith("Invalid URL:http://127.0.0.1:99999 ", ui.Texts.Last());
             });
@@ -84,13 +84,13 @@ public class CrawlJobTests
                     + "[Bing UK]\nCountry=United Kingdom\nURL=" + se.Root + "bing?q=%search%&first=%page%\n");
                 WithForm("", (form, ui) =>
                 {
-                    var engines = C<ListView>(form, "bf").Items.Cast<ListViewItem>().ToList();
+                    var engines = C<ListView>(form, "searchEngineList").Items.Cast<ListViewItem>().ToList();
                     Assert.Equal("Google Test:5:True,Yahoo Mail:9:False,Bing UK:3:False", string.Join(",", engines.Select(i => i.Text + ":" + i.ImageIndex + ":" + i.Checked)));
                     Assert.Equal("International,International,United Kingdom", string.Join(",", engines.Select(i => i.SubItems[1].Text)));
-                    C<CheckBox>(form, "am").Checked = true;
+                    C<CheckBox>(form, "selectAllSE").Checked = true;
                     Assert.All(engines, i => Assert.True(i.Checked));
                     engines[2].Checked = false;
-                    C<RichTextBox>(form, "aj").Text = "red cats";
+                    C<RichTextBox>(form, "txtKeyword").Text = "red cats";
                     Click(form, "btnAddKeyword_Click");
                     Extract(form);
                     var rows = Rows(form);
@@ -120,42 +120,42 @@ public class CrawlJobTests
                 Func<string, string> text = name => C<Control>(form, name).Text;
                 Func<bool> running = () => (bool)Ui.Call(form, "isScraping", false);
                 Action<int> pump = ms => Ui.Run(() => { }, () => false, ms);
-                var au = C<Button>(form, "au");
-                C<TabControl>(form, "C9AA0").SelectedIndex = 1;
-                C<TextBox>(form, "ba").Text = site.Root;
+                var btnPause = C<Button>(form, "btnPause");
+                C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
+                C<TextBox>(form, "txtURL").Text = site.Root;
                 Click(form, "btnAddWebsite_Click");
-                C<ComboBox>(form, "da").SelectedItem = "100";
-                C<ComboBox>(form, "cy").SelectedItem = "1";
+                C<ComboBox>(form, "cmbDepth").SelectedItem = "100";
+                C<ComboBox>(form, "cmbThreadsNum").SelectedItem = "1";
                 for (int run = 1; run <= 2; run++)
                 {
                     int start = site.Hits.Count;
-                    Assert.True(Ui.Run(() => Click(form, "extractLinkEmails_Click"), () => site.Hits.Count >= start + 3 && text("aw") != "Time Elapse: 00:00:00"
-                        && int.Parse(text("du")) > 0 && int.Parse(text("dt")) > 0 && text("ds") == "1", 10000));
-                    Assert.StartsWith(site.Root + "p", text("ax"));
-                    Assert.True(au.Visible && au.Text == "    Pause" && int.Parse(text("dv")) >= 0 && int.Parse(text("C00A0")) >= 0);
+                    Assert.True(Ui.Run(() => Click(form, "extractLinkEmails_Click"), () => site.Hits.Count >= start + 3 && text("lblTimeElapsed") != "Time Elapse: 00:00:00"
+                        && int.Parse(text("lblPagesProcessedCount")) > 0 && int.Parse(text("lblEmailsFoundCount")) > 0 && text("lblDomainsCount") == "1", 10000));
+                    Assert.StartsWith(site.Root + "p", text("txtCurrentURL"));
+                    Assert.True(btnPause.Visible && btnPause.Text == "    Pause" && int.Parse(text("lblURLs")) >= 0 && int.Parse(text("lblPagesWaitingCount")) >= 0);
                     Click(form, "btnPauseResume_Click");
-                    Assert.Equal("      Resume", au.Text);
+                    Assert.Equal("      Resume", btnPause.Text);
                     pump(500);
                     int held = site.Hits.Count;
                     pump(800);
                     Assert.Equal(held, site.Hits.Count);
                     Click(form, "btnPauseResume_Click");
-                    Assert.Equal("    Pause", au.Text);
+                    Assert.Equal("    Pause", btnPause.Text);
                     ui.Answer = DialogResult.No;
                     Assert.True(Ui.Run(() => Click(form, "StopCrawler"), () => site.Hits.Count > held + 1, 5000));
                     Assert.True(running());
                     Click(form, "btnPauseResume_Click");
                     ui.Answer = DialogResult.Yes;
-                    Assert.True(Ui.Run(() => Click(form, "StopCrawler"), () => !running() && !C<Panel>(form, "BBAAA").Visible, 5000));
+                    Assert.True(Ui.Run(() => Click(form, "StopCrawler"), () => !running() && !C<Panel>(form, "pnlScraping").Visible, 5000));
                     pump(300);
-                    Assert.True(!au.Visible && au.Text == "    Pause");
+                    Assert.True(!btnPause.Visible && btnPause.Text == "    Pause");
                     Assert.Equal(run * 2, ui.Texts.Count(t => t == "Are you sure to stop the Phone crawler?"));
                 }
                 pump(1500);
-                C<CheckBox>(form, "CHAA0").Checked = false;
-                C<ComboBox>(form, "da").SelectedItem = "6";
+                C<CheckBox>(form, "chkUsePreviousQueue").Checked = false;
+                C<ComboBox>(form, "cmbDepth").SelectedItem = "6";
                 Extract(form);
-                Assert.Equal("7", text("du"));
+                Assert.Equal("7", text("lblPagesProcessedCount"));
             });
     }
 
@@ -169,16 +169,16 @@ public class CrawlJobTests
         using (var site = new Site(p => p == "/" ? Page("Many", many + " <a href='/b'>b</a>") : p == "/b" ? Page("B", "late@b.test") : null))
             WithForm("", (form, ui) =>
             {
-                C<TabControl>(form, "C9AA0").SelectedIndex = 1;
-                C<TextBox>(form, "ba").Text = site.Root;
+                C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
+                C<TextBox>(form, "txtURL").Text = site.Root;
                 Click(form, "btnAddWebsite_Click");
-                C<ComboBox>(form, "cy").SelectedItem = "1";
+                C<ComboBox>(form, "cmbThreadsNum").SelectedItem = "1";
                 Extract(form);
                 Assert.Equal(new[] { (string)F(form, "freeVersionCaption") }, ui.Texts);
                 Assert.Equal(520, Rows(form).Count);
                 Assert.True(site.Hits.ContainsKey("/b"));
                 Assert.NotEqual(4, F(form, "an"));
-                Assert.True(C<ToolStripButton>(form, "cr").Visible);
+                Assert.True(C<ToolStripButton>(form, "btnRegister").Visible);
             });
     }
 
@@ -200,13 +200,13 @@ public class CrawlJobTests
                     C<Button>(f, "buttonOK").PerformClick();
                 };
                 Click(form, "Options_Click");
-                C<TabControl>(form, "C9AA0").SelectedIndex = 1;
-                C<TextBox>(form, "ba").Text = site.Root;
+                C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
+                C<TextBox>(form, "txtURL").Text = site.Root;
                 Click(form, "btnAddWebsite_Click");
-                C<ComboBox>(form, "cy").SelectedItem = "1";
-                C<ComboBox>(form, "da").SelectedItem = "20";
+                C<ComboBox>(form, "cmbThreadsNum").SelectedItem = "1";
+                C<ComboBox>(form, "cmbDepth").SelectedItem = "20";
                 Extract(form);
-                var config = C<CrawlConfiguration>(F(form, "ek"), "_config");
+                var config = C<CrawlConfiguration>(F(form, "objCrawler"), "_config");
                 Assert.Equal("Tester/1", config.UserAgentString);
                 Assert.Equal(5, config.MinCrawlDelayPerDomainMilliSeconds);
                 Assert.True(config.IsMaxEmailsPerDomainEnabled);

@@ -28,25 +28,25 @@ public class FormJobTests
     {
         WithForm("", (form, ui) =>
         {
-            var keywords = C<ListView>(form, "be");
+            var keywords = C<ListView>(form, "keywordList");
             // A keyword that begins another one is no duplicate; blank lines add nothing.
-            C<RichTextBox>(form, "aj").Text = "shoe shop\nshoe\n\n \nboots\nSHOE\nhats";
+            C<RichTextBox>(form, "txtKeyword").Text = "shoe shop\nshoe\n\n \nboots\nSHOE\nhats";
             Click(form, "btnAddKeyword_Click");
             Assert.Equal(new[] { "shoe shop", "shoe", "boots", "hats" }, Items(keywords));
             Assert.Equal(new[] { "Item already exists in keywords list." }, ui.Texts);
-            Assert.Equal("", C<RichTextBox>(form, "aj").Text);
+            Assert.Equal("", C<RichTextBox>(form, "txtKeyword").Text);
 
             Select(keywords, "shoe", "boots");
             Click(form, "removeToolStripMenuItem_Click");
             Select(keywords, "hats");
-            Ui.Call(form, "go_frm1_KeyDown", keywords, new KeyEventArgs(Keys.Delete));
+            Ui.Call(form, "listView_KeyDown", keywords, new KeyEventArgs(Keys.Delete));
             Assert.Equal(new[] { "shoe shop" }, Items(keywords));
 
             ui.Answer = DialogResult.No;
-            Click(form, "btnClearlistView1_Click");
+            Click(form, "btnClearKeywords_Click");
             Assert.Single(keywords.Items);
             ui.Answer = DialogResult.Yes;
-            Click(form, "btnClearlistView1_Click");
+            Click(form, "btnClearKeywords_Click");
             Assert.Empty(keywords.Items);
             Assert.Equal(2, ui.Texts.Count(t => t == "Are you sure to clear the keywords list?"));
         });
@@ -58,14 +58,14 @@ public class FormJobTests
     {
         WithForm("", (form, ui) =>
         {
-            var sites = C<ListView>(form, "bg");
-            C<TabControl>(form, "C9AA0").SelectedIndex = 1;
+            var sites = C<ListView>(form, "websiteList");
+            C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
             // A site that begins a listed address is no duplicate.
-            C<TextBox>(form, "ba").Text = "a.test/page\r\nhttp://b.test  https://c.test/x\r\na.test not_a_url\r\nhttp://B.test";
+            C<TextBox>(form, "txtURL").Text = "a.test/page\r\nhttp://b.test  https://c.test/x\r\na.test not_a_url\r\nhttp://B.test";
             Click(form, "btnAddWebsite_Click");
             Assert.Equal(new[] { "http://a.test/page", "http://b.test", "https://c.test/x", "http://a.test" }, Items(sites));
             Assert.Equal(new[] { "URL is not valid: not_a_url", "Item already exists in list:http://B.test" }, ui.Texts);
-            Assert.Equal("", C<TextBox>(form, "ba").Text);
+            Assert.Equal("", C<TextBox>(form, "txtURL").Text);
 
             Select(sites, "http://b.test", "http://a.test");
             Click(form, "btnRemoveWebsite_Click");
@@ -86,7 +86,7 @@ public class FormJobTests
     {
         WithForm("", (form, ui) =>
         {
-            var grid = C<DataGridView>(form, "ai");
+            var grid = C<DataGridView>(form, "grdEmail");
             foreach (var email in new[] { "a@x.test", "b@spam.test", "c@spam.test", "d@x.test" })
                 grid.Rows.Add(email, "T", "http://x.test");
 
@@ -126,8 +126,8 @@ public class FormJobTests
             p == "/c" ? Page("Cee", "contact c@three.test") : null))
             WithForm("OmitEamilsContainging=spam\nEmailMustHave=mail\nTextBoxParsePageonlyHaving=contact\nTextDotSymbol=[dot]\nTextAtRateOfSymbol=[at]", (form, ui) =>
             {
-                C<TabControl>(form, "C9AA0").SelectedIndex = 1;
-                C<TextBox>(form, "ba").Text = site.Root;
+                C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
+                C<TextBox>(form, "txtURL").Text = site.Root;
                 Click(form, "btnAddWebsite_Click");
                 Extract(form);
                 Assert.Equal(new[] { "john@one.test", "ok@one.test" }, Rows(form).Select(r => r[0]).OrderBy(e => e));
@@ -161,8 +161,8 @@ public class FormJobTests
         using (var site = new Site(p => { gate.Wait(10000); return p == "/" ? Page("Home", "a@one.test") : null; }))
             WithForm("", (form, ui) =>
             {
-                C<TabControl>(form, "C9AA0").SelectedIndex = 1;
-                C<TextBox>(form, "ba").Text = site.Root;
+                C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
+                C<TextBox>(form, "txtURL").Text = site.Root;
                 Click(form, "btnAddWebsite_Click");
                 Assert.True(Ui.Run(() => Click(form, "extractLinkEmails_Click"), () => (bool)Ui.Call(form, "isScraping", false), 5000));
                 form.Close();

@@ -51,7 +51,7 @@ public static class MainWindow
     /// <summary>The grid's rows that hold an address: email, title, site.</summary>
     public static List<string[]> Rows(Form form)
     {
-        return C<DataGridView>(form, "ai").Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null)
+        return C<DataGridView>(form, "grdEmail").Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null)
             .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value + "").ToArray()).ToList();
     }
 

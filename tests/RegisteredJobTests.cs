@@ -82,26 +82,26 @@ public class RegisteredJobTests
             File.WriteAllText(dir + "c.csv", "name,email\ncy,cy@gamma.test\n");
             WithForm("", (form, ui) =>
             {
-                C<TabControl>(form, "C9AA0").SelectedIndex = 2;
-                var files = C<ListView>(form, "bk");
+                C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 2;
+                var files = C<ListView>(form, "fileList");
                 ui.OnForm = f => Ui.ChooseFile(f, "\"" + dir + "a.html\" \"" + dir + "b.txt\" \"" + dir + "c.csv\"");
-                Click(form, "browsefile_btnLoad_Click");
+                Click(form, "btnBrowseFiles_Click");
                 Assert.Equal(new[] { "a.html", "b.txt", "c.csv" }, files.Items.Cast<ListViewItem>().Select(i => i.Text.Substring(dir.Length)));
                 ui.OnForm = f => Ui.ChooseFile(f, dir + "b.txt");
-                Click(form, "browsefile_btnLoad_Click");
+                Click(form, "btnBrowseFiles_Click");
                 Assert.Equal(3, files.Items.Count);
                 Assert.Equal("Item already exists in list:" + dir + "b.txt", ui.Texts.Last());
 
-                C<RadioButton>(form, "bn").Checked = true;
+                C<RadioButton>(form, "radioExtractEmails").Checked = true;
                 Extract(form);
                 Assert.Equal(new[] { "ann@alpha.test|Alpha|", "bob@beta.test||", "cy@gamma.test||" },
                     Rows(form).Select(r => string.Join("|", r)).OrderBy(r => r));
-                C<RadioButton>(form, "bo").Checked = true;
+                C<RadioButton>(form, "radioExtractLinks").Checked = true;
                 Extract(form);
                 var links = Rows(form).Select(r => r[0]).Where(r => !r.Contains("@"));
                 Assert.Equal(new[] { "http://alpha.test/about", "https://beta.test/x" }, links.OrderBy(r => r));
 
-                Click(form, "btnClearView2_Click");
+                Click(form, "btnClearFiles_Click");
                 Assert.Empty(files.Items);
             });
         });
@@ -114,7 +114,7 @@ public class RegisteredJobTests
         WithFolder(dir =>
             WithForm("", (form, ui) =>
             {
-                var grid = C<DataGridView>(form, "ai");
+                var grid = C<DataGridView>(form, "grdEmail");
                 grid.Rows.Add("ann@alpha.test", "Acme, Inc", "http://alpha.test/");
                 grid.Rows.Add("bob@beta.test", "Beta", "beta.test");
                 var opened = Dialogs(ui);
@@ -163,7 +163,7 @@ public class RegisteredJobTests
                 {
                     if (!(f is BribeNor.SaveOptions)) { f.Close(); return; }
                     f.FormClosing += (s, e) => closing = true;
-                    Ui.Call(f, "button1_KeyDown", f, new KeyEventArgs(Keys.A));
+                    Ui.Call(f, "buttonSaveEmails_KeyDown", f, new KeyEventArgs(Keys.A));
                     foreach (string box in new[] { "checkBoxSaveEmails", "checkBoxSaveSr", "checkBoxTitle", "checkBoxSaveWebsiteURL" })
                         C<CheckBox>(f, box).Checked = false;
                     C<Button>(f, "buttonSaveEmails").PerformClick();
@@ -185,12 +185,12 @@ public class RegisteredJobTests
             WithForm("", (form, ui) =>
             {
                 File.WriteAllText(dir + "in.txt", "alpha.test\n\n http://beta.test/x  gamma.test\nnot a url\nalpha.test\n");
-                var sites = C<ListView>(form, "bg");
+                var sites = C<ListView>(form, "websiteList");
                 var opened = Dialogs(ui);
                 Click(form, "saveWebsitesList_Click");
                 Assert.Equal("Empty List can not be saved.", ui.Texts.Single());
                 Click(form, "btnUploadFile_Click");
-                C<TextBox>(form, "ba").Text = "delta.test";
+                C<TextBox>(form, "txtURL").Text = "delta.test";
                 Click(form, "btnAddWebsite_Click");
                 Click(form, "saveWebsitesList_Click");
                 Assert.Empty(opened);
@@ -217,7 +217,7 @@ public class RegisteredJobTests
             {
                 StandIns();
                 Environment.SetEnvironmentVariable("BROWSER_LOG", dir + "browser.log");
-                var grid = C<DataGridView>(form, "ai");
+                var grid = C<DataGridView>(form, "grdEmail");
                 grid.Rows.Add("ann@alpha.test", "Alpha", "http://alpha.test/a");
                 grid.Rows.Add("bob@beta.test", "Beta", "beta.test/b");
                 Action<int> open = row =>
@@ -242,8 +242,8 @@ public class RegisteredJobTests
     static void Crawl(Form form, Site site)
     {
         Click(form, "clearHistoryToolStripMenuItem_Click");
-        C<TabControl>(form, "C9AA0").SelectedIndex = 1;
-        C<TextBox>(form, "ba").Text = site.Root;
+        C<TabControl>(form, "tabControlWebScraper").SelectedIndex = 1;
+        C<TextBox>(form, "txtURL").Text = site.Root;
         Click(form, "btnAddWebsite_Click");
         Extract(form);
     }
@@ -260,8 +260,8 @@ public class RegisteredJobTests
             {
                 Crawl(form, free);
                 Assert.Equal("free@one.test", Rows(form).Single()[0]);
-                Click(form, "exportExcel");
-                Click(form, "exportExcel_Ajax");
+                Click(form, "showProcessedLinks_Click");
+                Click(form, "showUnprocessedLinks_Click");
                 Assert.Equal(2, ui.Texts.Count(t => t == "We cannot show this links in free version. Please register full version"));
             });
         // Only the search itself is kept in the free version (SaveSearchSettings has no check).
@@ -279,12 +279,12 @@ public class RegisteredJobTests
                 Assert.Equal("1;0;1;1;1", File.ReadAllText(temp + "stats.dat"));
                 Assert.Contains("\n" + registered.Root + "^!~\n", File.ReadAllText(temp + "SearchSettings.dat"));
 
-                Click(form, "exportExcel");
+                Click(form, "showProcessedLinks_Click");
                 Assert.True(Started("LinksProcessed.dat"));
-                Click(form, "exportExcel_Ajax");
+                Click(form, "showUnprocessedLinks_Click");
                 Assert.True(Started("UnprocesssedLinks.dat"));
                 C<BribeNor.Settings>(form, "objSettings").bSaveFetchedLinks = false;
-                Click(form, "exportExcel");
+                Click(form, "showProcessedLinks_Click");
                 Assert.Equal("You have not enabled this feature. Please go to advance settings and enable this fearture.", ui.Texts.Last());
                 Click(form, "clearHistoryToolStripMenuItem_Click");
             });
@@ -304,12 +304,12 @@ public class RegisteredJobTests
         File.WriteAllText(temp + "SearchSettings.dat", "***#####([Keyword]***#####)\nkw one^!~\n***#####([WebSitesList]***#####)\n127.0.0.1:9/^!~\n");
         Action<Form> loaded = form =>
         {
-            Assert.True(Ui.Run(() => { }, () => Rows(form).Count == 1 && !C<Label>(form, "ed").Visible, 5000));
+            Assert.True(Ui.Run(() => { }, () => Rows(form).Count == 1 && !C<Label>(form, "lblPleaseWait").Visible, 5000));
             Assert.Equal(new[] { "old@last.test", "Last", "http://127.0.0.1:9/" }, Rows(form).Single());
-            Assert.Equal("kw one", C<ListView>(form, "be").Items.Cast<ListViewItem>().Single().Text);
-            Assert.Equal("http://127.0.0.1:9/", C<ListView>(form, "bg").Items.Cast<ListViewItem>().Single().Text);
+            Assert.Equal("kw one", C<ListView>(form, "keywordList").Items.Cast<ListViewItem>().Single().Text);
+            Assert.Equal("http://127.0.0.1:9/", C<ListView>(form, "websiteList").Items.Cast<ListViewItem>().Single().Text);
             // Queue, pages, addresses, domains: the left and processed links, rows, domains counted.
-            Assert.Equal("1 1 1 0", string.Join(" ", new[] { "dv", "du", "dt", "ds" }.Select(l => C<Label>(form, l).Text)));
+            Assert.Equal("1 1 1 0", string.Join(" ", new[] { "lblURLs", "lblPagesProcessedCount", "lblEmailsFoundCount", "lblDomainsCount" }.Select(l => C<Label>(form, l).Text)));
             Click(form, "clearHistoryToolStripMenuItem_Click");
         };
         WithForm(LoadLast, (form, ui) =>
@@ -317,7 +317,7 @@ public class RegisteredJobTests
             Click(form, "clearHistoryToolStripMenuItem_Click");
             Ui.Run(() => { }, () => false, 500);
             Assert.Empty(Rows(form));
-            Click(form, "btnStart_Click_1");
+            Click(form, "loadLastSearch_Click");
             loaded(form);
         });
         using (var ui = new Ui(DialogResult.Yes))

@@ -34,7 +34,7 @@ namespace BribeNor
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonSaveEmails_Click(object sender, EventArgs e)
         {
             // The Unicode box does not count toward the one-field rule. With only it checked, the
             // flags keep their earlier values.
@@ -59,7 +59,7 @@ namespace BribeNor
         /// <summary>
         /// This fires for keys pressed while the Save button has focus; only Enter saves.
         /// </summary>
-        private void button1_KeyDown(object sender, KeyEventArgs e)
+        private void buttonSaveEmails_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter)
                 return;
@@ -180,8 +180,8 @@ namespace BribeNor
             this.buttonSaveEmails.TabIndex = 4;
             this.buttonSaveEmails.Text = "Save Now";
             this.buttonSaveEmails.UseVisualStyleBackColor = true;
-            this.buttonSaveEmails.Click += new System.EventHandler(this.button1_Click);
-            this.buttonSaveEmails.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button1_KeyDown);
+            this.buttonSaveEmails.Click += new System.EventHandler(this.buttonSaveEmails_Click);
+            this.buttonSaveEmails.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonSaveEmails_KeyDown);
             // 
             // buttonCancelEmailOptions
             // 

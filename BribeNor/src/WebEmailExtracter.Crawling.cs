@@ -31,7 +31,7 @@ namespace BribeNor
         /// </summary>
         static void SearchComplete(object _, SearchComplete searchComplete)
         {
-            fu = true;
+            IsSearchCompleted = true;
         }
         string freeVersionCaption = "Web Email Extractor can extract 500 email address per search. Please get registered to activate all the the features.";
         int freeVersionLimitedPages = 500;
@@ -69,61 +69,61 @@ namespace BribeNor
             RegisterActiveXDLL("LinkProcessorAdv.dll");
             InitializeComponent();
             this.ResizeRedraw = true;
-            eh = this;
+            currentForm = this;
             // Reading Handle forces the window handle to be created now, so it can be passed to
             // crt.Initialize below.
             wemexHandle = (int)this.Handle;
             // This fills both combos with 1 to 100. The defaults are 10 threads and depth 3.
             for (int x = 1; x < 101; x++)
             {
-                cy.Items.Add(x.ToString());
-                da.Items.Add(x.ToString());
+                cmbThreadsNum.Items.Add(x.ToString());
+                cmbDepth.Items.Add(x.ToString());
             }
-            cy.SelectedIndex = cy.Items.IndexOf("10");
-            da.SelectedIndex = da.Items.IndexOf("3");
-            CHAA0.Checked = true;
-            Point t = CHAA0.Location;
+            cmbThreadsNum.SelectedIndex = cmbThreadsNum.Items.IndexOf("10");
+            cmbDepth.SelectedIndex = cmbDepth.Items.IndexOf("3");
+            chkUsePreviousQueue.Checked = true;
+            Point t = chkUsePreviousQueue.Location;
             // The original Y position is kept in point2 before the checkbox is moved up by 10
             // pixels.
-            es = t.Y;
+            usePreviousQueueTop = t.Y;
             t.Y -= 10;
-            CHAA0.Location = t;
-            CheckingOutputFileTypes(false);
+            chkUsePreviousQueue.Location = t;
+            ShowCrawlModeOptions(false);
 
             /* ########################################################################################################################
              * Load tool's configuration starts
              * ######################################################################################################################## */
-            be.Columns.Add(new ColumnHeader { Text = "Keywords List", Width = be.Width - 20 });
-            be.View = View.Details;
-            be.GridLines = true;
-            be.FullRowSelect = true;
-            bf.Columns.Add(new ColumnHeader { Text = "Search Engine", Width = 50 });
-            bf.Columns.Add(new ColumnHeader { Text = "Country", Width = bf.Width - 20 });
-            bf.Columns.Add(new ColumnHeader { Text = "Site", Width = 0 });
-            bf.View = View.Details;
-            bf.CheckBoxes = true;
-            bf.FullRowSelect = true;
-            bf.GridLines = true;
-            bf.SmallImageList = dw;
+            keywordList.Columns.Add(new ColumnHeader { Text = "Keywords List", Width = keywordList.Width - 20 });
+            keywordList.View = View.Details;
+            keywordList.GridLines = true;
+            keywordList.FullRowSelect = true;
+            searchEngineList.Columns.Add(new ColumnHeader { Text = "Search Engine", Width = 50 });
+            searchEngineList.Columns.Add(new ColumnHeader { Text = "Country", Width = searchEngineList.Width - 20 });
+            searchEngineList.Columns.Add(new ColumnHeader { Text = "Site", Width = 0 });
+            searchEngineList.View = View.Details;
+            searchEngineList.CheckBoxes = true;
+            searchEngineList.FullRowSelect = true;
+            searchEngineList.GridLines = true;
+            searchEngineList.SmallImageList = imgList;
             loadSearchEngines();
             CDAA0 = 4;
-            this.bg.Columns.AddRange(new ColumnHeader[] { new ColumnHeader { Text = "Websites List", Width = bg.Width - 20 } });
-            bg.View = View.Details;
-            bg.GridLines = true;
-            bg.FullRowSelect = true;
-            ai.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Email Address" });
-            ai.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Page Title" });
-            ai.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Web Site (Double Click to Open Page)" });
-            ai.RowHeadersWidth = 70;
+            this.websiteList.Columns.AddRange(new ColumnHeader[] { new ColumnHeader { Text = "Websites List", Width = websiteList.Width - 20 } });
+            websiteList.View = View.Details;
+            websiteList.GridLines = true;
+            websiteList.FullRowSelect = true;
+            grdEmail.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Email Address" });
+            grdEmail.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Page Title" });
+            grdEmail.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Web Site (Double Click to Open Page)" });
+            grdEmail.RowHeadersWidth = 70;
             // The results grid and the background worker are enabled only when the returned status
             // equals freeVersion.
             an = ey.Initialize(wemexHandle, GetUniqueKey());
             WorkerProc = ey.GetWorkerProc();
             if (an == CDAA0)
             {
-                cr.Visible = false;
-                CGAA0.Visible = false;
-                ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                btnRegister.Visible = false;
+                registerSeparator.Visible = false;
+                grdEmail.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                 // RunWorkerAsync throws InvalidOperationException if the worker is already
                 // running.
                 if (!cc.IsBusy) {
@@ -132,21 +132,21 @@ namespace BribeNor
             }
             // The third column gets a third of the grid width minus 43. For example, a width of
             // 900 gives 257.
-            ai.Columns[2].Width = ai.Width / 3 - 43;
-            bk.Columns.Add(new ColumnHeader { Text = "Files List", Width = bk.Width - 20 });
-            bk.View = View.Details;
-            bk.GridLines = true;
-            bk.FullRowSelect = true;
+            grdEmail.Columns[2].Width = grdEmail.Width / 3 - 43;
+            fileList.Columns.Add(new ColumnHeader { Text = "Files List", Width = fileList.Width - 20 });
+            fileList.View = View.Details;
+            fileList.GridLines = true;
+            fileList.FullRowSelect = true;
              objSettings.LoadUrlFitlers();
             /* ########################################################################################################################
             * Load tool's configuration ends
             * ######################################################################################################################## */
             HelpRequested += new HelpEventHandler(WebEmailExtracter_HelpRequested);
-            SolidBrush sb = new SolidBrush(ai.RowHeadersDefaultCellStyle.ForeColor);
+            SolidBrush sb = new SolidBrush(grdEmail.RowHeadersDefaultCellStyle.ForeColor);
             sb.Color = Color.SteelBlue;
-            fq = sb;
-            au.Visible = false;
-            BBAAA.Visible = true;
+            rowNumberBrush = sb;
+            btnPause.Visible = false;
+            pnlScraping.Visible = true;
         }
 
         private void loadSearchEngines()
@@ -202,7 +202,7 @@ namespace BribeNor
                     {
                         imgIndex = 7;
                     }
-                    ListViewItem lst = bf.Items.Add(tmpSite, imgIndex);
+                    ListViewItem lst = searchEngineList.Items.Add(tmpSite, imgIndex);
                     // The result buffer holds 10000 bytes and is reused for both the Country and
                     // URL reads, so only the bytes that each read returns are decoded.
                     int length = GetPrivateProfileString(tmpSite, "Country", "", result, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
@@ -316,7 +316,7 @@ namespace BribeNor
 
         private void btnAddWebsite_Click(object sender, EventArgs e)
         {
-            string urls = ba.Text.Trim();
+            string urls = txtURL.Text.Trim();
             if (urls.Length <= 0)
                 return;
             urls = Regex.Replace(urls, @"\t|\n|\r", " ");
@@ -331,15 +331,15 @@ namespace BribeNor
                     MessageBox.Show(errorURL + lst.Trim());
                     continue;
                 }
-                ListViewItem lv = bg.Items.Cast<ListViewItem>().FirstOrDefault(i => string.Equals(i.Text, url.Trim(), StringComparison.OrdinalIgnoreCase));
-                if (lv != null && bg.Items.Contains(lv))
+                ListViewItem lv = websiteList.Items.Cast<ListViewItem>().FirstOrDefault(i => string.Equals(i.Text, url.Trim(), StringComparison.OrdinalIgnoreCase));
+                if (lv != null && websiteList.Items.Contains(lv))
                 {
                     MessageBox.Show("Item already exists in list:" + lst);
                     continue;
                 }
-                bg.Items.Add(new ListViewItem(url.Trim()));
+                websiteList.Items.Add(new ListViewItem(url.Trim()));
             }
-            ba.Text = "";
+            txtURL.Text = "";
         }
 
         private void btnUploadFile_Click(object sender, EventArgs e)
@@ -348,11 +348,11 @@ namespace BribeNor
             if (ey.CheckGridVals() != CDAA0)
                 return;
             /* Display results in grid if driving */
-            if (cr.Visible)
+            if (btnRegister.Visible)
             {
-                cr.Visible = false;
-                CGAA0.Visible = false;
-                ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                btnRegister.Visible = false;
+                registerSeparator.Visible = false;
+                grdEmail.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
             OpenFileDialog loadData = new OpenFileDialog()
             {
@@ -382,17 +382,17 @@ namespace BribeNor
                     // without a message.
                     if (!System.Text.RegularExpressions.Regex.Match(url.Trim(), BcUrlPattern).Success)
                         continue;
-                    ListViewItem existingItem = bg.FindItemWithText(url.Trim());
-                    if (existingItem != null && bg.Items.Contains(existingItem))
+                    ListViewItem existingItem = websiteList.FindItemWithText(url.Trim());
+                    if (existingItem != null && websiteList.Items.Contains(existingItem))
                         continue;
-                    bg.Items.Add(new ListViewItem(url.Trim()));
+                    websiteList.Items.Add(new ListViewItem(url.Trim()));
                 }
             }
         }
 
         private void saveWebsitesList_Click(object sender, EventArgs e)
         {
-            if (bg.Items.Count <= 0)
+            if (websiteList.Items.Count <= 0)
             {
                 MessageBox.Show("Empty List can not be saved.");
                 return;
@@ -400,11 +400,11 @@ namespace BribeNor
             if (ey.CheckGridVals() != CDAA0)
                 return;
             /* Display results in grid if driving */
-            if (cr.Visible)
+            if (btnRegister.Visible)
             {
-                cr.Visible = false;
-                CGAA0.Visible = false;
-                ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                btnRegister.Visible = false;
+                registerSeparator.Visible = false;
+                grdEmail.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
             SaveFileDialog sd = new SaveFileDialog
             {
@@ -416,17 +416,17 @@ namespace BribeNor
             {
                 return;
             }
-            List<string> urlList = (from ListViewItem item in bg.Items select item.Text).ToList();
+            List<string> urlList = (from ListViewItem item in websiteList.Items select item.Text).ToList();
             File.WriteAllLines(sd.FileName, urlList);
         }
 
         private void btnRemoveWebsite_Click(object sender, EventArgs e)
         {
             // The loop runs backwards because each removal shrinks SelectedItems.
-            for (int x = bg.SelectedItems.Count - 1; x >= 0; x--)
+            for (int x = websiteList.SelectedItems.Count - 1; x >= 0; x--)
             {
-                ListViewItem ltw = bg.SelectedItems[x];
-                bg.Items.Remove(ltw);
+                ListViewItem ltw = websiteList.SelectedItems[x];
+                websiteList.Items.Remove(ltw);
             }
         }
 
@@ -434,47 +434,47 @@ namespace BribeNor
         {
             if (MessageBox.Show("Are you sure to clear the websites/pages list?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
-            for (int x = bg.Items.Count - 1; x >= 0; x--)
+            for (int x = websiteList.Items.Count - 1; x >= 0; x--)
             {
-                ListViewItem ltw = bg.Items[x];
-                bg.Items.Remove(ltw);
+                ListViewItem ltw = websiteList.Items[x];
+                websiteList.Items.Remove(ltw);
             }
         }
 
         private void btnAddKeyword_Click(object sender, EventArgs e)
         {
-            string txtKeywords = aj.Text.Trim();
+            string txtKeywords = txtKeyword.Text.Trim();
             if (txtKeywords.Length <= 0)
                 return;
             // Keywords are split at line ends, "\r\n" too. A duplicate is reported and skipped.
             string[] lsts = txtKeywords.Split('\r', '\n');
             foreach (string lst in lsts.Where(FilterKeywords))
             {
-                ListViewItem lv = be.Items.Cast<ListViewItem>().FirstOrDefault(i => string.Equals(i.Text, lst, StringComparison.OrdinalIgnoreCase));
-                if (lv != null && be.Items.Contains(lv))
+                ListViewItem lv = keywordList.Items.Cast<ListViewItem>().FirstOrDefault(i => string.Equals(i.Text, lst, StringComparison.OrdinalIgnoreCase));
+                if (lv != null && keywordList.Items.Contains(lv))
                 {
                     MessageBox.Show("Item already exists in keywords list.");
                     continue;
                 }
-                be.Items.Add(new ListViewItem(lst));
+                keywordList.Items.Add(new ListViewItem(lst));
             }
-            aj.Text = "";
+            txtKeyword.Text = "";
         }
 
 
 
         private void selectAllSE_CheckedChanged(object sender, EventArgs e)
         {
-            if (am.Checked)
+            if (selectAllSE.Checked)
             {
-                foreach (ListViewItem item in bf.Items)
+                foreach (ListViewItem item in searchEngineList.Items)
                 {
                     item.Checked = true;
                 }
             }
             else
             {
-                foreach (ListViewItem item in bf.Items)
+                foreach (ListViewItem item in searchEngineList.Items)
                 {
                     item.Checked = false;
                 }
@@ -502,16 +502,16 @@ namespace BribeNor
             lock (fScrapingLock)
             {
                 if (stop)
-                    er = false;
-                returnValue = er;
+                    isScrapingRunning = false;
+                returnValue = isScrapingRunning;
             }
             return returnValue;
         }
 
-        private void workerThread0Work()
+        private void StopCrawlingIfQuequeIsEmpty()
         {
-            C20A0 = new Stopwatch();
-            C20A0.Start();
+            stopWatch = new Stopwatch();
+            stopWatch.Start();
             // Polls once a second, so the elapsed-time display stops within about a second after
             // the flag is cleared.
             while (isScraping())
@@ -519,7 +519,7 @@ namespace BribeNor
                 CheckInternetStatus();
                 Thread.Sleep(1000);
             }
-            C20A0.Stop();
+            stopWatch.Stop();
         }
 
         private IWebCrawler GetCrawler(bool test)
@@ -529,11 +529,11 @@ namespace BribeNor
             int tpSelectedTabIndex = 2;
             // Mode mapping: search engines give 1, all-domain gives 3, and anything else gives 2.
             // The mode is stored in TabPgSelectedIndex only when test is false.
-            if (CCAA0.Checked)
+            if (radioSameDomain.Checked)
             {
                 tpSelectedTabIndex = 1;
             }
-            else if (bd.Checked)
+            else if (radioListedPagesOnly.Checked)
             {
                 tpSelectedTabIndex = 3;
             }
@@ -544,15 +544,15 @@ namespace BribeNor
                 DownloadableContentTypes = "text/html, text/plain, application/javascript, text/css",
                 IsExternalPageCrawlingEnabled = true,
                 IsExternalPageLinksCrawlingEnabled = true,
-                MaxCrawlDepth = Convert.ToInt32(da.SelectedItem),
-                MaxConcurrentThreads = Convert.ToInt32(cy.SelectedItem)
+                MaxCrawlDepth = Convert.ToInt32(cmbDepth.SelectedItem),
+                MaxConcurrentThreads = Convert.ToInt32(cmbThreadsNum.SelectedItem)
             };
 
             /* If crawling has not started set user entered number and limits of threads*/
             if (!test)
             {
-                config.MaxConcurrentThreads = Convert.ToInt32(cy.SelectedItem);
-                config.MaxCrawlDepth = Convert.ToInt32(da.SelectedItem);
+                config.MaxConcurrentThreads = Convert.ToInt32(cmbThreadsNum.SelectedItem);
+                config.MaxCrawlDepth = Convert.ToInt32(cmbDepth.SelectedItem);
                 TabPgSelectedIndex = tpSelectedTabIndex;
                 switch (TabPgSelectedIndex)
                 {
@@ -616,7 +616,7 @@ namespace BribeNor
             {
                 // Same-domain mode is enabled only when both the caller's tab and the selected
                 // crawling mode are 1. Every other combination passes 0.
-                ek.IsSameDomain(TabPgSelectedIndex);
+                objCrawler.IsSameDomain(TabPgSelectedIndex);
                 var domainsList = new List<string>();
                 var removeUrlsList = new List<string>();
               
@@ -636,7 +636,7 @@ namespace BribeNor
                     }
                 }
                 if (domainsList.Count > 0)
-                 ek.SameSiteDomainList(domainsList);
+                 objCrawler.SameSiteDomainList(domainsList);
                 if (removeUrlsList.Count > 0)
                 {
                     foreach (var url in removeUrlsList)
@@ -650,7 +650,7 @@ namespace BribeNor
             }
             else
             { 
-             ek.IsSameDomain(0);
+             objCrawler.IsSameDomain(0);
             }
             /* Sets domainList parameter for list of URLs if list of URLs contains single domain to decide recursive link processing*/
             if (domainList != null && domainList.Any())
@@ -665,7 +665,7 @@ namespace BribeNor
             if (urlList.Count > 0) urlList.RemoveAt(urlList.Count-1);
             /* Remove main site/domain from list of URLs ends */
             /* Call function to add list of URLs to crawl in worker thread */
-            ek.AddLinksToCrawl(urlList);
+            objCrawler.AddLinksToCrawl(urlList);
             /* Apply user given filters on list of URLS */
             if (objSettings.SkipUrlParsing != null)
             {
@@ -675,7 +675,7 @@ namespace BribeNor
                 var censooredList = System.Text.RegularExpressions.Regex.Replace(objSettings.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
                 var sList = censooredList.Split('\r').Select(str => str.Trim()).Where(str => str != "").ToList();
                 if (sList.Any())
-                    ek.FilterURLList(sList);
+                    objCrawler.FilterURLList(sList);
             }
             if (objSettings.OnlyParseUrlHaving != null)
             {
@@ -684,35 +684,35 @@ namespace BribeNor
                 var censooredList = System.Text.RegularExpressions.Regex.Replace(objSettings.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
                 var sList = censooredList.Split('\r').Select(s => s.Trim()).Where(s => s != "").ToList();
                 if (sList.Any())
-                    ek.FilterPageURLMustHaveList(sList);
+                    objCrawler.FilterPageURLMustHaveList(sList);
             }
 
             /* Apply user given filters on list of URLS ends */
             /* Subscribe events for PoliteWebCrawler */
-            ek.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+            objCrawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
             // The handlers are attached before Crawl so that events from the first page are
             // delivered.
-            ek.PageCrawlStartingAsync += objCrawler_PageCrawlStarting;
-            ek.PageCrawlCompletedAsync += objCrawler_PageCrawlCompleted;
-            ek.PageCrawlDisallowedAsync += objCrawler_PageCrawlDisallowed;
-            ek.PageLinksCrawlDisallowedAsync += objCrawler_PageLinksCrawlDisallowed;
-            ek.ELinksHisotry += objCrawler_CrawlHistory;
-            ek.ESearchComplete +=  SearchComplete;
+            objCrawler.PageCrawlStartingAsync += objCrawler_PageCrawlStarting;
+            objCrawler.PageCrawlCompletedAsync += objCrawler_PageCrawlCompleted;
+            objCrawler.PageCrawlDisallowedAsync += objCrawler_PageCrawlDisallowed;
+            objCrawler.PageLinksCrawlDisallowedAsync += objCrawler_PageLinksCrawlDisallowed;
+            objCrawler.ELinksHisotry += objCrawler_CrawlHistory;
+            objCrawler.ESearchComplete +=  SearchComplete;
 
-            ek.MyBackupLinksOnStop += objCrawler_MyBackupLinksOnStop;
+            objCrawler.MyBackupLinksOnStop += objCrawler_MyBackupLinksOnStop;
 
             // The crawl starts from siteToCrawl, the entry removed from the end of urlList, while
             // the remaining entries were queued through AddLinksToCrawl, so the root is not queued
             // twice.
-            ek.Crawl(siteToCrawl);
+            objCrawler.Crawl(siteToCrawl);
            
-            ek.StopCrawler();
+            objCrawler.StopCrawler();
             /* CRAWLING ENDS-*/
             /* Uncheck scrapping progress check */
             isScraping(true);
-            // Clearing the scraping flag ends the polling loop in workerThread0Work, which then
+            // Clearing the scraping flag ends the polling loop in StopCrawlingIfQuequeIsEmpty, which then
             // stops the stopwatch.
-            eh.StopScraping();
+            currentForm.StopScraping();
         }
 
         private void StopScraping()
@@ -722,31 +722,31 @@ namespace BribeNor
             {
                 // SaveView runs only on the first stop. Later calls find TimerStopped set and skip
                 // it.
-                if (!fw)
+                if (!isBackedUpOnStop)
                 {
                     AutoSaveGrid();
                     SaveUnprocessedLinks();
                 }
-                fw = true;
+                isBackedUpOnStop = true;
                 isScraping(true);
                 // StopScraping is reached from the crawl thread in DoWork, so control changes are
                 // marshalled to the UI thread through Invoke.
-                BBAAA.Invoke(updateElapsedTime ?? (updateElapsedTime = () =>
+                pnlScraping.Invoke(updateElapsedTime ?? (updateElapsedTime = () =>
                 {
-                    dv.Invoke(new MethodInvoker(() =>
+                    lblURLs.Invoke(new MethodInvoker(() =>
                     {
-                        if (ek != null)
-                            dv.Text = ek.UrlInQueque() + "";
+                        if (objCrawler != null)
+                            lblURLs.Text = objCrawler.UrlInQueque() + "";
                     }));
                     ToggleFiltersPanel();
 
                     /* Activate controls in other TABs*/
-                    foreach (Control subControl in C9AA0.Controls)
+                    foreach (Control subControl in tabControlWebScraper.Controls)
                     {
                         subControl.Enabled = true;
                     }
 
-                    foreach (Control subControl in cw.Controls)
+                    foreach (Control subControl in pnlCrawlOptions.Controls)
                     {
                         subControl.Enabled = true;
                     }

@@ -8,191 +8,191 @@ namespace BribeNor
 
         private void InitializeComponent()
         {
-            this.B9AAA = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             System.Windows.Forms.ToolStripMenuItem unprocessedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             System.Windows.Forms.ToolStripMenuItem registerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             System.Windows.Forms.ToolStripMenuItem otherProduct7ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.bq = new System.Windows.Forms.MenuStrip();
-            this.br = new System.Windows.Forms.ToolStripMenuItem();
-            this.bs = new System.Windows.Forms.ToolStripMenuItem();
-            this.bu = new System.Windows.Forms.ToolStripMenuItem();
-            this.bt = new System.Windows.Forms.ToolStripSeparator();
-            this.bv = new System.Windows.Forms.ToolStripMenuItem();
-            this.BEAAA = new System.Windows.Forms.ToolStripMenuItem();
-            this.CEAA0 = new System.Windows.Forms.ToolStripSeparator();
-            this.bw = new System.Windows.Forms.ToolStripMenuItem();
-            this.bx = new System.Windows.Forms.ToolStripMenuItem();
-            this.eg = new System.Windows.Forms.ToolStripSeparator();
-            this.ca = new System.Windows.Forms.ToolStripSeparator();
-            this.ef = new System.Windows.Forms.ToolStripSeparator();
-            this.bz = new System.Windows.Forms.ToolStripMenuItem();
-            this.cb = new System.Windows.Forms.ToolStripMenuItem();
-            this.ea = new System.Windows.Forms.ToolStripMenuItem();
-            this.eb = new System.Windows.Forms.ToolStripMenuItem();
-            this.B10AA = new System.Windows.Forms.ToolStripSeparator();
-            this.ee = new System.Windows.Forms.ToolStripMenuItem();
-            this.C10A0 = new System.Windows.Forms.ToolStripMenuItem();
-            this.ce = new System.Windows.Forms.ToolStrip();
-            this.cf = new System.Windows.Forms.ToolStripButton();
-            this.cg = new System.Windows.Forms.ToolStripSeparator();
-            this.BFAAA = new System.Windows.Forms.ToolStripButton();
-            this.CFAA0 = new System.Windows.Forms.ToolStripSeparator();
-            this.ch = new System.Windows.Forms.ToolStripButton();
-            this.ci = new System.Windows.Forms.ToolStripSeparator();
-            this.cj = new System.Windows.Forms.ToolStripButton();
-            this.ck = new System.Windows.Forms.ToolStripSeparator();
-            this.cl = new System.Windows.Forms.ToolStripButton();
-            this.cm = new System.Windows.Forms.ToolStripSeparator();
-            this.cn = new System.Windows.Forms.ToolStripButton();
-            this.co = new System.Windows.Forms.ToolStripSeparator();
-            this.cp = new System.Windows.Forms.ToolStripButton();
-            this.cq = new System.Windows.Forms.ToolStripSeparator();
-            this.BGAAA = new System.Windows.Forms.ToolStripButton();
-            this.db = new System.Windows.Forms.ToolStripSeparator();
-            this.dc = new System.Windows.Forms.ToolStripButton();
-            this.CGAA0 = new System.Windows.Forms.ToolStripSeparator();
-            this.cr = new System.Windows.Forms.ToolStripButton();
-            this.C9AA0 = new System.Windows.Forms.TabControl();
-            this.ah = new System.Windows.Forms.TabPage();
-            this.ak = new System.Windows.Forms.Label();
-            this.aj = new System.Windows.Forms.RichTextBox();
-            this.al = new System.Windows.Forms.Button();
-            this.be = new System.Windows.Forms.ListView();
-            this.keywordsMenu = new System.Windows.Forms.ContextMenuStrip(this.B9AAA);
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.loadLastSearchMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.clearCrawlHistoryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fileMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.showProcessedLinksMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.allowUnsafeHeaderParsingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.otherProductsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.otherProductsSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.otherProduct1MenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.otherProduct2MenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.otherProduct3MenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.otherProduct4MenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.otherProductsSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.otherProduct5MenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.otherProduct6MenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStrip = new System.Windows.Forms.ToolStrip();
+            this.btnStart = new System.Windows.Forms.ToolStripButton();
+            this.startSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnOptions = new System.Windows.Forms.ToolStripButton();
+            this.optionsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnExport = new System.Windows.Forms.ToolStripButton();
+            this.exportSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnFilter = new System.Windows.Forms.ToolStripButton();
+            this.filterSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnClearList = new System.Windows.Forms.ToolStripButton();
+            this.clearListSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnViewLog = new System.Windows.Forms.ToolStripButton();
+            this.viewLogSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnHelp = new System.Windows.Forms.ToolStripButton();
+            this.helpSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnAbout = new System.Windows.Forms.ToolStripButton();
+            this.aboutSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnExit = new System.Windows.Forms.ToolStripButton();
+            this.registerSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.btnRegister = new System.Windows.Forms.ToolStripButton();
+            this.tabControlWebScraper = new System.Windows.Forms.TabControl();
+            this.tabSearchEngines = new System.Windows.Forms.TabPage();
+            this.lblKeywords = new System.Windows.Forms.Label();
+            this.txtKeyword = new System.Windows.Forms.RichTextBox();
+            this.btnAddKeyword = new System.Windows.Forms.Button();
+            this.keywordList = new System.Windows.Forms.ListView();
+            this.keywordsMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.removeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.cs = new System.Windows.Forms.Button();
-            this.bf = new System.Windows.Forms.ListView();
-            this.am = new System.Windows.Forms.CheckBox();
-            this.ay = new System.Windows.Forms.TabPage();
-            this.bb = new System.Windows.Forms.Label();
-            this.ba = new System.Windows.Forms.TextBox();
-            this.az = new System.Windows.Forms.Button();
-            this.ct = new System.Windows.Forms.Button();
-            this.cu = new System.Windows.Forms.Button();
-            this.cv = new System.Windows.Forms.Button();
-            this.bh = new System.Windows.Forms.Button();
-            this.bg = new System.Windows.Forms.ListView();
-            this.bj = new System.Windows.Forms.TabPage();
-            this.bl = new System.Windows.Forms.Button();
-            this.BDAAA = new System.Windows.Forms.Button();
-            this.bp = new System.Windows.Forms.Button();
-            this.bk = new System.Windows.Forms.ListView();
-            this.bn = new System.Windows.Forms.RadioButton();
-            this.bo = new System.Windows.Forms.RadioButton();
-            this.av = new System.Windows.Forms.Panel();
-            this.bm = new System.Windows.Forms.Label();
-            this.cw = new System.Windows.Forms.Panel();
-            this.CCAA0 = new System.Windows.Forms.RadioButton();
-            this.bc = new System.Windows.Forms.RadioButton();
-            this.bd = new System.Windows.Forms.RadioButton();
-            this.CHAA0 = new System.Windows.Forms.CheckBox();
-            this.cx = new System.Windows.Forms.Panel();
-            this.dl = new System.Windows.Forms.Label();
-            this.cy = new System.Windows.Forms.ComboBox();
-            this.cz = new System.Windows.Forms.Panel();
-            this.BHAAA = new System.Windows.Forms.Label();
-            this.da = new System.Windows.Forms.ComboBox();
-            this.BBAAA = new System.Windows.Forms.Panel();
-            this.CBAA0 = new System.Windows.Forms.PictureBox();
-            this.ar = new System.Windows.Forms.Label();
-            this.at = new System.Windows.Forms.Button();
-            this.au = new System.Windows.Forms.Button();
-            this.ec = new System.Windows.Forms.Panel();
-            this.ed = new System.Windows.Forms.Label();
-            this.ai = new System.Windows.Forms.DataGridView();
-            this.dd = new System.Windows.Forms.Panel();
-            this.dk = new System.Windows.Forms.Label();
-            this.aw = new System.Windows.Forms.Label();
-            this.dq = new System.Windows.Forms.Panel();
-            this.de = new System.Windows.Forms.Label();
-            this.ax = new System.Windows.Forms.TextBox();
-            this.BA0AA = new System.Windows.Forms.Panel();
-            this.CA0A0 = new System.Windows.Forms.Label();
-            this.df = new System.Windows.Forms.Label();
-            this.du = new System.Windows.Forms.Label();
-            this.dg = new System.Windows.Forms.Label();
-            this.dt = new System.Windows.Forms.Label();
-            this.dh = new System.Windows.Forms.Label();
-            this.ds = new System.Windows.Forms.Label();
-            this.di = new System.Windows.Forms.Label();
-            this.dv = new System.Windows.Forms.Label();
-            this.dj = new System.Windows.Forms.Label();
-            this.C00A0 = new System.Windows.Forms.Label();
-            this.bi = new System.Windows.Forms.Label();
-            this.cd = new System.Windows.Forms.Panel();
-            this.B00AA = new System.Windows.Forms.Label();
-            this.dm = new System.Windows.Forms.Label();
-            this.dn = new System.Windows.Forms.Label();
-            this.dp = new System.Windows.Forms.Label();
-            this.dr = new System.Windows.Forms.Label();
-            this.dx = new System.Windows.Forms.Label();
-            this.dy = new System.Windows.Forms.Label();
-            this.dz = new System.Windows.Forms.Label();
+            this.btnClearKeywords = new System.Windows.Forms.Button();
+            this.searchEngineList = new System.Windows.Forms.ListView();
+            this.selectAllSE = new System.Windows.Forms.CheckBox();
+            this.tabWebsites = new System.Windows.Forms.TabPage();
+            this.lblWebsiteURLs = new System.Windows.Forms.Label();
+            this.txtURL = new System.Windows.Forms.TextBox();
+            this.btnAddWebsite = new System.Windows.Forms.Button();
+            this.btnUploadList = new System.Windows.Forms.Button();
+            this.btnSaveList = new System.Windows.Forms.Button();
+            this.btnRemoveWebsite = new System.Windows.Forms.Button();
+            this.btnClearWebsites = new System.Windows.Forms.Button();
+            this.websiteList = new System.Windows.Forms.ListView();
+            this.tabLocalFiles = new System.Windows.Forms.TabPage();
+            this.btnBrowseFiles = new System.Windows.Forms.Button();
+            this.btnClearFiles = new System.Windows.Forms.Button();
+            this.btnBrowseFolder = new System.Windows.Forms.Button();
+            this.fileList = new System.Windows.Forms.ListView();
+            this.radioExtractEmails = new System.Windows.Forms.RadioButton();
+            this.radioExtractLinks = new System.Windows.Forms.RadioButton();
+            this.pnlFilesHelp = new System.Windows.Forms.Panel();
+            this.lblFilesHelp = new System.Windows.Forms.Label();
+            this.pnlCrawlOptions = new System.Windows.Forms.Panel();
+            this.radioSameDomain = new System.Windows.Forms.RadioButton();
+            this.radioAllDomains = new System.Windows.Forms.RadioButton();
+            this.radioListedPagesOnly = new System.Windows.Forms.RadioButton();
+            this.chkUsePreviousQueue = new System.Windows.Forms.CheckBox();
+            this.pnlThreads = new System.Windows.Forms.Panel();
+            this.lblThreads = new System.Windows.Forms.Label();
+            this.cmbThreadsNum = new System.Windows.Forms.ComboBox();
+            this.pnlDepth = new System.Windows.Forms.Panel();
+            this.lblDepth = new System.Windows.Forms.Label();
+            this.cmbDepth = new System.Windows.Forms.ComboBox();
+            this.pnlScraping = new System.Windows.Forms.Panel();
+            this.picScraping = new System.Windows.Forms.PictureBox();
+            this.lblCrawling = new System.Windows.Forms.Label();
+            this.btnStop = new System.Windows.Forms.Button();
+            this.btnPause = new System.Windows.Forms.Button();
+            this.pnlGrid = new System.Windows.Forms.Panel();
+            this.lblPleaseWait = new System.Windows.Forms.Label();
+            this.grdEmail = new System.Windows.Forms.DataGridView();
+            this.pnlStatus = new System.Windows.Forms.Panel();
+            this.lblCrawlStatus = new System.Windows.Forms.Label();
+            this.lblTimeElapsed = new System.Windows.Forms.Label();
+            this.pnlCurrentURL = new System.Windows.Forms.Panel();
+            this.lblCurrentURL = new System.Windows.Forms.Label();
+            this.txtCurrentURL = new System.Windows.Forms.TextBox();
+            this.pnlStatistics = new System.Windows.Forms.Panel();
+            this.lblStatistics = new System.Windows.Forms.Label();
+            this.lblPagesProcessed = new System.Windows.Forms.Label();
+            this.lblPagesProcessedCount = new System.Windows.Forms.Label();
+            this.lblEmailsFound = new System.Windows.Forms.Label();
+            this.lblEmailsFoundCount = new System.Windows.Forms.Label();
+            this.lblDomains = new System.Windows.Forms.Label();
+            this.lblDomainsCount = new System.Windows.Forms.Label();
+            this.lblURLsInQueue = new System.Windows.Forms.Label();
+            this.lblURLs = new System.Windows.Forms.Label();
+            this.lblPagesWaiting = new System.Windows.Forms.Label();
+            this.lblPagesWaitingCount = new System.Windows.Forms.Label();
+            this.lblNoInternet = new System.Windows.Forms.Label();
+            this.pnlHowToUse = new System.Windows.Forms.Panel();
+            this.lblHowToUse = new System.Windows.Forms.Label();
+            this.lblHowToStep1 = new System.Windows.Forms.Label();
+            this.lblHowToStep2 = new System.Windows.Forms.Label();
+            this.lblHowToStep3 = new System.Windows.Forms.Label();
+            this.lblHowToOpenPage = new System.Windows.Forms.Label();
+            this.lblHowToExport = new System.Windows.Forms.Label();
+            this.lblHowToFilter = new System.Windows.Forms.Label();
+            this.lblQuestions = new System.Windows.Forms.Label();
             this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-            this.dw = new System.Windows.Forms.ImageList(this.B9AAA);
+            this.imgList = new System.Windows.Forms.ImageList(this.components);
             this.cc = new System.ComponentModel.BackgroundWorker();
-            this.bq.SuspendLayout();
-            this.ce.SuspendLayout();
-            this.C9AA0.SuspendLayout();
-            this.ah.SuspendLayout();
+            this.menuStrip.SuspendLayout();
+            this.toolStrip.SuspendLayout();
+            this.tabControlWebScraper.SuspendLayout();
+            this.tabSearchEngines.SuspendLayout();
             this.keywordsMenu.SuspendLayout();
-            this.ay.SuspendLayout();
-            this.bj.SuspendLayout();
-            this.av.SuspendLayout();
-            this.cw.SuspendLayout();
-            this.cx.SuspendLayout();
-            this.cz.SuspendLayout();
-            this.BBAAA.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.CBAA0)).BeginInit();
-            this.ec.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.ai)).BeginInit();
-            this.dd.SuspendLayout();
-            this.dq.SuspendLayout();
-            this.BA0AA.SuspendLayout();
-            this.cd.SuspendLayout();
+            this.tabWebsites.SuspendLayout();
+            this.tabLocalFiles.SuspendLayout();
+            this.pnlFilesHelp.SuspendLayout();
+            this.pnlCrawlOptions.SuspendLayout();
+            this.pnlThreads.SuspendLayout();
+            this.pnlDepth.SuspendLayout();
+            this.pnlScraping.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.picScraping)).BeginInit();
+            this.pnlGrid.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdEmail)).BeginInit();
+            this.pnlStatus.SuspendLayout();
+            this.pnlCurrentURL.SuspendLayout();
+            this.pnlStatistics.SuspendLayout();
+            this.pnlHowToUse.SuspendLayout();
             this.SuspendLayout();
             // 
-            // bq
+            // menuStrip
             // 
-            this.bq.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.br,
-            this.bv,
-            this.bx});
-            this.bq.Location = new System.Drawing.Point(0, 0);
-            this.bq.Name = "bq";
-            this.bq.Size = new System.Drawing.Size(1000, 24);
-            this.bq.TabIndex = 0;
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileMenu,
+            this.toolsMenu,
+            this.helpMenu});
+            this.menuStrip.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip.Name = "menuStrip";
+            this.menuStrip.Size = new System.Drawing.Size(1000, 24);
+            this.menuStrip.TabIndex = 0;
             // 
-            // br
+            // fileMenu
             // 
-            this.br.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.bs,
-            this.bu,
-            this.bt,
+            this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.loadLastSearchMenuItem,
+            this.clearCrawlHistoryMenuItem,
+            this.fileMenuSeparator,
             exitToolStripMenuItem});
-            this.br.Name = "br";
-            this.br.Text = "File";
-            this.br.MouseEnter += new System.EventHandler(this.toolStripMenuItem2_MouseEnter);
-            this.br.MouseLeave += new System.EventHandler(this.toolStripMenuItem2_MouseLeave);
+            this.fileMenu.Name = "fileMenu";
+            this.fileMenu.Text = "File";
+            this.fileMenu.MouseEnter += new System.EventHandler(this.fileMenu_MouseEnter);
+            this.fileMenu.MouseLeave += new System.EventHandler(this.fileMenu_MouseLeave);
             // 
-            // bs
+            // loadLastSearchMenuItem
             // 
-            this.bs.Name = "bs";
-            this.bs.Text = "Load Last Search";
-            this.bs.Click += new System.EventHandler(this.btnStart_Click_1);
+            this.loadLastSearchMenuItem.Name = "loadLastSearchMenuItem";
+            this.loadLastSearchMenuItem.Text = "Load Last Search";
+            this.loadLastSearchMenuItem.Click += new System.EventHandler(this.loadLastSearch_Click);
             // 
-            // bu
+            // clearCrawlHistoryMenuItem
             // 
-            this.bu.Name = "bu";
-            this.bu.Text = "Clear Crawl History";
-            this.bu.Click += new System.EventHandler(this.clearHistoryToolStripMenuItem_Click);
+            this.clearCrawlHistoryMenuItem.Name = "clearCrawlHistoryMenuItem";
+            this.clearCrawlHistoryMenuItem.Text = "Clear Crawl History";
+            this.clearCrawlHistoryMenuItem.Click += new System.EventHandler(this.clearHistoryToolStripMenuItem_Click);
             // 
-            // bt
+            // fileMenuSeparator
             // 
-            this.bt.Name = "bt";
+            this.fileMenuSeparator.Name = "fileMenuSeparator";
             // 
             // exitToolStripMenuItem
             // 
@@ -200,61 +200,61 @@ namespace BribeNor
             exitToolStripMenuItem.Text = "Exit";
             exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
             // 
-            // bv
+            // toolsMenu
             // 
-            this.bv.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.BEAAA,
+            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.showProcessedLinksMenuItem,
             unprocessedToolStripMenuItem,
-            this.CEAA0,
-            this.bw});
-            this.bv.Name = "bv";
-            this.bv.Text = "Tools";
-            this.bv.MouseEnter += new System.EventHandler(this.toolStripMenuItem3_MouseEnter);
-            this.bv.MouseLeave += new System.EventHandler(this.toolStripMenuItem3_MouseLeave);
+            this.toolsMenuSeparator,
+            this.allowUnsafeHeaderParsingMenuItem});
+            this.toolsMenu.Name = "toolsMenu";
+            this.toolsMenu.Text = "Tools";
+            this.toolsMenu.MouseEnter += new System.EventHandler(this.toolsMenu_MouseEnter);
+            this.toolsMenu.MouseLeave += new System.EventHandler(this.toolsMenu_MouseLeave);
             // 
-            // BEAAA
+            // showProcessedLinksMenuItem
             // 
-            this.BEAAA.Name = "BEAAA";
-            this.BEAAA.Text = "Show Processed Links";
-            this.BEAAA.Click += new System.EventHandler(this.exportExcel);
+            this.showProcessedLinksMenuItem.Name = "showProcessedLinksMenuItem";
+            this.showProcessedLinksMenuItem.Text = "Show Processed Links";
+            this.showProcessedLinksMenuItem.Click += new System.EventHandler(this.showProcessedLinks_Click);
             // 
             // unprocessedToolStripMenuItem
             // 
             unprocessedToolStripMenuItem.Name = "unprocessedToolStripMenuItem";
             unprocessedToolStripMenuItem.Text = "Show Unprocessed Links";
-            unprocessedToolStripMenuItem.Click += new System.EventHandler(this.exportExcel_Ajax);
+            unprocessedToolStripMenuItem.Click += new System.EventHandler(this.showUnprocessedLinks_Click);
             // 
-            // CEAA0
+            // toolsMenuSeparator
             // 
-            this.CEAA0.Name = "CEAA0";
+            this.toolsMenuSeparator.Name = "toolsMenuSeparator";
             // 
-            // bw
+            // allowUnsafeHeaderParsingMenuItem
             // 
-            this.bw.Name = "bw";
-            this.bw.Text = "Allow Unsafe Header Parsing";
-            this.bw.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.allowUnsafeHeaderParsingMenuItem.Name = "allowUnsafeHeaderParsingMenuItem";
+            this.allowUnsafeHeaderParsingMenuItem.Text = "Allow Unsafe Header Parsing";
+            this.allowUnsafeHeaderParsingMenuItem.Click += new System.EventHandler(this.allowUnsafeHeaderParsingMenuItem_Click);
             // 
-            // bx
+            // helpMenu
             // 
-            this.bx.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             helpToolStripMenuItem,
-            this.eg,
+            this.helpMenuSeparator,
             aboutToolStripMenuItem,
-            this.ca,
+            this.otherProductsSeparator,
             registerToolStripMenuItem,
-            this.ef,
-            this.bz,
-            this.cb,
-            this.ea,
-            this.eb,
-            this.B10AA,
-            this.ee,
-            this.C10A0,
+            this.otherProductsSeparator2,
+            this.otherProduct1MenuItem,
+            this.otherProduct2MenuItem,
+            this.otherProduct3MenuItem,
+            this.otherProduct4MenuItem,
+            this.otherProductsSeparator3,
+            this.otherProduct5MenuItem,
+            this.otherProduct6MenuItem,
             otherProduct7ToolStripMenuItem});
-            this.bx.Name = "bx";
-            this.bx.Text = "Help";
-            this.bx.MouseEnter += new System.EventHandler(this.toolStripMenuItem4_MouseEnter);
-            this.bx.MouseLeave += new System.EventHandler(this.toolStripMenuItem4_MouseLeave);
+            this.helpMenu.Name = "helpMenu";
+            this.helpMenu.Text = "Help";
+            this.helpMenu.MouseEnter += new System.EventHandler(this.helpMenu_MouseEnter);
+            this.helpMenu.MouseLeave += new System.EventHandler(this.helpMenu_MouseLeave);
             // 
             // helpToolStripMenuItem
             // 
@@ -262,9 +262,9 @@ namespace BribeNor
             helpToolStripMenuItem.Text = "Help";
             helpToolStripMenuItem.Click += new System.EventHandler(this.helpToolStripMenuItem_Click);
             // 
-            // eg
+            // helpMenuSeparator
             // 
-            this.eg.Name = "eg";
+            this.helpMenuSeparator.Name = "helpMenuSeparator";
             // 
             // aboutToolStripMenuItem
             // 
@@ -272,9 +272,9 @@ namespace BribeNor
             aboutToolStripMenuItem.Text = "About";
             aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutWebEmailExtractorToolStripMenuItem_Click);
             // 
-            // ca
+            // otherProductsSeparator
             // 
-            this.ca.Name = "ca";
+            this.otherProductsSeparator.Name = "otherProductsSeparator";
             // 
             // registerToolStripMenuItem
             // 
@@ -282,49 +282,49 @@ namespace BribeNor
             registerToolStripMenuItem.Text = "Register";
             registerToolStripMenuItem.Click += new System.EventHandler(this.startButton_Click);
             // 
-            // ef
+            // otherProductsSeparator2
             // 
-            this.ef.Name = "ef";
+            this.otherProductsSeparator2.Name = "otherProductsSeparator2";
             // 
-            // bz
+            // otherProduct1MenuItem
             // 
-            this.bz.Name = "bz";
-            this.bz.Text = "Other product 1";
-            this.bz.Click += new System.EventHandler(this.asLoggerToolStripMenuItem_Click);
+            this.otherProduct1MenuItem.Name = "otherProduct1MenuItem";
+            this.otherProduct1MenuItem.Text = "Other product 1";
+            this.otherProduct1MenuItem.Click += new System.EventHandler(this.asLoggerToolStripMenuItem_Click);
             // 
-            // cb
+            // otherProduct2MenuItem
             // 
-            this.cb.Name = "cb";
-            this.cb.Text = "Other product 2";
-            this.cb.Click += new System.EventHandler(this.smsGadgetToolStripMenuItem_Click);
+            this.otherProduct2MenuItem.Name = "otherProduct2MenuItem";
+            this.otherProduct2MenuItem.Text = "Other product 2";
+            this.otherProduct2MenuItem.Click += new System.EventHandler(this.smsGadgetToolStripMenuItem_Click);
             // 
-            // ea
+            // otherProduct3MenuItem
             // 
-            this.ea.Name = "ea";
-            this.ea.Text = "Other product 3";
-            this.ea.Click += new System.EventHandler(this.leadExtractorToolStripMenuItem_Click);
+            this.otherProduct3MenuItem.Name = "otherProduct3MenuItem";
+            this.otherProduct3MenuItem.Text = "Other product 3";
+            this.otherProduct3MenuItem.Click += new System.EventHandler(this.leadExtractorToolStripMenuItem_Click);
             // 
-            // eb
+            // otherProduct4MenuItem
             // 
-            this.eb.Name = "eb";
-            this.eb.Text = "Other product 4";
-            this.eb.Click += new System.EventHandler(this.asCallRecorderToolStripMenuItem1_Click);
+            this.otherProduct4MenuItem.Name = "otherProduct4MenuItem";
+            this.otherProduct4MenuItem.Text = "Other product 4";
+            this.otherProduct4MenuItem.Click += new System.EventHandler(this.asCallRecorderToolStripMenuItem1_Click);
             // 
-            // B10AA
+            // otherProductsSeparator3
             // 
-            this.B10AA.Name = "B10AA";
+            this.otherProductsSeparator3.Name = "otherProductsSeparator3";
             // 
-            // ee
+            // otherProduct5MenuItem
             // 
-            this.ee.Name = "ee";
-            this.ee.Text = "Other product 5";
-            this.ee.Click += new System.EventHandler(this.fastBackupToolStripMenuItem_Click);
+            this.otherProduct5MenuItem.Name = "otherProduct5MenuItem";
+            this.otherProduct5MenuItem.Text = "Other product 5";
+            this.otherProduct5MenuItem.Click += new System.EventHandler(this.fastBackupToolStripMenuItem_Click);
             // 
-            // C10A0
+            // otherProduct6MenuItem
             // 
-            this.C10A0.Name = "C10A0";
-            this.C10A0.Text = "Other product 6";
-            this.C10A0.Click += new System.EventHandler(this.backupManagerFastSQLBackupToolStripMenuItem_Click);
+            this.otherProduct6MenuItem.Name = "otherProduct6MenuItem";
+            this.otherProduct6MenuItem.Text = "Other product 6";
+            this.otherProduct6MenuItem.Click += new System.EventHandler(this.backupManagerFastSQLBackupToolStripMenuItem_Click);
             // 
             // otherProduct7ToolStripMenuItem
             // 
@@ -332,199 +332,199 @@ namespace BribeNor
             otherProduct7ToolStripMenuItem.Text = "Other product 7";
             otherProduct7ToolStripMenuItem.Click += new System.EventHandler(this.intelliRecToolStripMenuItem_Click);
             // 
-            // ce
+            // toolStrip
             // 
-            this.ce.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.cf,
-            this.cg,
-            this.BFAAA,
-            this.CFAA0,
-            this.ch,
-            this.ci,
-            this.cj,
-            this.ck,
-            this.cl,
-            this.cm,
-            this.cn,
-            this.co,
-            this.cp,
-            this.cq,
-            this.BGAAA,
-            this.db,
-            this.dc,
-            this.CGAA0,
-            this.cr});
-            this.ce.Location = new System.Drawing.Point(0, 24);
-            this.ce.Name = "ce";
-            this.ce.Size = new System.Drawing.Size(1000, 25);
-            this.ce.TabIndex = 1;
+            this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.btnStart,
+            this.startSeparator,
+            this.btnOptions,
+            this.optionsSeparator,
+            this.btnExport,
+            this.exportSeparator,
+            this.btnFilter,
+            this.filterSeparator,
+            this.btnClearList,
+            this.clearListSeparator,
+            this.btnViewLog,
+            this.viewLogSeparator,
+            this.btnHelp,
+            this.helpSeparator,
+            this.btnAbout,
+            this.aboutSeparator,
+            this.btnExit,
+            this.registerSeparator,
+            this.btnRegister});
+            this.toolStrip.Location = new System.Drawing.Point(0, 24);
+            this.toolStrip.Name = "toolStrip";
+            this.toolStrip.Size = new System.Drawing.Size(1000, 25);
+            this.toolStrip.TabIndex = 1;
             // 
-            // cf
+            // btnStart
             // 
-            this.cf.Name = "cf";
-            this.cf.Text = "Start";
-            this.cf.ToolTipText = "Start extracting email addresses";
-            this.cf.Click += new System.EventHandler(this.extractLinkEmails_Click);
+            this.btnStart.Name = "btnStart";
+            this.btnStart.Text = "Start";
+            this.btnStart.ToolTipText = "Start extracting email addresses";
+            this.btnStart.Click += new System.EventHandler(this.extractLinkEmails_Click);
             // 
-            // cg
+            // startSeparator
             // 
-            this.cg.Name = "cg";
+            this.startSeparator.Name = "startSeparator";
             // 
-            // BFAAA
+            // btnOptions
             // 
-            this.BFAAA.Name = "BFAAA";
-            this.BFAAA.Text = "Options";
-            this.BFAAA.Click += new System.EventHandler(this.Options_Click);
+            this.btnOptions.Name = "btnOptions";
+            this.btnOptions.Text = "Options";
+            this.btnOptions.Click += new System.EventHandler(this.Options_Click);
             // 
-            // CFAA0
+            // optionsSeparator
             // 
-            this.CFAA0.Name = "CFAA0";
+            this.optionsSeparator.Name = "optionsSeparator";
             // 
-            // ch
+            // btnExport
             // 
-            this.ch.Name = "ch";
-            this.ch.Text = "Export";
-            this.ch.ToolTipText = "Save the results to a file";
-            this.ch.Click += new System.EventHandler(this.exportButton_Click);
+            this.btnExport.Name = "btnExport";
+            this.btnExport.Text = "Export";
+            this.btnExport.ToolTipText = "Save the results to a file";
+            this.btnExport.Click += new System.EventHandler(this.exportButton_Click);
             // 
-            // ci
+            // exportSeparator
             // 
-            this.ci.Name = "ci";
+            this.exportSeparator.Name = "exportSeparator";
             // 
-            // cj
+            // btnFilter
             // 
-            this.cj.Name = "cj";
-            this.cj.Text = "Filter";
-            this.cj.ToolTipText = "Filter the email addresses";
-            this.cj.Click += new System.EventHandler(this.filterButton_Click);
+            this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Text = "Filter";
+            this.btnFilter.ToolTipText = "Filter the email addresses";
+            this.btnFilter.Click += new System.EventHandler(this.filterButton_Click);
             // 
-            // ck
+            // filterSeparator
             // 
-            this.ck.Name = "ck";
+            this.filterSeparator.Name = "filterSeparator";
             // 
-            // cl
+            // btnClearList
             // 
-            this.cl.Name = "cl";
-            this.cl.Text = "Clear List";
-            this.cl.ToolTipText = "Clear the results";
-            this.cl.Click += new System.EventHandler(this.clearListButton_Click);
+            this.btnClearList.Name = "btnClearList";
+            this.btnClearList.Text = "Clear List";
+            this.btnClearList.ToolTipText = "Clear the results";
+            this.btnClearList.Click += new System.EventHandler(this.clearListButton_Click);
             // 
-            // cm
+            // clearListSeparator
             // 
-            this.cm.Name = "cm";
+            this.clearListSeparator.Name = "clearListSeparator";
             // 
-            // cn
+            // btnViewLog
             // 
-            this.cn.Name = "cn";
-            this.cn.Text = "View Log";
-            this.cn.Click += new System.EventHandler(this.viewLog_Click);
+            this.btnViewLog.Name = "btnViewLog";
+            this.btnViewLog.Text = "View Log";
+            this.btnViewLog.Click += new System.EventHandler(this.viewLog_Click);
             // 
-            // co
+            // viewLogSeparator
             // 
-            this.co.Name = "co";
+            this.viewLogSeparator.Name = "viewLogSeparator";
             // 
-            // cp
+            // btnHelp
             // 
-            this.cp.Name = "cp";
-            this.cp.Text = "Help";
-            this.cp.Click += new System.EventHandler(this.helpToolStripMenuItem_Click);
+            this.btnHelp.Name = "btnHelp";
+            this.btnHelp.Text = "Help";
+            this.btnHelp.Click += new System.EventHandler(this.helpToolStripMenuItem_Click);
             // 
-            // cq
+            // helpSeparator
             // 
-            this.cq.Name = "cq";
+            this.helpSeparator.Name = "helpSeparator";
             // 
-            // BGAAA
+            // btnAbout
             // 
-            this.BGAAA.Name = "BGAAA";
-            this.BGAAA.Text = "About";
-            this.BGAAA.Click += new System.EventHandler(this.aboutWebEmailExtractorToolStripMenuItem_Click);
+            this.btnAbout.Name = "btnAbout";
+            this.btnAbout.Text = "About";
+            this.btnAbout.Click += new System.EventHandler(this.aboutWebEmailExtractorToolStripMenuItem_Click);
             // 
-            // db
+            // aboutSeparator
             // 
-            this.db.Name = "db";
+            this.aboutSeparator.Name = "aboutSeparator";
             // 
-            // dc
+            // btnExit
             // 
-            this.dc.Name = "dc";
-            this.dc.Text = "Exit";
-            this.dc.Click += new System.EventHandler(this.btnExit_Click);
+            this.btnExit.Name = "btnExit";
+            this.btnExit.Text = "Exit";
+            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             // 
-            // CGAA0
+            // registerSeparator
             // 
-            this.CGAA0.Name = "CGAA0";
+            this.registerSeparator.Name = "registerSeparator";
             // 
-            // cr
+            // btnRegister
             // 
-            this.cr.Name = "cr";
-            this.cr.Text = "Register";
-            this.cr.ToolTipText = "Register the program to remove the limits";
-            this.cr.Click += new System.EventHandler(this.go_btnTest_Click);
+            this.btnRegister.Name = "btnRegister";
+            this.btnRegister.Text = "Register";
+            this.btnRegister.ToolTipText = "Register the program to remove the limits";
+            this.btnRegister.Click += new System.EventHandler(this.go_btnTest_Click);
             // 
-            // C9AA0
+            // tabControlWebScraper
             // 
-            this.C9AA0.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.tabControlWebScraper.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.C9AA0.Controls.Add(this.ah);
-            this.C9AA0.Controls.Add(this.ay);
-            this.C9AA0.Controls.Add(this.bj);
-            this.C9AA0.Location = new System.Drawing.Point(3, 52);
-            this.C9AA0.Name = "C9AA0";
-            this.C9AA0.SelectedIndex = 0;
-            this.C9AA0.Size = new System.Drawing.Size(700, 248);
-            this.C9AA0.TabIndex = 2;
-            this.C9AA0.SelectedIndexChanged += new System.EventHandler(this.tabSearch_SelectedIndexChanged);
+            this.tabControlWebScraper.Controls.Add(this.tabSearchEngines);
+            this.tabControlWebScraper.Controls.Add(this.tabWebsites);
+            this.tabControlWebScraper.Controls.Add(this.tabLocalFiles);
+            this.tabControlWebScraper.Location = new System.Drawing.Point(3, 52);
+            this.tabControlWebScraper.Name = "tabControlWebScraper";
+            this.tabControlWebScraper.SelectedIndex = 0;
+            this.tabControlWebScraper.Size = new System.Drawing.Size(700, 248);
+            this.tabControlWebScraper.TabIndex = 2;
+            this.tabControlWebScraper.SelectedIndexChanged += new System.EventHandler(this.tabSearch_SelectedIndexChanged);
             // 
-            // ah
+            // tabSearchEngines
             // 
-            this.ah.Controls.Add(this.ak);
-            this.ah.Controls.Add(this.aj);
-            this.ah.Controls.Add(this.al);
-            this.ah.Controls.Add(this.be);
-            this.ah.Controls.Add(this.cs);
-            this.ah.Controls.Add(this.bf);
-            this.ah.Controls.Add(this.am);
-            this.ah.Location = new System.Drawing.Point(4, 22);
-            this.ah.Name = "ah";
-            this.ah.Padding = new System.Windows.Forms.Padding(3);
-            this.ah.Size = new System.Drawing.Size(692, 222);
-            this.ah.TabIndex = 0;
-            this.ah.Text = "Search Engines";
-            this.ah.UseVisualStyleBackColor = true;
+            this.tabSearchEngines.Controls.Add(this.lblKeywords);
+            this.tabSearchEngines.Controls.Add(this.txtKeyword);
+            this.tabSearchEngines.Controls.Add(this.btnAddKeyword);
+            this.tabSearchEngines.Controls.Add(this.keywordList);
+            this.tabSearchEngines.Controls.Add(this.btnClearKeywords);
+            this.tabSearchEngines.Controls.Add(this.searchEngineList);
+            this.tabSearchEngines.Controls.Add(this.selectAllSE);
+            this.tabSearchEngines.Location = new System.Drawing.Point(4, 22);
+            this.tabSearchEngines.Name = "tabSearchEngines";
+            this.tabSearchEngines.Padding = new System.Windows.Forms.Padding(3);
+            this.tabSearchEngines.Size = new System.Drawing.Size(692, 222);
+            this.tabSearchEngines.TabIndex = 0;
+            this.tabSearchEngines.Text = "Search Engines";
+            this.tabSearchEngines.UseVisualStyleBackColor = true;
             // 
-            // ak
+            // lblKeywords
             // 
-            this.ak.AutoSize = true;
-            this.ak.Location = new System.Drawing.Point(6, 6);
-            this.ak.Name = "ak";
-            this.ak.Size = new System.Drawing.Size(122, 13);
-            this.ak.Text = "Keywords (one per line)";
+            this.lblKeywords.AutoSize = true;
+            this.lblKeywords.Location = new System.Drawing.Point(6, 6);
+            this.lblKeywords.Name = "lblKeywords";
+            this.lblKeywords.Size = new System.Drawing.Size(122, 13);
+            this.lblKeywords.Text = "Keywords (one per line)";
             // 
-            // aj
+            // txtKeyword
             // 
-            this.aj.Location = new System.Drawing.Point(6, 24);
-            this.aj.Name = "aj";
-            this.aj.Size = new System.Drawing.Size(200, 160);
-            this.aj.TabIndex = 0;
-            this.aj.Text = "";
+            this.txtKeyword.Location = new System.Drawing.Point(6, 24);
+            this.txtKeyword.Name = "txtKeyword";
+            this.txtKeyword.Size = new System.Drawing.Size(200, 160);
+            this.txtKeyword.TabIndex = 0;
+            this.txtKeyword.Text = "";
             // 
-            // al
+            // btnAddKeyword
             // 
-            this.al.Location = new System.Drawing.Point(6, 190);
-            this.al.Name = "al";
-            this.al.Size = new System.Drawing.Size(75, 23);
-            this.al.TabIndex = 1;
-            this.al.Text = "Add";
-            this.al.UseVisualStyleBackColor = true;
-            this.al.Click += new System.EventHandler(this.btnAddKeyword_Click);
+            this.btnAddKeyword.Location = new System.Drawing.Point(6, 190);
+            this.btnAddKeyword.Name = "btnAddKeyword";
+            this.btnAddKeyword.Size = new System.Drawing.Size(75, 23);
+            this.btnAddKeyword.TabIndex = 1;
+            this.btnAddKeyword.Text = "Add";
+            this.btnAddKeyword.UseVisualStyleBackColor = true;
+            this.btnAddKeyword.Click += new System.EventHandler(this.btnAddKeyword_Click);
             // 
-            // be
+            // keywordList
             // 
-            this.be.ContextMenuStrip = this.keywordsMenu;
-            this.be.Location = new System.Drawing.Point(212, 6);
-            this.be.Name = "be";
-            this.be.Size = new System.Drawing.Size(200, 178);
-            this.be.TabIndex = 2;
-            this.be.KeyDown += new System.Windows.Forms.KeyEventHandler(this.go_frm1_KeyDown);
+            this.keywordList.ContextMenuStrip = this.keywordsMenu;
+            this.keywordList.Location = new System.Drawing.Point(212, 6);
+            this.keywordList.Name = "keywordList";
+            this.keywordList.Size = new System.Drawing.Size(200, 178);
+            this.keywordList.TabIndex = 2;
+            this.keywordList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView_KeyDown);
             // 
             // keywordsMenu
             // 
@@ -539,668 +539,668 @@ namespace BribeNor
             this.removeToolStripMenuItem.Text = "Remove";
             this.removeToolStripMenuItem.Click += new System.EventHandler(this.removeToolStripMenuItem_Click);
             // 
-            // cs
+            // btnClearKeywords
             // 
-            this.cs.Location = new System.Drawing.Point(212, 190);
-            this.cs.Name = "cs";
-            this.cs.Size = new System.Drawing.Size(75, 23);
-            this.cs.TabIndex = 3;
-            this.cs.Text = "Clear";
-            this.cs.UseVisualStyleBackColor = true;
-            this.cs.Click += new System.EventHandler(this.btnClearlistView1_Click);
+            this.btnClearKeywords.Location = new System.Drawing.Point(212, 190);
+            this.btnClearKeywords.Name = "btnClearKeywords";
+            this.btnClearKeywords.Size = new System.Drawing.Size(75, 23);
+            this.btnClearKeywords.TabIndex = 3;
+            this.btnClearKeywords.Text = "Clear";
+            this.btnClearKeywords.UseVisualStyleBackColor = true;
+            this.btnClearKeywords.Click += new System.EventHandler(this.btnClearKeywords_Click);
             // 
-            // bf
+            // searchEngineList
             // 
-            this.bf.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.searchEngineList.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.bf.Location = new System.Drawing.Point(418, 6);
-            this.bf.Name = "bf";
-            this.bf.Size = new System.Drawing.Size(268, 178);
-            this.bf.TabIndex = 4;
-            this.bf.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.listView_ItemChecked);
-            this.bf.MouseClick += new System.Windows.Forms.MouseEventHandler(this.listView_MouseClick);
+            this.searchEngineList.Location = new System.Drawing.Point(418, 6);
+            this.searchEngineList.Name = "searchEngineList";
+            this.searchEngineList.Size = new System.Drawing.Size(268, 178);
+            this.searchEngineList.TabIndex = 4;
+            this.searchEngineList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.listView_ItemChecked);
+            this.searchEngineList.MouseClick += new System.Windows.Forms.MouseEventHandler(this.listView_MouseClick);
             // 
-            // am
+            // selectAllSE
             // 
-            this.am.AutoSize = true;
-            this.am.Location = new System.Drawing.Point(418, 192);
-            this.am.Name = "am";
-            this.am.Size = new System.Drawing.Size(70, 17);
-            this.am.TabIndex = 5;
-            this.am.Text = "Select all";
-            this.am.UseVisualStyleBackColor = true;
-            this.am.CheckedChanged += new System.EventHandler(this.selectAllSE_CheckedChanged);
+            this.selectAllSE.AutoSize = true;
+            this.selectAllSE.Location = new System.Drawing.Point(418, 192);
+            this.selectAllSE.Name = "selectAllSE";
+            this.selectAllSE.Size = new System.Drawing.Size(70, 17);
+            this.selectAllSE.TabIndex = 5;
+            this.selectAllSE.Text = "Select all";
+            this.selectAllSE.UseVisualStyleBackColor = true;
+            this.selectAllSE.CheckedChanged += new System.EventHandler(this.selectAllSE_CheckedChanged);
             // 
-            // ay
+            // tabWebsites
             // 
-            this.ay.Controls.Add(this.bb);
-            this.ay.Controls.Add(this.ba);
-            this.ay.Controls.Add(this.az);
-            this.ay.Controls.Add(this.ct);
-            this.ay.Controls.Add(this.cu);
-            this.ay.Controls.Add(this.cv);
-            this.ay.Controls.Add(this.bh);
-            this.ay.Controls.Add(this.bg);
-            this.ay.Location = new System.Drawing.Point(4, 22);
-            this.ay.Name = "ay";
-            this.ay.Padding = new System.Windows.Forms.Padding(3);
-            this.ay.Size = new System.Drawing.Size(692, 222);
-            this.ay.TabIndex = 1;
-            this.ay.Text = "Websites";
-            this.ay.UseVisualStyleBackColor = true;
+            this.tabWebsites.Controls.Add(this.lblWebsiteURLs);
+            this.tabWebsites.Controls.Add(this.txtURL);
+            this.tabWebsites.Controls.Add(this.btnAddWebsite);
+            this.tabWebsites.Controls.Add(this.btnUploadList);
+            this.tabWebsites.Controls.Add(this.btnSaveList);
+            this.tabWebsites.Controls.Add(this.btnRemoveWebsite);
+            this.tabWebsites.Controls.Add(this.btnClearWebsites);
+            this.tabWebsites.Controls.Add(this.websiteList);
+            this.tabWebsites.Location = new System.Drawing.Point(4, 22);
+            this.tabWebsites.Name = "tabWebsites";
+            this.tabWebsites.Padding = new System.Windows.Forms.Padding(3);
+            this.tabWebsites.Size = new System.Drawing.Size(692, 222);
+            this.tabWebsites.TabIndex = 1;
+            this.tabWebsites.Text = "Websites";
+            this.tabWebsites.UseVisualStyleBackColor = true;
             // 
-            // bb
+            // lblWebsiteURLs
             // 
-            this.bb.AutoSize = true;
-            this.bb.Location = new System.Drawing.Point(6, 6);
-            this.bb.Name = "bb";
-            this.bb.Size = new System.Drawing.Size(140, 13);
-            this.bb.Text = "Website URLs (one per line)";
+            this.lblWebsiteURLs.AutoSize = true;
+            this.lblWebsiteURLs.Location = new System.Drawing.Point(6, 6);
+            this.lblWebsiteURLs.Name = "lblWebsiteURLs";
+            this.lblWebsiteURLs.Size = new System.Drawing.Size(140, 13);
+            this.lblWebsiteURLs.Text = "Website URLs (one per line)";
             // 
-            // ba
+            // txtURL
             // 
-            this.ba.Location = new System.Drawing.Point(6, 24);
-            this.ba.Multiline = true;
-            this.ba.Name = "ba";
-            this.ba.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.ba.Size = new System.Drawing.Size(300, 160);
-            this.ba.TabIndex = 0;
+            this.txtURL.Location = new System.Drawing.Point(6, 24);
+            this.txtURL.Multiline = true;
+            this.txtURL.Name = "txtURL";
+            this.txtURL.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtURL.Size = new System.Drawing.Size(300, 160);
+            this.txtURL.TabIndex = 0;
             // 
-            // az
+            // btnAddWebsite
             // 
-            this.az.Location = new System.Drawing.Point(6, 190);
-            this.az.Name = "az";
-            this.az.Size = new System.Drawing.Size(75, 23);
-            this.az.TabIndex = 1;
-            this.az.Text = "Add";
-            this.az.UseVisualStyleBackColor = true;
-            this.az.Click += new System.EventHandler(this.btnAddWebsite_Click);
+            this.btnAddWebsite.Location = new System.Drawing.Point(6, 190);
+            this.btnAddWebsite.Name = "btnAddWebsite";
+            this.btnAddWebsite.Size = new System.Drawing.Size(75, 23);
+            this.btnAddWebsite.TabIndex = 1;
+            this.btnAddWebsite.Text = "Add";
+            this.btnAddWebsite.UseVisualStyleBackColor = true;
+            this.btnAddWebsite.Click += new System.EventHandler(this.btnAddWebsite_Click);
             // 
-            // ct
+            // btnUploadList
             // 
-            this.ct.Location = new System.Drawing.Point(312, 24);
-            this.ct.Name = "ct";
-            this.ct.Size = new System.Drawing.Size(90, 23);
-            this.ct.TabIndex = 2;
-            this.ct.Text = "Upload List";
-            this.ct.UseVisualStyleBackColor = true;
-            this.ct.Click += new System.EventHandler(this.btnUploadFile_Click);
+            this.btnUploadList.Location = new System.Drawing.Point(312, 24);
+            this.btnUploadList.Name = "btnUploadList";
+            this.btnUploadList.Size = new System.Drawing.Size(90, 23);
+            this.btnUploadList.TabIndex = 2;
+            this.btnUploadList.Text = "Upload List";
+            this.btnUploadList.UseVisualStyleBackColor = true;
+            this.btnUploadList.Click += new System.EventHandler(this.btnUploadFile_Click);
             // 
-            // cu
+            // btnSaveList
             // 
-            this.cu.Location = new System.Drawing.Point(312, 53);
-            this.cu.Name = "cu";
-            this.cu.Size = new System.Drawing.Size(90, 23);
-            this.cu.TabIndex = 3;
-            this.cu.Text = "Save List";
-            this.cu.UseVisualStyleBackColor = true;
-            this.cu.Click += new System.EventHandler(this.saveWebsitesList_Click);
+            this.btnSaveList.Location = new System.Drawing.Point(312, 53);
+            this.btnSaveList.Name = "btnSaveList";
+            this.btnSaveList.Size = new System.Drawing.Size(90, 23);
+            this.btnSaveList.TabIndex = 3;
+            this.btnSaveList.Text = "Save List";
+            this.btnSaveList.UseVisualStyleBackColor = true;
+            this.btnSaveList.Click += new System.EventHandler(this.saveWebsitesList_Click);
             // 
-            // cv
+            // btnRemoveWebsite
             // 
-            this.cv.Location = new System.Drawing.Point(312, 82);
-            this.cv.Name = "cv";
-            this.cv.Size = new System.Drawing.Size(90, 23);
-            this.cv.TabIndex = 4;
-            this.cv.Text = "Remove";
-            this.cv.UseVisualStyleBackColor = true;
-            this.cv.Click += new System.EventHandler(this.btnRemoveWebsite_Click);
+            this.btnRemoveWebsite.Location = new System.Drawing.Point(312, 82);
+            this.btnRemoveWebsite.Name = "btnRemoveWebsite";
+            this.btnRemoveWebsite.Size = new System.Drawing.Size(90, 23);
+            this.btnRemoveWebsite.TabIndex = 4;
+            this.btnRemoveWebsite.Text = "Remove";
+            this.btnRemoveWebsite.UseVisualStyleBackColor = true;
+            this.btnRemoveWebsite.Click += new System.EventHandler(this.btnRemoveWebsite_Click);
             // 
-            // bh
+            // btnClearWebsites
             // 
-            this.bh.Location = new System.Drawing.Point(312, 111);
-            this.bh.Name = "bh";
-            this.bh.Size = new System.Drawing.Size(90, 23);
-            this.bh.TabIndex = 5;
-            this.bh.Text = "Clear";
-            this.bh.UseVisualStyleBackColor = true;
-            this.bh.Click += new System.EventHandler(this.btnClearWebsites_Click);
+            this.btnClearWebsites.Location = new System.Drawing.Point(312, 111);
+            this.btnClearWebsites.Name = "btnClearWebsites";
+            this.btnClearWebsites.Size = new System.Drawing.Size(90, 23);
+            this.btnClearWebsites.TabIndex = 5;
+            this.btnClearWebsites.Text = "Clear";
+            this.btnClearWebsites.UseVisualStyleBackColor = true;
+            this.btnClearWebsites.Click += new System.EventHandler(this.btnClearWebsites_Click);
             // 
-            // bg
+            // websiteList
             // 
-            this.bg.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.websiteList.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.bg.Location = new System.Drawing.Point(408, 6);
-            this.bg.Name = "bg";
-            this.bg.Size = new System.Drawing.Size(278, 207);
-            this.bg.TabIndex = 6;
-            this.bg.KeyDown += new System.Windows.Forms.KeyEventHandler(this.go_frm1_KeyDown);
+            this.websiteList.Location = new System.Drawing.Point(408, 6);
+            this.websiteList.Name = "websiteList";
+            this.websiteList.Size = new System.Drawing.Size(278, 207);
+            this.websiteList.TabIndex = 6;
+            this.websiteList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView_KeyDown);
             // 
-            // bj
+            // tabLocalFiles
             // 
-            this.bj.Controls.Add(this.bl);
-            this.bj.Controls.Add(this.BDAAA);
-            this.bj.Controls.Add(this.bp);
-            this.bj.Controls.Add(this.bk);
-            this.bj.Controls.Add(this.bn);
-            this.bj.Controls.Add(this.bo);
-            this.bj.Controls.Add(this.av);
-            this.bj.Location = new System.Drawing.Point(4, 22);
-            this.bj.Name = "bj";
-            this.bj.Padding = new System.Windows.Forms.Padding(3);
-            this.bj.Size = new System.Drawing.Size(692, 222);
-            this.bj.TabIndex = 2;
-            this.bj.Text = "Local Files";
-            this.bj.UseVisualStyleBackColor = true;
+            this.tabLocalFiles.Controls.Add(this.btnBrowseFiles);
+            this.tabLocalFiles.Controls.Add(this.btnClearFiles);
+            this.tabLocalFiles.Controls.Add(this.btnBrowseFolder);
+            this.tabLocalFiles.Controls.Add(this.fileList);
+            this.tabLocalFiles.Controls.Add(this.radioExtractEmails);
+            this.tabLocalFiles.Controls.Add(this.radioExtractLinks);
+            this.tabLocalFiles.Controls.Add(this.pnlFilesHelp);
+            this.tabLocalFiles.Location = new System.Drawing.Point(4, 22);
+            this.tabLocalFiles.Name = "tabLocalFiles";
+            this.tabLocalFiles.Padding = new System.Windows.Forms.Padding(3);
+            this.tabLocalFiles.Size = new System.Drawing.Size(692, 222);
+            this.tabLocalFiles.TabIndex = 2;
+            this.tabLocalFiles.Text = "Local Files";
+            this.tabLocalFiles.UseVisualStyleBackColor = true;
             // 
-            // bl
+            // btnBrowseFiles
             // 
-            this.bl.Location = new System.Drawing.Point(6, 6);
-            this.bl.Name = "bl";
-            this.bl.Size = new System.Drawing.Size(90, 23);
-            this.bl.TabIndex = 0;
-            this.bl.Text = "Browse Files";
-            this.bl.UseVisualStyleBackColor = true;
-            this.bl.Click += new System.EventHandler(this.browsefile_btnLoad_Click);
+            this.btnBrowseFiles.Location = new System.Drawing.Point(6, 6);
+            this.btnBrowseFiles.Name = "btnBrowseFiles";
+            this.btnBrowseFiles.Size = new System.Drawing.Size(90, 23);
+            this.btnBrowseFiles.TabIndex = 0;
+            this.btnBrowseFiles.Text = "Browse Files";
+            this.btnBrowseFiles.UseVisualStyleBackColor = true;
+            this.btnBrowseFiles.Click += new System.EventHandler(this.btnBrowseFiles_Click);
             // 
-            // BDAAA
+            // btnClearFiles
             // 
-            this.BDAAA.Location = new System.Drawing.Point(6, 35);
-            this.BDAAA.Name = "BDAAA";
-            this.BDAAA.Size = new System.Drawing.Size(90, 23);
-            this.BDAAA.TabIndex = 1;
-            this.BDAAA.Text = "Clear";
-            this.BDAAA.UseVisualStyleBackColor = true;
-            this.BDAAA.Click += new System.EventHandler(this.btnClearView2_Click);
+            this.btnClearFiles.Location = new System.Drawing.Point(6, 35);
+            this.btnClearFiles.Name = "btnClearFiles";
+            this.btnClearFiles.Size = new System.Drawing.Size(90, 23);
+            this.btnClearFiles.TabIndex = 1;
+            this.btnClearFiles.Text = "Clear";
+            this.btnClearFiles.UseVisualStyleBackColor = true;
+            this.btnClearFiles.Click += new System.EventHandler(this.btnClearFiles_Click);
             // 
-            // bp
+            // btnBrowseFolder
             // 
-            this.bp.Location = new System.Drawing.Point(6, 64);
-            this.bp.Name = "bp";
-            this.bp.Size = new System.Drawing.Size(90, 23);
-            this.bp.TabIndex = 2;
-            this.bp.Text = "Browse Folder";
-            this.bp.UseVisualStyleBackColor = true;
-            this.bp.Visible = false;
+            this.btnBrowseFolder.Location = new System.Drawing.Point(6, 64);
+            this.btnBrowseFolder.Name = "btnBrowseFolder";
+            this.btnBrowseFolder.Size = new System.Drawing.Size(90, 23);
+            this.btnBrowseFolder.TabIndex = 2;
+            this.btnBrowseFolder.Text = "Browse Folder";
+            this.btnBrowseFolder.UseVisualStyleBackColor = true;
+            this.btnBrowseFolder.Visible = false;
             // 
-            // bk
+            // fileList
             // 
-            this.bk.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.fileList.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.bk.Location = new System.Drawing.Point(102, 6);
-            this.bk.Name = "bk";
-            this.bk.Size = new System.Drawing.Size(584, 150);
-            this.bk.TabIndex = 3;
-            this.bk.KeyDown += new System.Windows.Forms.KeyEventHandler(this.go_frm1_KeyDown);
+            this.fileList.Location = new System.Drawing.Point(102, 6);
+            this.fileList.Name = "fileList";
+            this.fileList.Size = new System.Drawing.Size(584, 150);
+            this.fileList.TabIndex = 3;
+            this.fileList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView_KeyDown);
             // 
-            // bn
+            // radioExtractEmails
             // 
-            this.bn.AutoSize = true;
-            this.bn.Checked = true;
-            this.bn.Location = new System.Drawing.Point(102, 162);
-            this.bn.Name = "bn";
-            this.bn.Size = new System.Drawing.Size(140, 17);
-            this.bn.TabIndex = 4;
-            this.bn.TabStop = true;
-            this.bn.Text = "Extract email addresses";
-            this.bn.UseVisualStyleBackColor = true;
+            this.radioExtractEmails.AutoSize = true;
+            this.radioExtractEmails.Checked = true;
+            this.radioExtractEmails.Location = new System.Drawing.Point(102, 162);
+            this.radioExtractEmails.Name = "radioExtractEmails";
+            this.radioExtractEmails.Size = new System.Drawing.Size(140, 17);
+            this.radioExtractEmails.TabIndex = 4;
+            this.radioExtractEmails.TabStop = true;
+            this.radioExtractEmails.Text = "Extract email addresses";
+            this.radioExtractEmails.UseVisualStyleBackColor = true;
             // 
-            // bo
+            // radioExtractLinks
             // 
-            this.bo.AutoSize = true;
-            this.bo.Location = new System.Drawing.Point(260, 162);
-            this.bo.Name = "bo";
-            this.bo.Size = new System.Drawing.Size(86, 17);
-            this.bo.TabIndex = 5;
-            this.bo.Text = "Extract links";
-            this.bo.UseVisualStyleBackColor = true;
+            this.radioExtractLinks.AutoSize = true;
+            this.radioExtractLinks.Location = new System.Drawing.Point(260, 162);
+            this.radioExtractLinks.Name = "radioExtractLinks";
+            this.radioExtractLinks.Size = new System.Drawing.Size(86, 17);
+            this.radioExtractLinks.TabIndex = 5;
+            this.radioExtractLinks.Text = "Extract links";
+            this.radioExtractLinks.UseVisualStyleBackColor = true;
             // 
-            // av
+            // pnlFilesHelp
             // 
-            this.av.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.pnlFilesHelp.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.av.Controls.Add(this.bm);
-            this.av.Location = new System.Drawing.Point(102, 185);
-            this.av.Name = "av";
-            this.av.Size = new System.Drawing.Size(584, 30);
-            this.av.TabIndex = 6;
+            this.pnlFilesHelp.Controls.Add(this.lblFilesHelp);
+            this.pnlFilesHelp.Location = new System.Drawing.Point(102, 185);
+            this.pnlFilesHelp.Name = "pnlFilesHelp";
+            this.pnlFilesHelp.Size = new System.Drawing.Size(584, 30);
+            this.pnlFilesHelp.TabIndex = 6;
             // 
-            // bm
+            // lblFilesHelp
             // 
-            this.bm.AutoSize = true;
-            this.bm.Location = new System.Drawing.Point(0, 8);
-            this.bm.Name = "bm";
-            this.bm.Size = new System.Drawing.Size(400, 13);
-            this.bm.Text = "Add text or HTML files with Browse Files, choose what to extract, then press Start.";
+            this.lblFilesHelp.AutoSize = true;
+            this.lblFilesHelp.Location = new System.Drawing.Point(0, 8);
+            this.lblFilesHelp.Name = "lblFilesHelp";
+            this.lblFilesHelp.Size = new System.Drawing.Size(400, 13);
+            this.lblFilesHelp.Text = "Add text or HTML files with Browse Files, choose what to extract, then press Start.";
             // 
-            // cw
+            // pnlCrawlOptions
             // 
-            this.cw.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.cw.Controls.Add(this.CCAA0);
-            this.cw.Controls.Add(this.bc);
-            this.cw.Controls.Add(this.bd);
-            this.cw.Controls.Add(this.CHAA0);
-            this.cw.Controls.Add(this.cx);
-            this.cw.Controls.Add(this.cz);
-            this.cw.Location = new System.Drawing.Point(708, 52);
-            this.cw.Name = "cw";
-            this.cw.Size = new System.Drawing.Size(289, 248);
-            this.cw.TabIndex = 3;
+            this.pnlCrawlOptions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pnlCrawlOptions.Controls.Add(this.radioSameDomain);
+            this.pnlCrawlOptions.Controls.Add(this.radioAllDomains);
+            this.pnlCrawlOptions.Controls.Add(this.radioListedPagesOnly);
+            this.pnlCrawlOptions.Controls.Add(this.chkUsePreviousQueue);
+            this.pnlCrawlOptions.Controls.Add(this.pnlThreads);
+            this.pnlCrawlOptions.Controls.Add(this.pnlDepth);
+            this.pnlCrawlOptions.Location = new System.Drawing.Point(708, 52);
+            this.pnlCrawlOptions.Name = "pnlCrawlOptions";
+            this.pnlCrawlOptions.Size = new System.Drawing.Size(289, 248);
+            this.pnlCrawlOptions.TabIndex = 3;
             // 
-            // CCAA0
+            // radioSameDomain
             // 
-            this.CCAA0.AutoSize = true;
-            this.CCAA0.Location = new System.Drawing.Point(6, 6);
-            this.CCAA0.Name = "CCAA0";
-            this.CCAA0.Size = new System.Drawing.Size(160, 17);
-            this.CCAA0.TabIndex = 0;
-            this.CCAA0.Text = "Crawl the same domain only";
-            this.CCAA0.UseVisualStyleBackColor = true;
+            this.radioSameDomain.AutoSize = true;
+            this.radioSameDomain.Location = new System.Drawing.Point(6, 6);
+            this.radioSameDomain.Name = "radioSameDomain";
+            this.radioSameDomain.Size = new System.Drawing.Size(160, 17);
+            this.radioSameDomain.TabIndex = 0;
+            this.radioSameDomain.Text = "Crawl the same domain only";
+            this.radioSameDomain.UseVisualStyleBackColor = true;
             // 
-            // bc
+            // radioAllDomains
             // 
-            this.bc.AutoSize = true;
-            this.bc.Checked = true;
-            this.bc.Location = new System.Drawing.Point(6, 29);
-            this.bc.Name = "bc";
-            this.bc.Size = new System.Drawing.Size(106, 17);
-            this.bc.TabIndex = 1;
-            this.bc.TabStop = true;
-            this.bc.Text = "Crawl all domains";
-            this.bc.UseVisualStyleBackColor = true;
+            this.radioAllDomains.AutoSize = true;
+            this.radioAllDomains.Checked = true;
+            this.radioAllDomains.Location = new System.Drawing.Point(6, 29);
+            this.radioAllDomains.Name = "radioAllDomains";
+            this.radioAllDomains.Size = new System.Drawing.Size(106, 17);
+            this.radioAllDomains.TabIndex = 1;
+            this.radioAllDomains.TabStop = true;
+            this.radioAllDomains.Text = "Crawl all domains";
+            this.radioAllDomains.UseVisualStyleBackColor = true;
             // 
-            // bd
+            // radioListedPagesOnly
             // 
-            this.bd.AutoSize = true;
-            this.bd.Location = new System.Drawing.Point(6, 52);
-            this.bd.Name = "bd";
-            this.bd.Size = new System.Drawing.Size(155, 17);
-            this.bd.TabIndex = 2;
-            this.bd.Text = "Crawl the listed pages only";
-            this.bd.UseVisualStyleBackColor = true;
+            this.radioListedPagesOnly.AutoSize = true;
+            this.radioListedPagesOnly.Location = new System.Drawing.Point(6, 52);
+            this.radioListedPagesOnly.Name = "radioListedPagesOnly";
+            this.radioListedPagesOnly.Size = new System.Drawing.Size(155, 17);
+            this.radioListedPagesOnly.TabIndex = 2;
+            this.radioListedPagesOnly.Text = "Crawl the listed pages only";
+            this.radioListedPagesOnly.UseVisualStyleBackColor = true;
             // 
-            // CHAA0
+            // chkUsePreviousQueue
             // 
-            this.CHAA0.AutoSize = true;
-            this.CHAA0.Location = new System.Drawing.Point(6, 84);
-            this.CHAA0.Name = "CHAA0";
-            this.CHAA0.Size = new System.Drawing.Size(120, 17);
-            this.CHAA0.TabIndex = 3;
-            this.CHAA0.Text = "Use previous queue";
-            this.CHAA0.UseVisualStyleBackColor = true;
+            this.chkUsePreviousQueue.AutoSize = true;
+            this.chkUsePreviousQueue.Location = new System.Drawing.Point(6, 84);
+            this.chkUsePreviousQueue.Name = "chkUsePreviousQueue";
+            this.chkUsePreviousQueue.Size = new System.Drawing.Size(120, 17);
+            this.chkUsePreviousQueue.TabIndex = 3;
+            this.chkUsePreviousQueue.Text = "Use previous queue";
+            this.chkUsePreviousQueue.UseVisualStyleBackColor = true;
             // 
-            // cx
+            // pnlThreads
             // 
-            this.cx.Controls.Add(this.dl);
-            this.cx.Controls.Add(this.cy);
-            this.cx.Location = new System.Drawing.Point(3, 110);
-            this.cx.Name = "cx";
-            this.cx.Size = new System.Drawing.Size(280, 30);
-            this.cx.TabIndex = 4;
+            this.pnlThreads.Controls.Add(this.lblThreads);
+            this.pnlThreads.Controls.Add(this.cmbThreadsNum);
+            this.pnlThreads.Location = new System.Drawing.Point(3, 110);
+            this.pnlThreads.Name = "pnlThreads";
+            this.pnlThreads.Size = new System.Drawing.Size(280, 30);
+            this.pnlThreads.TabIndex = 4;
             // 
-            // dl
+            // lblThreads
             // 
-            this.dl.AutoSize = true;
-            this.dl.Location = new System.Drawing.Point(3, 8);
-            this.dl.Name = "dl";
-            this.dl.Size = new System.Drawing.Size(49, 13);
-            this.dl.Text = "Threads:";
+            this.lblThreads.AutoSize = true;
+            this.lblThreads.Location = new System.Drawing.Point(3, 8);
+            this.lblThreads.Name = "lblThreads";
+            this.lblThreads.Size = new System.Drawing.Size(49, 13);
+            this.lblThreads.Text = "Threads:";
             // 
-            // cy
+            // cmbThreadsNum
             // 
-            this.cy.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cy.Location = new System.Drawing.Point(120, 4);
-            this.cy.Name = "cy";
-            this.cy.Size = new System.Drawing.Size(80, 21);
-            this.cy.TabIndex = 0;
+            this.cmbThreadsNum.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbThreadsNum.Location = new System.Drawing.Point(120, 4);
+            this.cmbThreadsNum.Name = "cmbThreadsNum";
+            this.cmbThreadsNum.Size = new System.Drawing.Size(80, 21);
+            this.cmbThreadsNum.TabIndex = 0;
             // 
-            // cz
+            // pnlDepth
             // 
-            this.cz.Controls.Add(this.BHAAA);
-            this.cz.Controls.Add(this.da);
-            this.cz.Location = new System.Drawing.Point(3, 144);
-            this.cz.Name = "cz";
-            this.cz.Size = new System.Drawing.Size(280, 30);
-            this.cz.TabIndex = 5;
+            this.pnlDepth.Controls.Add(this.lblDepth);
+            this.pnlDepth.Controls.Add(this.cmbDepth);
+            this.pnlDepth.Location = new System.Drawing.Point(3, 144);
+            this.pnlDepth.Name = "pnlDepth";
+            this.pnlDepth.Size = new System.Drawing.Size(280, 30);
+            this.pnlDepth.TabIndex = 5;
             // 
-            // BHAAA
+            // lblDepth
             // 
-            this.BHAAA.AutoSize = true;
-            this.BHAAA.Location = new System.Drawing.Point(3, 8);
-            this.BHAAA.Name = "BHAAA";
-            this.BHAAA.Size = new System.Drawing.Size(67, 13);
-            this.BHAAA.Text = "Crawl depth:";
+            this.lblDepth.AutoSize = true;
+            this.lblDepth.Location = new System.Drawing.Point(3, 8);
+            this.lblDepth.Name = "lblDepth";
+            this.lblDepth.Size = new System.Drawing.Size(67, 13);
+            this.lblDepth.Text = "Crawl depth:";
             // 
-            // da
+            // cmbDepth
             // 
-            this.da.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.da.Location = new System.Drawing.Point(120, 4);
-            this.da.Name = "da";
-            this.da.Size = new System.Drawing.Size(80, 21);
-            this.da.TabIndex = 0;
+            this.cmbDepth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbDepth.Location = new System.Drawing.Point(120, 4);
+            this.cmbDepth.Name = "cmbDepth";
+            this.cmbDepth.Size = new System.Drawing.Size(80, 21);
+            this.cmbDepth.TabIndex = 0;
             // 
-            // BBAAA
+            // pnlScraping
             // 
-            this.BBAAA.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            this.pnlScraping.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.BBAAA.Controls.Add(this.CBAA0);
-            this.BBAAA.Controls.Add(this.ar);
-            this.BBAAA.Controls.Add(this.at);
-            this.BBAAA.Controls.Add(this.au);
-            this.BBAAA.Location = new System.Drawing.Point(0, 654);
-            this.BBAAA.Name = "BBAAA";
-            this.BBAAA.Size = new System.Drawing.Size(1000, 46);
-            this.BBAAA.TabIndex = 6;
+            this.pnlScraping.Controls.Add(this.picScraping);
+            this.pnlScraping.Controls.Add(this.lblCrawling);
+            this.pnlScraping.Controls.Add(this.btnStop);
+            this.pnlScraping.Controls.Add(this.btnPause);
+            this.pnlScraping.Location = new System.Drawing.Point(0, 654);
+            this.pnlScraping.Name = "pnlScraping";
+            this.pnlScraping.Size = new System.Drawing.Size(1000, 46);
+            this.pnlScraping.TabIndex = 6;
             // 
-            // CBAA0
+            // picScraping
             // 
-            this.CBAA0.Location = new System.Drawing.Point(8, 7);
-            this.CBAA0.Name = "CBAA0";
-            this.CBAA0.Size = new System.Drawing.Size(32, 32);
-            this.CBAA0.TabStop = false;
+            this.picScraping.Location = new System.Drawing.Point(8, 7);
+            this.picScraping.Name = "picScraping";
+            this.picScraping.Size = new System.Drawing.Size(32, 32);
+            this.picScraping.TabStop = false;
             // 
-            // ar
+            // lblCrawling
             // 
-            this.ar.AutoSize = true;
-            this.ar.Location = new System.Drawing.Point(46, 16);
-            this.ar.Name = "ar";
-            this.ar.Size = new System.Drawing.Size(60, 13);
-            this.ar.Text = "Crawling...";
+            this.lblCrawling.AutoSize = true;
+            this.lblCrawling.Location = new System.Drawing.Point(46, 16);
+            this.lblCrawling.Name = "lblCrawling";
+            this.lblCrawling.Size = new System.Drawing.Size(60, 13);
+            this.lblCrawling.Text = "Crawling...";
             // 
-            // at
+            // btnStop
             // 
-            this.at.Location = new System.Drawing.Point(200, 11);
-            this.at.Name = "at";
-            this.at.Size = new System.Drawing.Size(90, 25);
-            this.at.TabIndex = 0;
-            this.at.Text = "Stop";
-            this.at.UseVisualStyleBackColor = true;
-            this.at.Click += new System.EventHandler(this.StopCrawler);
+            this.btnStop.Location = new System.Drawing.Point(200, 11);
+            this.btnStop.Name = "btnStop";
+            this.btnStop.Size = new System.Drawing.Size(90, 25);
+            this.btnStop.TabIndex = 0;
+            this.btnStop.Text = "Stop";
+            this.btnStop.UseVisualStyleBackColor = true;
+            this.btnStop.Click += new System.EventHandler(this.StopCrawler);
             // 
-            // au
+            // btnPause
             // 
-            this.au.Location = new System.Drawing.Point(296, 11);
-            this.au.Name = "au";
-            this.au.Size = new System.Drawing.Size(90, 25);
-            this.au.TabIndex = 1;
-            this.au.Text = "    Pause";
-            this.au.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.au.UseVisualStyleBackColor = true;
-            this.au.Click += new System.EventHandler(this.btnPauseResume_Click);
+            this.btnPause.Location = new System.Drawing.Point(296, 11);
+            this.btnPause.Name = "btnPause";
+            this.btnPause.Size = new System.Drawing.Size(90, 25);
+            this.btnPause.TabIndex = 1;
+            this.btnPause.Text = "    Pause";
+            this.btnPause.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnPause.UseVisualStyleBackColor = true;
+            this.btnPause.Click += new System.EventHandler(this.btnPauseResume_Click);
             // 
-            // ec
+            // pnlGrid
             // 
-            this.ec.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.pnlGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.ec.Controls.Add(this.ed);
-            this.ec.Controls.Add(this.ai);
-            this.ec.Location = new System.Drawing.Point(3, 304);
-            this.ec.Name = "ec";
-            this.ec.Size = new System.Drawing.Size(700, 350);
-            this.ec.TabIndex = 4;
+            this.pnlGrid.Controls.Add(this.lblPleaseWait);
+            this.pnlGrid.Controls.Add(this.grdEmail);
+            this.pnlGrid.Location = new System.Drawing.Point(3, 304);
+            this.pnlGrid.Name = "pnlGrid";
+            this.pnlGrid.Size = new System.Drawing.Size(700, 350);
+            this.pnlGrid.TabIndex = 4;
             // 
-            // ed
+            // lblPleaseWait
             // 
-            this.ed.BackColor = System.Drawing.SystemColors.Info;
-            this.ed.Location = new System.Drawing.Point(100, 155);
-            this.ed.Name = "ed";
-            this.ed.Size = new System.Drawing.Size(500, 40);
-            this.ed.Text = "Please wait...";
-            this.ed.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.ed.Visible = false;
+            this.lblPleaseWait.BackColor = System.Drawing.SystemColors.Info;
+            this.lblPleaseWait.Location = new System.Drawing.Point(100, 155);
+            this.lblPleaseWait.Name = "lblPleaseWait";
+            this.lblPleaseWait.Size = new System.Drawing.Size(500, 40);
+            this.lblPleaseWait.Text = "Please wait...";
+            this.lblPleaseWait.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblPleaseWait.Visible = false;
             // 
-            // ai
+            // grdEmail
             // 
-            this.ai.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ai.Name = "ai";
-            this.ai.TabIndex = 0;
-            this.ai.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdEmail_CellContentClick);
-            this.ai.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdEmail_CellDoubleClick);
-            this.ai.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.exportexcel);
+            this.grdEmail.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grdEmail.Name = "grdEmail";
+            this.grdEmail.TabIndex = 0;
+            this.grdEmail.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdEmail_CellContentClick);
+            this.grdEmail.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdEmail_CellDoubleClick);
+            this.grdEmail.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.grdEmail_RowPostPaint);
             // 
-            // dd
+            // pnlStatus
             // 
-            this.dd.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.pnlStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.dd.AutoScroll = true;
-            this.dd.Controls.Add(this.dk);
-            this.dd.Controls.Add(this.aw);
-            this.dd.Controls.Add(this.dq);
-            this.dd.Controls.Add(this.BA0AA);
-            this.dd.Controls.Add(this.bi);
-            this.dd.Controls.Add(this.cd);
-            this.dd.Location = new System.Drawing.Point(708, 304);
-            this.dd.Name = "dd";
-            this.dd.Size = new System.Drawing.Size(289, 350);
-            this.dd.TabIndex = 5;
+            this.pnlStatus.AutoScroll = true;
+            this.pnlStatus.Controls.Add(this.lblCrawlStatus);
+            this.pnlStatus.Controls.Add(this.lblTimeElapsed);
+            this.pnlStatus.Controls.Add(this.pnlCurrentURL);
+            this.pnlStatus.Controls.Add(this.pnlStatistics);
+            this.pnlStatus.Controls.Add(this.lblNoInternet);
+            this.pnlStatus.Controls.Add(this.pnlHowToUse);
+            this.pnlStatus.Location = new System.Drawing.Point(708, 304);
+            this.pnlStatus.Name = "pnlStatus";
+            this.pnlStatus.Size = new System.Drawing.Size(289, 350);
+            this.pnlStatus.TabIndex = 5;
             // 
-            // dk
+            // lblCrawlStatus
             // 
-            this.dk.AutoSize = true;
-            this.dk.Location = new System.Drawing.Point(6, 6);
-            this.dk.Name = "dk";
-            this.dk.Size = new System.Drawing.Size(67, 13);
-            this.dk.Text = "Crawl status";
+            this.lblCrawlStatus.AutoSize = true;
+            this.lblCrawlStatus.Location = new System.Drawing.Point(6, 6);
+            this.lblCrawlStatus.Name = "lblCrawlStatus";
+            this.lblCrawlStatus.Size = new System.Drawing.Size(67, 13);
+            this.lblCrawlStatus.Text = "Crawl status";
             // 
-            // aw
+            // lblTimeElapsed
             // 
-            this.aw.AutoSize = true;
-            this.aw.Location = new System.Drawing.Point(6, 26);
-            this.aw.Name = "aw";
-            this.aw.Size = new System.Drawing.Size(115, 13);
-            this.aw.Text = "Time Elapse: 00:00:00";
+            this.lblTimeElapsed.AutoSize = true;
+            this.lblTimeElapsed.Location = new System.Drawing.Point(6, 26);
+            this.lblTimeElapsed.Name = "lblTimeElapsed";
+            this.lblTimeElapsed.Size = new System.Drawing.Size(115, 13);
+            this.lblTimeElapsed.Text = "Time Elapse: 00:00:00";
             // 
-            // dq
+            // pnlCurrentURL
             // 
-            this.dq.Controls.Add(this.de);
-            this.dq.Controls.Add(this.ax);
-            this.dq.Location = new System.Drawing.Point(3, 46);
-            this.dq.Name = "dq";
-            this.dq.Size = new System.Drawing.Size(265, 44);
-            this.dq.TabIndex = 0;
+            this.pnlCurrentURL.Controls.Add(this.lblCurrentURL);
+            this.pnlCurrentURL.Controls.Add(this.txtCurrentURL);
+            this.pnlCurrentURL.Location = new System.Drawing.Point(3, 46);
+            this.pnlCurrentURL.Name = "pnlCurrentURL";
+            this.pnlCurrentURL.Size = new System.Drawing.Size(265, 44);
+            this.pnlCurrentURL.TabIndex = 0;
             // 
-            // de
+            // lblCurrentURL
             // 
-            this.de.AutoSize = true;
-            this.de.Location = new System.Drawing.Point(3, 3);
-            this.de.Name = "de";
-            this.de.Size = new System.Drawing.Size(68, 13);
-            this.de.Text = "Current URL:";
+            this.lblCurrentURL.AutoSize = true;
+            this.lblCurrentURL.Location = new System.Drawing.Point(3, 3);
+            this.lblCurrentURL.Name = "lblCurrentURL";
+            this.lblCurrentURL.Size = new System.Drawing.Size(68, 13);
+            this.lblCurrentURL.Text = "Current URL:";
             // 
-            // ax
+            // txtCurrentURL
             // 
-            this.ax.Location = new System.Drawing.Point(3, 20);
-            this.ax.Name = "ax";
-            this.ax.ReadOnly = true;
-            this.ax.Size = new System.Drawing.Size(259, 20);
-            this.ax.TabIndex = 0;
+            this.txtCurrentURL.Location = new System.Drawing.Point(3, 20);
+            this.txtCurrentURL.Name = "txtCurrentURL";
+            this.txtCurrentURL.ReadOnly = true;
+            this.txtCurrentURL.Size = new System.Drawing.Size(259, 20);
+            this.txtCurrentURL.TabIndex = 0;
             // 
-            // BA0AA
+            // pnlStatistics
             // 
-            this.BA0AA.Controls.Add(this.CA0A0);
-            this.BA0AA.Controls.Add(this.df);
-            this.BA0AA.Controls.Add(this.du);
-            this.BA0AA.Controls.Add(this.dg);
-            this.BA0AA.Controls.Add(this.dt);
-            this.BA0AA.Controls.Add(this.dh);
-            this.BA0AA.Controls.Add(this.ds);
-            this.BA0AA.Controls.Add(this.di);
-            this.BA0AA.Controls.Add(this.dv);
-            this.BA0AA.Controls.Add(this.dj);
-            this.BA0AA.Controls.Add(this.C00A0);
-            this.BA0AA.Location = new System.Drawing.Point(3, 94);
-            this.BA0AA.Name = "BA0AA";
-            this.BA0AA.Size = new System.Drawing.Size(265, 122);
-            this.BA0AA.TabIndex = 1;
+            this.pnlStatistics.Controls.Add(this.lblStatistics);
+            this.pnlStatistics.Controls.Add(this.lblPagesProcessed);
+            this.pnlStatistics.Controls.Add(this.lblPagesProcessedCount);
+            this.pnlStatistics.Controls.Add(this.lblEmailsFound);
+            this.pnlStatistics.Controls.Add(this.lblEmailsFoundCount);
+            this.pnlStatistics.Controls.Add(this.lblDomains);
+            this.pnlStatistics.Controls.Add(this.lblDomainsCount);
+            this.pnlStatistics.Controls.Add(this.lblURLsInQueue);
+            this.pnlStatistics.Controls.Add(this.lblURLs);
+            this.pnlStatistics.Controls.Add(this.lblPagesWaiting);
+            this.pnlStatistics.Controls.Add(this.lblPagesWaitingCount);
+            this.pnlStatistics.Location = new System.Drawing.Point(3, 94);
+            this.pnlStatistics.Name = "pnlStatistics";
+            this.pnlStatistics.Size = new System.Drawing.Size(265, 122);
+            this.pnlStatistics.TabIndex = 1;
             // 
-            // CA0A0
+            // lblStatistics
             // 
-            this.CA0A0.AutoSize = true;
-            this.CA0A0.Location = new System.Drawing.Point(3, 3);
-            this.CA0A0.Name = "CA0A0";
-            this.CA0A0.Size = new System.Drawing.Size(49, 13);
-            this.CA0A0.Text = "Statistics";
+            this.lblStatistics.AutoSize = true;
+            this.lblStatistics.Location = new System.Drawing.Point(3, 3);
+            this.lblStatistics.Name = "lblStatistics";
+            this.lblStatistics.Size = new System.Drawing.Size(49, 13);
+            this.lblStatistics.Text = "Statistics";
             // 
-            // df
+            // lblPagesProcessed
             // 
-            this.df.AutoSize = true;
-            this.df.Location = new System.Drawing.Point(3, 22);
-            this.df.Name = "df";
-            this.df.Size = new System.Drawing.Size(92, 13);
-            this.df.Text = "Pages processed:";
+            this.lblPagesProcessed.AutoSize = true;
+            this.lblPagesProcessed.Location = new System.Drawing.Point(3, 22);
+            this.lblPagesProcessed.Name = "lblPagesProcessed";
+            this.lblPagesProcessed.Size = new System.Drawing.Size(92, 13);
+            this.lblPagesProcessed.Text = "Pages processed:";
             // 
-            // du
+            // lblPagesProcessedCount
             // 
-            this.du.AutoSize = true;
-            this.du.Location = new System.Drawing.Point(200, 22);
-            this.du.Name = "du";
-            this.du.Size = new System.Drawing.Size(13, 13);
-            this.du.Text = "0";
+            this.lblPagesProcessedCount.AutoSize = true;
+            this.lblPagesProcessedCount.Location = new System.Drawing.Point(200, 22);
+            this.lblPagesProcessedCount.Name = "lblPagesProcessedCount";
+            this.lblPagesProcessedCount.Size = new System.Drawing.Size(13, 13);
+            this.lblPagesProcessedCount.Text = "0";
             // 
-            // dg
+            // lblEmailsFound
             // 
-            this.dg.AutoSize = true;
-            this.dg.Location = new System.Drawing.Point(3, 42);
-            this.dg.Name = "dg";
-            this.dg.Size = new System.Drawing.Size(118, 13);
-            this.dg.Text = "Email addresses found:";
+            this.lblEmailsFound.AutoSize = true;
+            this.lblEmailsFound.Location = new System.Drawing.Point(3, 42);
+            this.lblEmailsFound.Name = "lblEmailsFound";
+            this.lblEmailsFound.Size = new System.Drawing.Size(118, 13);
+            this.lblEmailsFound.Text = "Email addresses found:";
             // 
-            // dt
+            // lblEmailsFoundCount
             // 
-            this.dt.AutoSize = true;
-            this.dt.Location = new System.Drawing.Point(200, 42);
-            this.dt.Name = "dt";
-            this.dt.Size = new System.Drawing.Size(13, 13);
-            this.dt.Text = "0";
+            this.lblEmailsFoundCount.AutoSize = true;
+            this.lblEmailsFoundCount.Location = new System.Drawing.Point(200, 42);
+            this.lblEmailsFoundCount.Name = "lblEmailsFoundCount";
+            this.lblEmailsFoundCount.Size = new System.Drawing.Size(13, 13);
+            this.lblEmailsFoundCount.Text = "0";
             // 
-            // dh
+            // lblDomains
             // 
-            this.dh.AutoSize = true;
-            this.dh.Location = new System.Drawing.Point(3, 62);
-            this.dh.Name = "dh";
-            this.dh.Size = new System.Drawing.Size(151, 13);
-            this.dh.Text = "Domains with email addresses:";
+            this.lblDomains.AutoSize = true;
+            this.lblDomains.Location = new System.Drawing.Point(3, 62);
+            this.lblDomains.Name = "lblDomains";
+            this.lblDomains.Size = new System.Drawing.Size(151, 13);
+            this.lblDomains.Text = "Domains with email addresses:";
             // 
-            // ds
+            // lblDomainsCount
             // 
-            this.ds.AutoSize = true;
-            this.ds.Location = new System.Drawing.Point(200, 62);
-            this.ds.Name = "ds";
-            this.ds.Size = new System.Drawing.Size(13, 13);
-            this.ds.Text = "0";
+            this.lblDomainsCount.AutoSize = true;
+            this.lblDomainsCount.Location = new System.Drawing.Point(200, 62);
+            this.lblDomainsCount.Name = "lblDomainsCount";
+            this.lblDomainsCount.Size = new System.Drawing.Size(13, 13);
+            this.lblDomainsCount.Text = "0";
             // 
-            // di
+            // lblURLsInQueue
             // 
-            this.di.AutoSize = true;
-            this.di.Location = new System.Drawing.Point(3, 82);
-            this.di.Name = "di";
-            this.di.Size = new System.Drawing.Size(79, 13);
-            this.di.Text = "URLs in queue:";
+            this.lblURLsInQueue.AutoSize = true;
+            this.lblURLsInQueue.Location = new System.Drawing.Point(3, 82);
+            this.lblURLsInQueue.Name = "lblURLsInQueue";
+            this.lblURLsInQueue.Size = new System.Drawing.Size(79, 13);
+            this.lblURLsInQueue.Text = "URLs in queue:";
             // 
-            // dv
+            // lblURLs
             // 
-            this.dv.AutoSize = true;
-            this.dv.Location = new System.Drawing.Point(200, 82);
-            this.dv.Name = "dv";
-            this.dv.Size = new System.Drawing.Size(13, 13);
-            this.dv.Text = "0";
+            this.lblURLs.AutoSize = true;
+            this.lblURLs.Location = new System.Drawing.Point(200, 82);
+            this.lblURLs.Name = "lblURLs";
+            this.lblURLs.Size = new System.Drawing.Size(13, 13);
+            this.lblURLs.Text = "0";
             // 
-            // dj
+            // lblPagesWaiting
             // 
-            this.dj.AutoSize = true;
-            this.dj.Location = new System.Drawing.Point(3, 102);
-            this.dj.Name = "dj";
-            this.dj.Size = new System.Drawing.Size(150, 13);
-            this.dj.Text = "Pages waiting for extraction:";
+            this.lblPagesWaiting.AutoSize = true;
+            this.lblPagesWaiting.Location = new System.Drawing.Point(3, 102);
+            this.lblPagesWaiting.Name = "lblPagesWaiting";
+            this.lblPagesWaiting.Size = new System.Drawing.Size(150, 13);
+            this.lblPagesWaiting.Text = "Pages waiting for extraction:";
             // 
-            // C00A0
+            // lblPagesWaitingCount
             // 
-            this.C00A0.AutoSize = true;
-            this.C00A0.Location = new System.Drawing.Point(200, 102);
-            this.C00A0.Name = "C00A0";
-            this.C00A0.Size = new System.Drawing.Size(13, 13);
-            this.C00A0.Text = "0";
+            this.lblPagesWaitingCount.AutoSize = true;
+            this.lblPagesWaitingCount.Location = new System.Drawing.Point(200, 102);
+            this.lblPagesWaitingCount.Name = "lblPagesWaitingCount";
+            this.lblPagesWaitingCount.Size = new System.Drawing.Size(13, 13);
+            this.lblPagesWaitingCount.Text = "0";
             // 
-            // bi
+            // lblNoInternet
             // 
-            this.bi.AutoSize = true;
-            this.bi.ForeColor = System.Drawing.Color.Red;
-            this.bi.Location = new System.Drawing.Point(6, 220);
-            this.bi.Name = "bi";
-            this.bi.Size = new System.Drawing.Size(185, 13);
-            this.bi.Text = "Internet connection is not available";
-            this.bi.Visible = false;
+            this.lblNoInternet.AutoSize = true;
+            this.lblNoInternet.ForeColor = System.Drawing.Color.Red;
+            this.lblNoInternet.Location = new System.Drawing.Point(6, 220);
+            this.lblNoInternet.Name = "lblNoInternet";
+            this.lblNoInternet.Size = new System.Drawing.Size(185, 13);
+            this.lblNoInternet.Text = "Internet connection is not available";
+            this.lblNoInternet.Visible = false;
             // 
-            // cd
+            // pnlHowToUse
             // 
-            this.cd.Controls.Add(this.B00AA);
-            this.cd.Controls.Add(this.dm);
-            this.cd.Controls.Add(this.dn);
-            this.cd.Controls.Add(this.dp);
-            this.cd.Controls.Add(this.dr);
-            this.cd.Controls.Add(this.dx);
-            this.cd.Controls.Add(this.dy);
-            this.cd.Controls.Add(this.dz);
-            this.cd.Controls.Add(this.linkLabel1);
-            this.cd.Location = new System.Drawing.Point(3, 240);
-            this.cd.Name = "cd";
-            this.cd.Size = new System.Drawing.Size(265, 136);
-            this.cd.TabIndex = 2;
+            this.pnlHowToUse.Controls.Add(this.lblHowToUse);
+            this.pnlHowToUse.Controls.Add(this.lblHowToStep1);
+            this.pnlHowToUse.Controls.Add(this.lblHowToStep2);
+            this.pnlHowToUse.Controls.Add(this.lblHowToStep3);
+            this.pnlHowToUse.Controls.Add(this.lblHowToOpenPage);
+            this.pnlHowToUse.Controls.Add(this.lblHowToExport);
+            this.pnlHowToUse.Controls.Add(this.lblHowToFilter);
+            this.pnlHowToUse.Controls.Add(this.lblQuestions);
+            this.pnlHowToUse.Controls.Add(this.linkLabel1);
+            this.pnlHowToUse.Location = new System.Drawing.Point(3, 240);
+            this.pnlHowToUse.Name = "pnlHowToUse";
+            this.pnlHowToUse.Size = new System.Drawing.Size(265, 136);
+            this.pnlHowToUse.TabIndex = 2;
             // 
-            // B00AA
+            // lblHowToUse
             // 
-            this.B00AA.AutoSize = true;
-            this.B00AA.Location = new System.Drawing.Point(3, 3);
-            this.B00AA.Name = "B00AA";
-            this.B00AA.Size = new System.Drawing.Size(62, 13);
-            this.B00AA.Text = "How to use";
+            this.lblHowToUse.AutoSize = true;
+            this.lblHowToUse.Location = new System.Drawing.Point(3, 3);
+            this.lblHowToUse.Name = "lblHowToUse";
+            this.lblHowToUse.Size = new System.Drawing.Size(62, 13);
+            this.lblHowToUse.Text = "How to use";
             // 
-            // dm
+            // lblHowToStep1
             // 
-            this.dm.AutoSize = true;
-            this.dm.Location = new System.Drawing.Point(3, 20);
-            this.dm.Name = "dm";
-            this.dm.Size = new System.Drawing.Size(220, 13);
-            this.dm.Text = "1. Enter keywords, URLs or files in a tab.";
+            this.lblHowToStep1.AutoSize = true;
+            this.lblHowToStep1.Location = new System.Drawing.Point(3, 20);
+            this.lblHowToStep1.Name = "lblHowToStep1";
+            this.lblHowToStep1.Size = new System.Drawing.Size(220, 13);
+            this.lblHowToStep1.Text = "1. Enter keywords, URLs or files in a tab.";
             // 
-            // dn
+            // lblHowToStep2
             // 
-            this.dn.AutoSize = true;
-            this.dn.Location = new System.Drawing.Point(3, 36);
-            this.dn.Name = "dn";
-            this.dn.Size = new System.Drawing.Size(220, 13);
-            this.dn.Text = "2. Set the crawl options at the top right.";
+            this.lblHowToStep2.AutoSize = true;
+            this.lblHowToStep2.Location = new System.Drawing.Point(3, 36);
+            this.lblHowToStep2.Name = "lblHowToStep2";
+            this.lblHowToStep2.Size = new System.Drawing.Size(220, 13);
+            this.lblHowToStep2.Text = "2. Set the crawl options at the top right.";
             // 
-            // dp
+            // lblHowToStep3
             // 
-            this.dp.AutoSize = true;
-            this.dp.Location = new System.Drawing.Point(3, 52);
-            this.dp.Name = "dp";
-            this.dp.Size = new System.Drawing.Size(220, 13);
-            this.dp.Text = "3. Press Start; press Stop to end the run.";
+            this.lblHowToStep3.AutoSize = true;
+            this.lblHowToStep3.Location = new System.Drawing.Point(3, 52);
+            this.lblHowToStep3.Name = "lblHowToStep3";
+            this.lblHowToStep3.Size = new System.Drawing.Size(220, 13);
+            this.lblHowToStep3.Text = "3. Press Start; press Stop to end the run.";
             // 
-            // dr
+            // lblHowToOpenPage
             // 
-            this.dr.AutoSize = true;
-            this.dr.Location = new System.Drawing.Point(3, 68);
-            this.dr.Name = "dr";
-            this.dr.Size = new System.Drawing.Size(220, 13);
-            this.dr.Text = "Double-click a result to open its page.";
+            this.lblHowToOpenPage.AutoSize = true;
+            this.lblHowToOpenPage.Location = new System.Drawing.Point(3, 68);
+            this.lblHowToOpenPage.Name = "lblHowToOpenPage";
+            this.lblHowToOpenPage.Size = new System.Drawing.Size(220, 13);
+            this.lblHowToOpenPage.Text = "Double-click a result to open its page.";
             // 
-            // dx
+            // lblHowToExport
             // 
-            this.dx.AutoSize = true;
-            this.dx.Location = new System.Drawing.Point(3, 84);
-            this.dx.Name = "dx";
-            this.dx.Size = new System.Drawing.Size(220, 13);
-            this.dx.Text = "Export saves the results to a file.";
+            this.lblHowToExport.AutoSize = true;
+            this.lblHowToExport.Location = new System.Drawing.Point(3, 84);
+            this.lblHowToExport.Name = "lblHowToExport";
+            this.lblHowToExport.Size = new System.Drawing.Size(220, 13);
+            this.lblHowToExport.Text = "Export saves the results to a file.";
             // 
-            // dy
+            // lblHowToFilter
             // 
-            this.dy.AutoSize = true;
-            this.dy.Location = new System.Drawing.Point(3, 100);
-            this.dy.Name = "dy";
-            this.dy.Size = new System.Drawing.Size(220, 13);
-            this.dy.Text = "Filter removes unwanted email addresses.";
+            this.lblHowToFilter.AutoSize = true;
+            this.lblHowToFilter.Location = new System.Drawing.Point(3, 100);
+            this.lblHowToFilter.Name = "lblHowToFilter";
+            this.lblHowToFilter.Size = new System.Drawing.Size(220, 13);
+            this.lblHowToFilter.Text = "Filter removes unwanted email addresses.";
             // 
-            // dz
+            // lblQuestions
             // 
-            this.dz.AutoSize = true;
-            this.dz.Location = new System.Drawing.Point(3, 116);
-            this.dz.Name = "dz";
-            this.dz.Size = new System.Drawing.Size(60, 13);
-            this.dz.Text = "Questions?";
+            this.lblQuestions.AutoSize = true;
+            this.lblQuestions.Location = new System.Drawing.Point(3, 116);
+            this.lblQuestions.Name = "lblQuestions";
+            this.lblQuestions.Size = new System.Drawing.Size(60, 13);
+            this.lblQuestions.Text = "Questions?";
             // 
             // linkLabel1
             // 
@@ -1213,12 +1213,12 @@ namespace BribeNor
             this.linkLabel1.Text = "Visit the website";
             this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
             // 
-            // dw
+            // imgList
             // 
-            this.dw.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.imgList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             for (int i = 0; i < 11; i++)
             {
-                this.dw.Images.Add(new System.Drawing.Bitmap(16, 16));
+                this.imgList.Images.Add(new System.Drawing.Bitmap(16, 16));
             }
             // 
             // cc
@@ -1231,53 +1231,53 @@ namespace BribeNor
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 700);
-            this.Controls.Add(this.BBAAA);
-            this.Controls.Add(this.dd);
-            this.Controls.Add(this.ec);
-            this.Controls.Add(this.cw);
-            this.Controls.Add(this.C9AA0);
-            this.Controls.Add(this.ce);
-            this.Controls.Add(this.bq);
-            this.MainMenuStrip = this.bq;
+            this.Controls.Add(this.pnlScraping);
+            this.Controls.Add(this.pnlStatus);
+            this.Controls.Add(this.pnlGrid);
+            this.Controls.Add(this.pnlCrawlOptions);
+            this.Controls.Add(this.tabControlWebScraper);
+            this.Controls.Add(this.toolStrip);
+            this.Controls.Add(this.menuStrip);
+            this.MainMenuStrip = this.menuStrip;
             this.Name = "WebEmailExtracter";
             this.Text = "Web Email Extractor";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.WebWordExtracter_FormClosing);
-            this.Load += new System.EventHandler(this.go_frm1_Load);
-            this.Shown += new System.EventHandler(this.go_frm1_Shown);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.go_frm1_OnPaintBackground);
-            this.bq.ResumeLayout(false);
-            this.bq.PerformLayout();
-            this.ce.ResumeLayout(false);
-            this.ce.PerformLayout();
-            this.C9AA0.ResumeLayout(false);
-            this.ah.ResumeLayout(false);
-            this.ah.PerformLayout();
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.WebEmailExtracter_FormClosing);
+            this.Load += new System.EventHandler(this.WebEmailExtracter_Load);
+            this.Shown += new System.EventHandler(this.WebEmailExtracter_Shown);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.WebEmailExtracter_Paint);
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
+            this.toolStrip.ResumeLayout(false);
+            this.toolStrip.PerformLayout();
+            this.tabControlWebScraper.ResumeLayout(false);
+            this.tabSearchEngines.ResumeLayout(false);
+            this.tabSearchEngines.PerformLayout();
             this.keywordsMenu.ResumeLayout(false);
-            this.ay.ResumeLayout(false);
-            this.ay.PerformLayout();
-            this.bj.ResumeLayout(false);
-            this.bj.PerformLayout();
-            this.av.ResumeLayout(false);
-            this.av.PerformLayout();
-            this.cw.ResumeLayout(false);
-            this.cw.PerformLayout();
-            this.cx.ResumeLayout(false);
-            this.cx.PerformLayout();
-            this.cz.ResumeLayout(false);
-            this.cz.PerformLayout();
-            this.BBAAA.ResumeLayout(false);
-            this.BBAAA.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.CBAA0)).EndInit();
-            this.ec.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.ai)).EndInit();
-            this.dd.ResumeLayout(false);
-            this.dd.PerformLayout();
-            this.dq.ResumeLayout(false);
-            this.dq.PerformLayout();
-            this.BA0AA.ResumeLayout(false);
-            this.BA0AA.PerformLayout();
-            this.cd.ResumeLayout(false);
-            this.cd.PerformLayout();
+            this.tabWebsites.ResumeLayout(false);
+            this.tabWebsites.PerformLayout();
+            this.tabLocalFiles.ResumeLayout(false);
+            this.tabLocalFiles.PerformLayout();
+            this.pnlFilesHelp.ResumeLayout(false);
+            this.pnlFilesHelp.PerformLayout();
+            this.pnlCrawlOptions.ResumeLayout(false);
+            this.pnlCrawlOptions.PerformLayout();
+            this.pnlThreads.ResumeLayout(false);
+            this.pnlThreads.PerformLayout();
+            this.pnlDepth.ResumeLayout(false);
+            this.pnlDepth.PerformLayout();
+            this.pnlScraping.ResumeLayout(false);
+            this.pnlScraping.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.picScraping)).EndInit();
+            this.pnlGrid.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grdEmail)).EndInit();
+            this.pnlStatus.ResumeLayout(false);
+            this.pnlStatus.PerformLayout();
+            this.pnlCurrentURL.ResumeLayout(false);
+            this.pnlCurrentURL.PerformLayout();
+            this.pnlStatistics.ResumeLayout(false);
+            this.pnlStatistics.PerformLayout();
+            this.pnlHowToUse.ResumeLayout(false);
+            this.pnlHowToUse.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

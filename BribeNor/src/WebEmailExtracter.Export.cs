@@ -24,7 +24,7 @@ namespace BribeNor
       }
       // The grid keeps one trailing row with no data (counts elsewhere subtract one), so fewer
       // than two rows means nothing to export.
-      if (this.ai.RowCount < 2)
+      if (this.grdEmail.RowCount < 2)
       {
         MessageBox.Show("Email list is empty.");
         return;
@@ -48,7 +48,7 @@ namespace BribeNor
       if (saveFileDialog.ShowDialog() != DialogResult.OK)
         return;
 
-      int num = this.ai.Rows.Count;
+      int num = this.grdEmail.Rows.Count;
       StringBuilder stringBuilder = new StringBuilder();
       int i = 1;
 
@@ -61,7 +61,7 @@ namespace BribeNor
         {
           // A row is written only when it has an email and either a title or a website that is not
           // empty.
-          if (this.ai.Rows[index].Cells[0].Value != null && (!this.ai.Rows[index].Cells[1].Value.Equals("") || !this.ai.Rows[index].Cells[2].Value.Equals("")))
+          if (this.grdEmail.Rows[index].Cells[0].Value != null && (!this.grdEmail.Rows[index].Cells[1].Value.Equals("") || !this.grdEmail.Rows[index].Cells[2].Value.Equals("")))
           {
             if (this.objSaveOptions.serial)
             {
@@ -75,16 +75,16 @@ namespace BribeNor
             {
               // Email is padded to 50 characters and title to 60 so short values line up. Longer
               // values are not cut.
-              streamWriter.Write(this.ai.Rows[index].Cells[0].Value.ToString().PadRight(50, ' '));
+              streamWriter.Write(this.grdEmail.Rows[index].Cells[0].Value.ToString().PadRight(50, ' '));
               streamWriter.Write(this.objSaveOptions.title ? "\t" : " ");
             }
             if (this.objSaveOptions.title)
             {
-              streamWriter.Write(this.ai.Rows[index].Cells[1].Value.ToString().PadRight(60, ' '));
+              streamWriter.Write(this.grdEmail.Rows[index].Cells[1].Value.ToString().PadRight(60, ' '));
               streamWriter.Write(this.objSaveOptions.website ? "\t" : " ");
             }
             if (this.objSaveOptions.website)
-              streamWriter.Write(this.ai.Rows[index].Cells[2].Value);
+              streamWriter.Write(this.grdEmail.Rows[index].Cells[2].Value);
             streamWriter.Write("\r\n");
           }
         }
@@ -117,34 +117,34 @@ namespace BribeNor
           if (this.objSaveOptions.email)
           {
             numArray[index1 - 1] = 35;
-            worksheet.Cells[1, index1++] = this.ai.Columns[0].HeaderText;
+            worksheet.Cells[1, index1++] = this.grdEmail.Columns[0].HeaderText;
           }
           if (this.objSaveOptions.title)
           {
             numArray[index1 - 1] = 35;
-            worksheet.Cells[1, index1++] = this.ai.Columns[1].HeaderText;
+            worksheet.Cells[1, index1++] = this.grdEmail.Columns[1].HeaderText;
           }
           if (this.objSaveOptions.website)
           {
             numArray[index1 - 1] = 50;
             // This is the last possible column, so index1 is not advanced.
-            worksheet.Cells[1, index1] = this.ai.Columns[2].HeaderText;
+            worksheet.Cells[1, index1] = this.grdEmail.Columns[2].HeaderText;
           }
           // The sheet row follows the grid index, so row 1 holds headers and a skipped grid row
           // leaves an empty sheet row. The serial i stays consecutive.
-          for (int index2 = 0; index2 < this.ai.Rows.Count - 1; ++index2)
+          for (int index2 = 0; index2 < this.grdEmail.Rows.Count - 1; ++index2)
           {
-            if (this.ai.Rows[index2].Cells[1].Value != null)
+            if (this.grdEmail.Rows[index2].Cells[1].Value != null)
             {
               index1 = 1;
               if (this.objSaveOptions.serial)
                 worksheet.Cells[index2 + 2, index1++] = (object)i++.ToString();
               if (this.objSaveOptions.email)
-                worksheet.Cells[index2 + 2, index1++] = this.ai.Rows[index2].Cells[0].Value != null ? (object)this.ai.Rows[index2].Cells[0].Value.ToString() : (object)"";
+                worksheet.Cells[index2 + 2, index1++] = this.grdEmail.Rows[index2].Cells[0].Value != null ? (object)this.grdEmail.Rows[index2].Cells[0].Value.ToString() : (object)"";
               if (this.objSaveOptions.title)
-                worksheet.Cells[index2 + 2, index1++] = this.ai.Rows[index2].Cells[1].Value != null ? (object)this.ai.Rows[index2].Cells[1].Value.ToString() : (object)"";
+                worksheet.Cells[index2 + 2, index1++] = this.grdEmail.Rows[index2].Cells[1].Value != null ? (object)this.grdEmail.Rows[index2].Cells[1].Value.ToString() : (object)"";
               if (this.objSaveOptions.website)
-                worksheet.Cells[index2 + 2, index1] = this.ai.Rows[index2].Cells[2].Value != null ? (object)this.ai.Rows[index2].Cells[2].Value.ToString() : (object)"";
+                worksheet.Cells[index2 + 2, index1] = this.grdEmail.Rows[index2].Cells[2].Value != null ? (object)this.grdEmail.Rows[index2].Cells[2].Value.ToString() : (object)"";
             }
           }
 
@@ -205,7 +205,7 @@ namespace BribeNor
         {
           // A row is kept only when its title cell is not null, which also skips the trailing
           // empty row.
-          if (this.ai.Rows[index].Cells[1].Value != null)
+          if (this.grdEmail.Rows[index].Cells[1].Value != null)
           {
             if (this.objSaveOptions.serial)
             {
@@ -216,16 +216,16 @@ namespace BribeNor
             {
               // There is no quoting, so commas become ';' and newlines become spaces to keep one
               // field per value and one line per row. "Acme, Inc" becomes "Acme; Inc".
-              stringBuilder.Append(this.ai.Rows[index].Cells[0].Value != null ? this.ai.Rows[index].Cells[0].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
+              stringBuilder.Append(this.grdEmail.Rows[index].Cells[0].Value != null ? this.grdEmail.Rows[index].Cells[0].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
               stringBuilder.Append(this.objSaveOptions.title ? "," : (this.objSaveOptions.website ? "," : ""));
             }
             if (this.objSaveOptions.title)
             {
-              stringBuilder.Append(this.ai.Rows[index].Cells[1].Value != null ? this.ai.Rows[index].Cells[1].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
+              stringBuilder.Append(this.grdEmail.Rows[index].Cells[1].Value != null ? this.grdEmail.Rows[index].Cells[1].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
               stringBuilder.Append(this.objSaveOptions.website ? "," : "");
             }
             if (this.objSaveOptions.website)
-              stringBuilder.Append(this.ai.Rows[index].Cells[2].Value != null ? this.ai.Rows[index].Cells[2].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
+              stringBuilder.Append(this.grdEmail.Rows[index].Cells[2].Value != null ? this.grdEmail.Rows[index].Cells[2].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
             stringBuilder.AppendLine("");
           }
         }
@@ -244,22 +244,22 @@ namespace BribeNor
       if (stringList == null || stringList.Count <= 0)
         return;
 
-      int count = this.ai.Rows.Count;
+      int count = this.grdEmail.Rows.Count;
       Func<string, bool> predicate = (Func<string, bool>)null;
       for (int index = 0; index < count; ++index)
       {
-        if (this.ai.Rows[index].Cells[0].Value != null)
+        if (this.grdEmail.Rows[index].Cells[0].Value != null)
         {
           // The predicate is built once but captures the loop variable, so each call reads
           // whichever row index points at when Any runs. Email text is lowercased before matching,
           // so a filter with uppercase letters will not match.
           if (predicate == null)
-            predicate = filter => this.ai.Rows[index].Cells[0].Value.ToString().ToLower().Contains(filter);
+            predicate = filter => this.grdEmail.Rows[index].Cells[0].Value.ToString().ToLower().Contains(filter);
           if (stringList.Any<string>(predicate))
           {
             // After a removal the next row moves into this slot, so count and index both step back
             // and that row is checked on the next pass.
-            this.ai.Rows.RemoveAt(index);
+            this.grdEmail.Rows.RemoveAt(index);
             --count;
             --index;
           }
@@ -271,19 +271,19 @@ namespace BribeNor
     {
       if (MessageBox.Show("Are you sure to clear the email addresses list?", "Web Email Extactor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
       {
-        this.ai.Rows.Clear();
-        // eu, ev and ep are reset together with the grid rows.
+        this.grdEmail.Rows.Clear();
+        // eu, ev and lastRowIndex are reset together with the grid rows.
         this.processedPages = new ConcurrentDictionary<string, object>();
         this.domainEmailCount = new ConcurrentDictionary<string, int>();
-        this.ep = 0;
+        this.lastRowIndex = 0;
       }
       // This question is asked whatever the answer to the first one was.
       if (MessageBox.Show("Would like to clear crawl history?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
         return;
       _fetchedLinks = new ConcurrentDictionary<string, object>();
-      // fh is set to null rather than emptied. LoadAutoSaveData creates a new queue when it finds
+      // _previousPages is set to null rather than emptied. LoadAutoSaveData creates a new queue when it finds
       // null.
-      fh = (ConcurrentQueue<PageToCrawl>)null;
+      _previousPages = (ConcurrentQueue<PageToCrawl>)null;
     }
 
     private void WebEmailExtracter_HelpRequested(object sender, HelpEventArgs e)
@@ -310,10 +310,10 @@ namespace BribeNor
     {
       if (this.ey.Activate() != 1)
         return;
-      this.cr.Visible = false;
-      this.CGAA0.Visible = false;
+      this.btnRegister.Visible = false;
+      this.registerSeparator.Visible = false;
       this.an = this.CDAA0;
-      this.ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+      this.grdEmail.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
       // A click while the worker is busy still applies the changes above but starts no second run.
       if (this.cc.IsBusy)
         return;
@@ -326,23 +326,23 @@ namespace BribeNor
       try
       {
         // Exceptions from Invoke, such as those after the handle is destroyed, are ignored.
-        this.ce.Invoke((Delegate)new MethodInvoker(() =>
+        this.toolStrip.Invoke((Delegate)new MethodInvoker(() =>
         {
-          this.cf.Enabled = bEnable;
-          this.BFAAA.Enabled = bEnable;
-          this.cp.Enabled = bEnable;
-          this.ch.Enabled = bEnable;
-          this.cr.Enabled = bEnable;
-          this.cl.Enabled = bEnable;
-          this.cj.Enabled = bEnable;
-          this.cn.Enabled = bEnable;
-          this.BGAAA.Enabled = bEnable;
-          this.dc.Enabled = bEnable;
-          this.bs.Enabled = bEnable;
-          this.bu.Enabled = bEnable;
-          this.BEAAA.Enabled = bEnable;
+          this.btnStart.Enabled = bEnable;
+          this.btnOptions.Enabled = bEnable;
+          this.btnHelp.Enabled = bEnable;
+          this.btnExport.Enabled = bEnable;
+          this.btnRegister.Enabled = bEnable;
+          this.btnClearList.Enabled = bEnable;
+          this.btnFilter.Enabled = bEnable;
+          this.btnViewLog.Enabled = bEnable;
+          this.btnAbout.Enabled = bEnable;
+          this.btnExit.Enabled = bEnable;
+          this.loadLastSearchMenuItem.Enabled = bEnable;
+          this.clearCrawlHistoryMenuItem.Enabled = bEnable;
+          this.showProcessedLinksMenuItem.Enabled = bEnable;
           // The Pause button is shown only while a run is going.
-          this.au.Visible = !bEnable;
+          this.btnPause.Visible = !bEnable;
         }));
       }
       catch (Exception)
@@ -355,7 +355,7 @@ namespace BribeNor
       if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Cute Web Email Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
       {
         _fetchedLinks = new ConcurrentDictionary<string, object>();
-        fh = (ConcurrentQueue<PageToCrawl>)null;
+        _previousPages = (ConcurrentQueue<PageToCrawl>)null;
       }
     }
 
@@ -401,9 +401,9 @@ namespace BribeNor
 
     private void listView_MouseClick(object sender, MouseEventArgs e)
     {
-      if (this.bf.SelectedItems.Count <= 0)
+      if (this.searchEngineList.SelectedItems.Count <= 0)
         return;
-      this.bf.SelectedItems[0].Checked = !this.bf.SelectedItems[0].Checked;
+      this.searchEngineList.SelectedItems[0].Checked = !this.searchEngineList.SelectedItems[0].Checked;
     }
 
     private void SaveProcessedLink(string link)
@@ -416,23 +416,23 @@ namespace BribeNor
         if (!this.objSettings.AutoSave || !this.objSettings.bSaveFetchedLinks)
           return;
         // Append mode keeps links from earlier sessions and creates the file if it is missing.
-        if (this.fs == null)
-          this.fs = new StreamWriter((Stream)File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
-        if (this.fs == null)
+        if (this.processedLinksWriter == null)
+          this.processedLinksWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
+        if (this.processedLinksWriter == null)
           return;
         StringBuilder stringBuilder = new StringBuilder();
         stringBuilder.Append(link);
         stringBuilder.AppendLine("");
-        this.fs.Write((object)stringBuilder);
-        this.fs.Flush();
+        this.processedLinksWriter.Write((object)stringBuilder);
+        this.processedLinksWriter.Flush();
         stringBuilder.Clear();
-        // fv is read before it increments, so the return covers fv values 0 to 20. On the 22nd
+        // processedLinksWrites is read before it increments, so the return covers processedLinksWrites values 0 to 20. On the 22nd
         // link the writer is closed and reopened later, and every line is flushed before that.
-        if (this.fv++ <= 20)
+        if (this.processedLinksWrites++ <= 20)
           return;
-        this.fs.Close();
-        this.fs = (StreamWriter)null;
-        this.fv = 0;
+        this.processedLinksWriter.Close();
+        this.processedLinksWriter = (StreamWriter)null;
+        this.processedLinksWrites = 0;
       }
       catch (Exception)
       {
@@ -447,54 +447,54 @@ namespace BribeNor
           return;
         if (!this.objSettings.AutoSave || !this.objSettings.bAutoSaveGrid)
           return;
-        // B50AA stops a second save from starting while one is running. It is cleared after the
+        // isAutoSaving stops a second save from starting while one is running. It is cleared after the
         // grid write and again in the catch.
-        if (this.B50AA)
+        if (this.isAutoSaving)
           return;
-        this.B50AA = true;
-        if (this.ft == null)
-          this.ft = new StreamWriter((Stream)File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
-        if (this.ft == null)
+        this.isAutoSaving = true;
+        if (this.gridDataWriter == null)
+          this.gridDataWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
+        if (this.gridDataWriter == null)
           return;
         StringBuilder stringBuilder = new StringBuilder();
         int num = 0;
-        // fr is the first grid row not yet written. Only rows added since the last save are
-        // appended. For example, with fr = 10 and 16 rows, rows 10 to 14 are written and fr
+        // autoSavedRows is the first grid row not yet written. Only rows added since the last save are
+        // appended. For example, with autoSavedRows = 10 and 16 rows, rows 10 to 14 are written and autoSavedRows
         // becomes 15.
-        for (int index = this.fr; index < this.ai.Rows.Count - 1; ++index)
+        for (int index = this.autoSavedRows; index < this.grdEmail.Rows.Count - 1; ++index)
         {
-          if (this.ai.Rows[index].Cells[0].Value != null)
+          if (this.grdEmail.Rows[index].Cells[0].Value != null)
           {
-            stringBuilder.Append(this.ai.Rows[index].Cells[0].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+            stringBuilder.Append(this.grdEmail.Rows[index].Cells[0].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
             stringBuilder.Append(",");
-            stringBuilder.Append(this.ai.Rows[index].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+            stringBuilder.Append(this.grdEmail.Rows[index].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
             stringBuilder.Append(",");
-            stringBuilder.Append(this.ai.Rows[index].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+            stringBuilder.Append(this.grdEmail.Rows[index].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
             stringBuilder.AppendLine("");
             ++num;
             // The buffer is handed to the writer every 101 rows, so a large grid is not held in
             // one string.
             if (num > 100)
             {
-              this.ft.Write((object)stringBuilder);
+              this.gridDataWriter.Write((object)stringBuilder);
               stringBuilder.Clear();
               num = 0;
             }
           }
         }
 
-        this.ft.Write((object)stringBuilder);
-        this.ft.Close();
-        this.ft = (StreamWriter)null;
+        this.gridDataWriter.Write((object)stringBuilder);
+        this.gridDataWriter.Close();
+        this.gridDataWriter = (StreamWriter)null;
         stringBuilder.Clear();
-        this.fr = this.ai.Rows.Count - 1;
-        this.B50AA = false;
+        this.autoSavedRows = this.grdEmail.Rows.Count - 1;
+        this.isAutoSaving = false;
         // stats.dat is overwritten each time with one line of five values joined by ';'.
         // LoadAutoSaveData restores fields 0, 2, 3 and 4 but not field 1.
         using (StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("stats.dat"), FileMode.Create), Encoding.UTF8))
         {
           stringBuilder = new StringBuilder();
-          stringBuilder.Append(this.dv.Text + ";" + this.C00A0.Text + ";" + this.du.Text + ";" + this.dt.Text + ";" + this.ds.Text);
+          stringBuilder.Append(this.lblURLs.Text + ";" + this.lblPagesWaitingCount.Text + ";" + this.lblPagesProcessedCount.Text + ";" + this.lblEmailsFoundCount.Text + ";" + this.lblDomainsCount.Text);
           streamWriter.Write((object)stringBuilder);
           stringBuilder.Clear();
           streamWriter.Close();
@@ -502,7 +502,7 @@ namespace BribeNor
       }
       catch (Exception)
       {
-        this.B50AA = false;
+        this.isAutoSaving = false;
       }
     }
 
@@ -511,17 +511,17 @@ namespace BribeNor
       try
       {
         // Every control is touched through Invoke, so this method can run off the UI thread.
-        this.ed.Invoke((Delegate)new MethodInvoker(() =>
+        this.lblPleaseWait.Invoke((Delegate)new MethodInvoker(() =>
         {
-          this.ed.Left = (this.ed.Parent.Width - this.ed.Width) / 2;
-          this.ed.Top = (this.ed.Parent.Height - this.ed.Height) / 2;
-          this.ed.Text = "Loading auto save data. Please Wait...";
-          this.ed.Visible = true;
+          this.lblPleaseWait.Left = (this.lblPleaseWait.Parent.Width - this.lblPleaseWait.Width) / 2;
+          this.lblPleaseWait.Top = (this.lblPleaseWait.Parent.Height - this.lblPleaseWait.Height) / 2;
+          this.lblPleaseWait.Text = "Loading auto save data. Please Wait...";
+          this.lblPleaseWait.Visible = true;
         }));
         string file = GetTempFilePath("GridData.csv");
         if (File.Exists(file))
         {
-          this.ai.Invoke((Delegate)new MethodInvoker(() =>
+          this.grdEmail.Invoke((Delegate)new MethodInvoker(() =>
           {
             foreach (string line in File.ReadLines(file))
             {
@@ -529,25 +529,25 @@ namespace BribeNor
               // Shorter lines are dropped and any extra fields are ignored.
               string[] values = line.Split(',');
               if (values.Length >= 3)
-                this.ai.Rows.Add(values[0], values[1], values[2]);
+                this.grdEmail.Rows.Add(values[0], values[1], values[2]);
             }
           }));
           file = GetTempFilePath("stats.dat");
           if (File.Exists(file))
           {
-            if (gq == null)
-              gq = new Func<string, bool>(CheckFileLines);
-            // Only the first line that passes gq and parses is applied. A line with too few fields
+            if (checkFileLinesFilter == null)
+              checkFileLinesFilter = new Func<string, bool>(CheckFileLines);
+            // Only the first line that passes checkFileLinesFilter and parses is applied. A line with too few fields
             // throws partway, possibly after some labels were set, and the next line is tried.
-            foreach (string line in File.ReadLines(file).Where<string>(gq))
+            foreach (string line in File.ReadLines(file).Where<string>(checkFileLinesFilter))
             {
               try
               {
                 string[] param = line.Split(';');
-                this.dv.Invoke((Delegate)new MethodInvoker(() => this.dv.Text = param[0]));
-                this.du.Invoke((Delegate)new MethodInvoker(() => this.du.Text = param[2]));
-                this.dt.Invoke((Delegate)new MethodInvoker(() => this.dt.Text = param[3]));
-                this.ds.Invoke((Delegate)new MethodInvoker(() => this.ds.Text = param[4]));
+                this.lblURLs.Invoke((Delegate)new MethodInvoker(() => this.lblURLs.Text = param[0]));
+                this.lblPagesProcessedCount.Invoke((Delegate)new MethodInvoker(() => this.lblPagesProcessedCount.Text = param[2]));
+                this.lblEmailsFoundCount.Invoke((Delegate)new MethodInvoker(() => this.lblEmailsFoundCount.Text = param[3]));
+                this.lblDomainsCount.Invoke((Delegate)new MethodInvoker(() => this.lblDomainsCount.Text = param[4]));
                 break;
               }
               catch (Exception)
@@ -555,40 +555,40 @@ namespace BribeNor
               }
             }
           }
-          // dt is set again from the rows actually loaded, whatever stats.dat held.
-          this.dt.Invoke((Delegate)new MethodInvoker(() =>
+          // lblEmailsFoundCount is set again from the rows actually loaded, whatever stats.dat held.
+          this.lblEmailsFoundCount.Invoke((Delegate)new MethodInvoker(() =>
           {
-            this.dt.Text = (this.ai.Rows.Count - 1).ToString();
+            this.lblEmailsFoundCount.Text = (this.grdEmail.Rows.Count - 1).ToString();
           }));
         }
-        this.ds.Invoke((Delegate)new MethodInvoker(() =>
+        this.lblDomainsCount.Invoke((Delegate)new MethodInvoker(() =>
         {
-          this.ds.Text = this.domainEmailCount.Count.ToString();
+          this.lblDomainsCount.Text = this.domainEmailCount.Count.ToString();
         }));
 
         file = GetTempFilePath("LinksProcessed.dat");
         if (File.Exists(file))
         {
-          if (gr == null)
-            gr = new Func<string, bool>(CheckFileLinks);
+          if (checkFileLinksFilter == null)
+            checkFileLinksFilter = new Func<string, bool>(CheckFileLinks);
           // Keys are trimmed before they go into fi.
-          foreach (string str in File.ReadLines(file).Where<string>(gr))
+          foreach (string str in File.ReadLines(file).Where<string>(checkFileLinksFilter))
             _fetchedLinks.TryAdd(str.Trim(), (object)null);
-          this.du.Invoke((Delegate)new MethodInvoker(() =>
+          this.lblPagesProcessedCount.Invoke((Delegate)new MethodInvoker(() =>
           {
-            this.du.Text = _fetchedLinks.Count.ToString();
+            this.lblPagesProcessedCount.Text = _fetchedLinks.Count.ToString();
           }));
         }
 
         file = GetTempFilePath("UnprocesssedLinks.dat");
         if (File.Exists(file))
         {
-          if (fh == null)
-            fh = new ConcurrentQueue<PageToCrawl>();
+          if (_previousPages == null)
+            _previousPages = new ConcurrentQueue<PageToCrawl>();
           // Links already queued or already processed are skipped, and duplicates within the file
           // are enqueued once.
           ConcurrentDictionary<string, object> queuedLinks = new ConcurrentDictionary<string, object>();
-          foreach (PageToCrawl pageToCrawl in fh)
+          foreach (PageToCrawl pageToCrawl in _previousPages)
             queuedLinks.TryAdd(pageToCrawl.Uri.AbsoluteUri, (object)null);
           foreach (string url in File.ReadLines(file))
           {
@@ -600,30 +600,30 @@ namespace BribeNor
                 continue;
               // A line that is not a valid absolute URI throws here and is skipped.
               CrawledPage crawledPage = new CrawledPage(new Uri(url));
-              fh.Enqueue((PageToCrawl)crawledPage);
+              _previousPages.Enqueue((PageToCrawl)crawledPage);
             }
             catch (Exception)
             {
             }
           }
-          this.dv.Invoke((Delegate)new MethodInvoker(() =>
+          this.lblURLs.Invoke((Delegate)new MethodInvoker(() =>
           {
-            this.dv.Text = fh.Count.ToString();
+            this.lblURLs.Text = _previousPages.Count.ToString();
           }));
         }
 
-        this.ed.Invoke((Delegate)new MethodInvoker(() =>
+        this.lblPleaseWait.Invoke((Delegate)new MethodInvoker(() =>
         {
-          this.ed.Visible = false;
-          this.ed.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+          this.lblPleaseWait.Visible = false;
+          this.lblPleaseWait.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
         }));
       }
       catch (Exception)
       {
-        this.ed.Invoke((Delegate)new MethodInvoker(() =>
+        this.lblPleaseWait.Invoke((Delegate)new MethodInvoker(() =>
         {
-          this.ed.Visible = false;
-          this.ed.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+          this.lblPleaseWait.Visible = false;
+          this.lblPleaseWait.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
         }));
       }
     }
@@ -652,25 +652,25 @@ namespace BribeNor
       {
         if (!this.objSettings.AutoSave)
           return;
-        if (this.ft != null)
+        if (this.gridDataWriter != null)
         {
-          this.ft.Close();
-          this.ft = (StreamWriter)null;
+          this.gridDataWriter.Close();
+          this.gridDataWriter = (StreamWriter)null;
         }
-        if (this.fs != null)
+        if (this.processedLinksWriter != null)
         {
-          this.fs.Close();
-          this.fs = (StreamWriter)null;
+          this.processedLinksWriter.Close();
+          this.processedLinksWriter = (StreamWriter)null;
         }
         // FileMode.Create truncates each file to empty. The open writers are closed first so the
-        // files are not held open, and fr restarts at row 0.
+        // files are not held open, and autoSavedRows restarts at row 0.
         StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Create), Encoding.UTF8);
         streamWriter.Close();
         streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("GridData.csv"), FileMode.Create), Encoding.UTF8);
         streamWriter.Close();
         streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("UnprocesssedLinks.dat"), FileMode.Create), Encoding.UTF8);
         streamWriter.Close();
-        this.fr = 0;
+        this.autoSavedRows = 0;
       }
       catch (Exception)
       {
@@ -690,7 +690,7 @@ namespace BribeNor
         stringBuilder.Append("***#####([Keyword]***#####)");
         stringBuilder.AppendLine("");
         Cursor.Current = Cursors.WaitCursor;
-        foreach (ListViewItem listViewItem in this.be.Items)
+        foreach (ListViewItem listViewItem in this.keywordList.Items)
         {
           stringBuilder.Append(listViewItem.SubItems[0].Text);
           stringBuilder.Append("^!~");
@@ -700,7 +700,7 @@ namespace BribeNor
         stringBuilder.Clear();
         stringBuilder.Append("***#####([WebSitesList]***#####)");
         stringBuilder.AppendLine("");
-        foreach (ListViewItem listViewItem in this.bg.Items)
+        foreach (ListViewItem listViewItem in this.websiteList.Items)
         {
           stringBuilder.Append(listViewItem.SubItems[0].Text);
           stringBuilder.Append("^!~");

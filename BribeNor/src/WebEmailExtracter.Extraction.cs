@@ -18,10 +18,10 @@ namespace BribeNor
             if (ey.Activate() != 1)
                 return;
 
-            cr.Visible = false;
-            CGAA0.Visible = false;
+            btnRegister.Visible = false;
+            registerSeparator.Visible = false;
             an = CDAA0;
-            ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            grdEmail.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
           
             // RunWorkerAsync throws InvalidOperationException while the worker is busy.
             if (!cc.IsBusy)        
@@ -30,65 +30,65 @@ namespace BribeNor
 
         void StopCrawler(object sender, EventArgs e)
         {                                  
-            // Stopping only applies while BBAAA is visible, that is, while a run is active.
-            if (BBAAA.Visible == false)
+            // Stopping only applies while pnlScraping is visible, that is, while a run is active.
+            if (pnlScraping.Visible == false)
             {
                 return;
             }
           
-            if (ex)
+            if (_isStartProcessor)
             {
-                // fp is set before suspending, because in this mode the worker also checks fp
+                // isStopConfirming is set before suspending, because in this mode the worker also checks isStopConfirming
                 // between addresses and suspends itself.
-                fp = true;
+                isStopConfirming = true;
                 // Thread.Suspend throws ThreadStateException on a thread that is not running,
                 // hence the state check.
-                if (en.ThreadState == System.Threading.ThreadState.Running)
+                if (_extractor.ThreadState == System.Threading.ThreadState.Running)
                 {
-                    en.Suspend();
+                    _extractor.Suspend();
                 }
             }
             
             // The worker stays suspended while the dialog is open. Answering No resumes it.
             if (MessageBox.Show("Are you sure to stop the Phone crawler?", "Web Phone Extractor", MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
-                if (ex)
+                if (_isStartProcessor)
                 {
-                    fp = false;
-                    if (en.ThreadState == System.Threading.ThreadState.Suspended)
+                    isStopConfirming = false;
+                    if (_extractor.ThreadState == System.Threading.ThreadState.Suspended)
                     {
-                        en.Resume();
+                        _extractor.Resume();
                     }
                 }
                 return;
             }
 
             // A paused run is resumed first: a suspended thread cannot end its crawl or be aborted.
-            if (ew)
+            if (isPaused)
                 btnPauseResume_Click(sender, e);
 
-            if (ex)
+            if (_isStartProcessor)
             {
-                fp = false;
-                ai.Invoke(new MethodInvoker(() => { ai.ScrollBars = ScrollBars.Both; }));
+                isStopConfirming = false;
+                grdEmail.Invoke(new MethodInvoker(() => { grdEmail.ScrollBars = ScrollBars.Both; }));
                 
-                if (en.ThreadState == System.Threading.ThreadState.Suspended)
+                if (_extractor.ThreadState == System.Threading.ThreadState.Suspended)
                 {
-                    en.Resume();
+                    _extractor.Resume();
                 }
             }
 
             // In crawl mode, stopping waits for the crawler on a separate thread so the UI is not
             // blocked. In the other mode, the app closes down at once.
-            if (!ex)
+            if (!_isStartProcessor)
             {               
-                ed.Invoke(new MethodInvoker(() => {
-                    ed.Left = (ed.Parent.Width - ed.Width) / 2;
-                    ed.Top = (ed.Parent.Height - ed.Height) / 2;
-                    ed.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
-                    ed.Visible = true;
+                lblPleaseWait.Invoke(new MethodInvoker(() => {
+                    lblPleaseWait.Left = (lblPleaseWait.Parent.Width - lblPleaseWait.Width) / 2;
+                    lblPleaseWait.Top = (lblPleaseWait.Parent.Height - lblPleaseWait.Height) / 2;
+                    lblPleaseWait.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                    lblPleaseWait.Visible = true;
                 }));
-                ek.StopCrawler();
+                objCrawler.StopCrawler();
                 var statusThread = new Thread(CheckingCrawlerStatus);
                 statusThread.Start();
             }
@@ -102,55 +102,55 @@ namespace BribeNor
         void CheckingCrawlerStatus()
         {
             int i = 0;
-            // Polls fu every 100 ms. After 240000 ms (4 minutes) it gives up, but
+            // Polls IsSearchCompleted every 100 ms. After 240000 ms (4 minutes) it gives up, but
             // MyBeforeClosingApp still runs after the loop.
-            while (!fu)
+            while (!IsSearchCompleted)
             {                
                 Thread.Sleep(100);
                 i = i + 100;
                 if (i > 240000)
                 {
-                    ed.Invoke(new MethodInvoker(() => { ed.Visible = false; }));
+                    lblPleaseWait.Invoke(new MethodInvoker(() => { lblPleaseWait.Visible = false; }));
                     ToggleFiltersPanel();
                     break;
                 }
             }
 
-            ed.Invoke(new MethodInvoker(() => { ed.Visible = false; }));
-            eh.MyBeforeClosingApp();
+            lblPleaseWait.Invoke(new MethodInvoker(() => { lblPleaseWait.Visible = false; }));
+            currentForm.MyBeforeClosingApp();
         }
 
         void MyBeforeClosingApp()
         {
-            // The backup runs at most once. fw is set right after, so repeated calls skip it.
-            if (fw == false)
+            // The backup runs at most once. isBackedUpOnStop is set right after, so repeated calls skip it.
+            if (isBackedUpOnStop == false)
             {
                 SaveUnprocessedLinks();
                 AutoSaveGrid();
             }
 
-            fw = true;
+            isBackedUpOnStop = true;
             // A thread suspended by a lost connection cannot be aborted.
-            if ((en.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0)
-                en.Resume();
-            en.Abort();
-            // Hidden through the toggle, so that ec and dd get their heights back.
-            if (BBAAA.Visible) ToggleFiltersPanel();
-            C20A0.Stop();
-            er = false;
+            if ((_extractor.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0)
+                _extractor.Resume();
+            _extractor.Abort();
+            // Hidden through the toggle, so that pnlGrid and pnlStatus get their heights back.
+            if (pnlScraping.Visible) ToggleFiltersPanel();
+            stopWatch.Stop();
+            isScrapingRunning = false;
 
             // Called from worker threads too, so each control is enabled through Invoke.
-            for (int i = C9AA0.Controls.Count - 1; i >= 0; i--)
+            for (int i = tabControlWebScraper.Controls.Count - 1; i >= 0; i--)
             {
-                Control ctl = C9AA0.Controls[i];
+                Control ctl = tabControlWebScraper.Controls[i];
                 ctl.Invoke(new MethodInvoker(() => {                    
                     ctl.Enabled = true;
                 }));
             }
 
-            for (int i = cw.Controls.Count - 1; i >= 0; i--)
+            for (int i = pnlCrawlOptions.Controls.Count - 1; i >= 0; i--)
             {
-                Control ctl = cw.Controls[i];
+                Control ctl = pnlCrawlOptions.Controls[i];
                 ctl.Invoke(new MethodInvoker(() => {
                     ctl.Enabled = true;
                 }));
@@ -160,23 +160,23 @@ namespace BribeNor
 
             try
             {
-                // ft is closed only when fs was open. Close errors are ignored.
-                if (fs != null)
+                // ft is closed only when processedLinksWriter was open. Close errors are ignored.
+                if (processedLinksWriter != null)
                 {
-                    fs.Close();
-                    fs = null;
+                    processedLinksWriter.Close();
+                    processedLinksWriter = null;
 
-                    if (ft != null)
+                    if (gridDataWriter != null)
                     {
-                        ft.Close();
-                        ft = null;
+                        gridDataWriter.Close();
+                        gridDataWriter = null;
                     }
                 }
             }
             catch (Exception) {  }
         }
 
-        private void go_frm1_Load(object sender, EventArgs e)
+        private void WebEmailExtracter_Load(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Maximized;
             ToggleFiltersPanel();
@@ -193,18 +193,18 @@ namespace BribeNor
             }
         }
 
-        private void go_frm1_Shown(object sender, EventArgs e)
+        private void WebEmailExtracter_Shown(object sender, EventArgs e)
         {
             MyPerform_layout();
         }
 
-        private void go_frm1_OnPaintBackground(object sender, PaintEventArgs e)
+        private void WebEmailExtracter_Paint(object sender, PaintEventArgs e)
         {
 
             base.OnPaintBackground(e);
         }
 
-        private void go_frm1_KeyDown(object sender, KeyEventArgs e)
+        private void listView_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Delete)
             {
@@ -218,14 +218,14 @@ namespace BribeNor
             }
         }
 
-        private void btnClearlistView1_Click(object sender, EventArgs e)
+        private void btnClearKeywords_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are you sure to clear the keywords list?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
-            for (int i = be.Items.Count - 1; i >= 0; i--)
+            for (int i = keywordList.Items.Count - 1; i >= 0; i--)
             {
-                ListViewItem item = be.Items[i];
-                be.Items.Remove(item);
+                ListViewItem item = keywordList.Items[i];
+                keywordList.Items.Remove(item);
             }
         }
 
@@ -233,17 +233,17 @@ namespace BribeNor
         {
             // Roughly a third of the width per column. For a width of 900 this gives 230, 280 and
             // 303.
-            ai.Columns[0].Width = ai.Width / 3 - 70;
-            ai.Columns[1].Width = ai.Width / 3 - 20;
-            ai.Columns[2].Width = ai.Width / 3 + 3;
+            grdEmail.Columns[0].Width = grdEmail.Width / 3 - 70;
+            grdEmail.Columns[1].Width = grdEmail.Width / 3 - 20;
+            grdEmail.Columns[2].Width = grdEmail.Width / 3 + 3;
             
-            bf.Columns[0].Width = bf.Width / 2 - 8;
-            bf.Columns[1].Width = bf.Width / 2 - 15;
-            be.Columns[0].Width = be.Width - 20;
-            bg.Columns[0].Width = bg.Width - 20;
-            bk.Columns[0].Width = bk.Width - 20;
-            // bm is shown only when av is at least 850 pixels wide.
-            this.bm.Visible = av.Width >= 850;
+            searchEngineList.Columns[0].Width = searchEngineList.Width / 2 - 8;
+            searchEngineList.Columns[1].Width = searchEngineList.Width / 2 - 15;
+            keywordList.Columns[0].Width = keywordList.Width - 20;
+            websiteList.Columns[0].Width = websiteList.Width - 20;
+            fileList.Columns[0].Width = fileList.Width - 20;
+            // lblFilesHelp is shown only when pnlFilesHelp is at least 850 pixels wide.
+            this.lblFilesHelp.Visible = pnlFilesHelp.Width >= 850;
 
           }
 
@@ -252,44 +252,44 @@ namespace BribeNor
         {
             MyPerform_layout();
 
-            switch(C9AA0.SelectedIndex)
+            switch(tabControlWebScraper.SelectedIndex)
             {
                 case 0:
-                    Point pos0 = CHAA0.Location;
-                    // Tab 0 moves CHAA0 up 10 and tabs 1 and 3 move it down 10, but only while the
+                    Point pos0 = chkUsePreviousQueue.Location;
+                    // Tab 0 moves chkUsePreviousQueue up 10 and tabs 1 and 3 move it down 10, but only while the
                     // new Y stays between es - 10 and es.
-                    if (pos0.Y - 10 >= es - 10)
+                    if (pos0.Y - 10 >= usePreviousQueueTop - 10)
                         pos0.Y = pos0.Y - 10;
 
-                    CHAA0.Location = pos0;
+                    chkUsePreviousQueue.Location = pos0;
 
-                    CHAA0.Visible = true;
-                    CheckingOutputFileTypes(false);
+                    chkUsePreviousQueue.Visible = true;
+                    ShowCrawlModeOptions(false);
                     break;                  
                 case 1:
                 case 3:
-                    Point pos = CHAA0.Location;
-                    if (pos.Y + 10 <= es)
+                    Point pos = chkUsePreviousQueue.Location;
+                    if (pos.Y + 10 <= usePreviousQueueTop)
                         pos.Y = pos.Y + 10;
 
-                    CHAA0.Location = pos;
+                    chkUsePreviousQueue.Location = pos;
 
-                    CHAA0.Visible = true;
-                    CheckingOutputFileTypes(true);
+                    chkUsePreviousQueue.Visible = true;
+                    ShowCrawlModeOptions(true);
                     break;
                 default:
-                    CHAA0.Visible = false;
-                    CheckingOutputFileTypes(false);
+                    chkUsePreviousQueue.Visible = false;
+                    ShowCrawlModeOptions(false);
                     break;
             }
 
         }
 
-        private void CheckingOutputFileTypes(bool condition = true)
+        private void ShowCrawlModeOptions(bool condition = true)
         {
-            CCAA0.Visible = condition;
-            bc.Visible = condition;
-            bd.Visible = condition;
+            radioSameDomain.Visible = condition;
+            radioAllDomains.Visible = condition;
+            radioListedPagesOnly.Visible = condition;
         }
 
         private void CheckInternetStatus()
@@ -301,48 +301,48 @@ namespace BribeNor
 
             // Only hours, minutes and seconds are shown, so whole days are dropped. For example,
             // 1:05:09 shows as "Time Elapse: 01:05:09".
-            TimeSpan ts = C20A0.Elapsed;
+            TimeSpan ts = stopWatch.Elapsed;
 
             string elapsedTime = String.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
             ts.Hours, ts.Minutes, ts.Seconds);
 
             // The label is only updated when called from a non-UI thread.
-            if (aw.InvokeRequired)
+            if (lblTimeElapsed.InvokeRequired)
             {               
-                aw.Invoke(new MethodInvoker(() => {
-                    aw.Text = elapsedTime;
+                lblTimeElapsed.Invoke(new MethodInvoker(() => {
+                    lblTimeElapsed.Text = elapsedTime;
                 }));
             }
 
-            if (ex)
+            if (_isStartProcessor)
             {
                 return;
             }
 
-            // Losing the connection suspends the worker and shows bi. It is resumed only when the
-            // user has not paused (ew) and the thread is actually suspended.
+            // Losing the connection suspends the worker and shows lblNoInternet. It is resumed only when the
+            // user has not paused (isPaused) and the thread is actually suspended.
             if (ey.IsInternetAvailable() == 0)
             {
-                en.Suspend();
-                bi.Invoke(new MethodInvoker(() => {
-                    bi.Visible = true;
+                _extractor.Suspend();
+                lblNoInternet.Invoke(new MethodInvoker(() => {
+                    lblNoInternet.Visible = true;
                 }));
 
-                ax.Invoke(new MethodInvoker(() => {
-                    ax.Visible = false;
+                txtCurrentURL.Invoke(new MethodInvoker(() => {
+                    txtCurrentURL.Visible = false;
                 }));
             }
-            else if (!ew)
+            else if (!isPaused)
             {
-                if (en.ThreadState == System.Threading.ThreadState.Suspended)
+                if (_extractor.ThreadState == System.Threading.ThreadState.Suspended)
                 {
-                  en.Resume();
-                    bi.Invoke(new MethodInvoker(() => {
-                        bi.Visible = false;
+                  _extractor.Resume();
+                    lblNoInternet.Invoke(new MethodInvoker(() => {
+                        lblNoInternet.Visible = false;
                     }));
 
-                    ax.Invoke(new MethodInvoker(() => {
-                        ax.Visible = true;
+                    txtCurrentURL.Invoke(new MethodInvoker(() => {
+                        txtCurrentURL.Visible = true;
                     }));
                 }
                 
@@ -351,7 +351,7 @@ namespace BribeNor
            
         }
 
-        private void browsefile_btnLoad_Click(object sender, EventArgs e)
+        private void btnBrowseFiles_Click(object sender, EventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog
             {
@@ -372,11 +372,11 @@ namespace BribeNor
             {
                 try
                 {
-                    var isExist = bk.FindItemWithText(file);
+                    var isExist = fileList.FindItemWithText(file);
 
-                    if (isExist == null || !bk.Items.Contains(isExist))
+                    if (isExist == null || !fileList.Items.Contains(isExist))
                     {
-                        bk.Items.Add(new ListViewItem(file));
+                        fileList.Items.Add(new ListViewItem(file));
                     }
                     else
                         MessageBox.Show("Item already exists in list:" + file);
@@ -396,38 +396,38 @@ namespace BribeNor
             }
         }
 
-        private void btnClearView2_Click(object sender, EventArgs e)
+        private void btnClearFiles_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are you sure to clear the files list?", "Web Email Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
-            for (int i = bk.Items.Count - 1; i >= 0; i--)
+            for (int i = fileList.Items.Count - 1; i >= 0; i--)
             {
-                ListViewItem item = bk.Items[i];
-                bk.Items.Remove(item);
+                ListViewItem item = fileList.Items[i];
+                fileList.Items.Remove(item);
             }
         }
 
         void ToggleFiltersPanel()
         {
-            if (BBAAA.Visible)
+            if (pnlScraping.Visible)
             {
-                BBAAA.Invoke(new MethodInvoker(() =>
+                pnlScraping.Invoke(new MethodInvoker(() =>
                 {
-                    BBAAA.Visible = false;
+                    pnlScraping.Visible = false;
                 }));
-                // Each call flips BBAAA and moves ec and dd by 46 pixels. Calls must stay paired,
+                // Each call flips pnlScraping and moves pnlGrid and pnlStatus by 46 pixels. Calls must stay paired,
                 // or the heights drift.
-                ec.Invoke(new MethodInvoker(() => { ec.Height = ec.Height + 46; }));
-                dd.Invoke(new MethodInvoker(() => { dd.Height = dd.Height + 46; }));
+                pnlGrid.Invoke(new MethodInvoker(() => { pnlGrid.Height = pnlGrid.Height + 46; }));
+                pnlStatus.Invoke(new MethodInvoker(() => { pnlStatus.Height = pnlStatus.Height + 46; }));
             }
             else
             {
-                BBAAA.Invoke(new MethodInvoker(() =>
+                pnlScraping.Invoke(new MethodInvoker(() =>
                 {
-                    BBAAA.Visible = true;
+                    pnlScraping.Visible = true;
                 }));
-                ec.Invoke(new MethodInvoker(() => { ec.Height = ec.Height - 46; }));
-                dd.Invoke(new MethodInvoker(() => { dd.Height = dd.Height - 46; }));
+                pnlGrid.Invoke(new MethodInvoker(() => { pnlGrid.Height = pnlGrid.Height - 46; }));
+                pnlStatus.Invoke(new MethodInvoker(() => { pnlStatus.Height = pnlStatus.Height - 46; }));
             }
         }
 
@@ -435,19 +435,19 @@ namespace BribeNor
         {
             // Matches on the exact button text, including its leading spaces, so the text set here
             // and the case labels must stay identical.
-            switch (au.Text)
+            switch (btnPause.Text)
             {
                 case "      Resume":                    
-                    en.Resume();
-                    au.Text = "    Pause";                    
-                    ew = false;
-                    au.Image = BribeNor.Properties.Resources.pause;
+                    _extractor.Resume();
+                    btnPause.Text = "    Pause";                    
+                    isPaused = false;
+                    btnPause.Image = BribeNor.Properties.Resources.pause;
                     break;
                 case "    Pause":                    
-                    en.Suspend();                    
-                    au.Text = "      Resume";                    
-                    ew = true;
-                    au.Image = BribeNor.Properties.Resources.resume;
+                    _extractor.Suspend();                    
+                    btnPause.Text = "      Resume";                    
+                    isPaused = true;
+                    btnPause.Image = BribeNor.Properties.Resources.resume;
                     break;
             }
         }
@@ -488,7 +488,7 @@ namespace BribeNor
         /// </summary>       
         static void objCrawler_PageCrawlStarting(object sender, PageCrawlStartingArgs e)
         {
-            eh.UpdatePageprocessdurl(e.PageToCrawl.Uri.AbsoluteUri);
+            currentForm.UpdatePageprocessdurl(e.PageToCrawl.Uri.AbsoluteUri);
         }
 
         /// <summary>
@@ -500,13 +500,13 @@ namespace BribeNor
             {
                 return;
             }
-            if (ax.InvokeRequired)
+            if (txtCurrentURL.InvokeRequired)
             {
-                ax.Invoke(new MethodInvoker(() => { ax.Text = pageUrl; }));
+                txtCurrentURL.Invoke(new MethodInvoker(() => { txtCurrentURL.Text = pageUrl; }));
             }
-            if (dv.InvokeRequired)
+            if (lblURLs.InvokeRequired)
             {
-                dv.Invoke(new MethodInvoker(() => { dv.Text = ek.UrlInQueque().ToString() ?? ""; }));
+                lblURLs.Invoke(new MethodInvoker(() => { lblURLs.Text = objCrawler.UrlInQueque().ToString() ?? ""; }));
             }
         }
         #endregion
@@ -526,7 +526,7 @@ namespace BribeNor
                 // when the limit is disabled.
                 if (countOfEmails >= objSettings.iMaxEmailAddressPerDomain)
                 {
-                    ek.DonotCrawlDomain(domain.Key);
+                    objCrawler.DonotCrawlDomain(domain.Key);
                 }
             }
         }
@@ -539,14 +539,14 @@ namespace BribeNor
             {
                 lock (oGridLock)
                 {
-                    if (!ex && objSettings.bMaxEmailAddresses)
+                    if (!_isStartProcessor && objSettings.bMaxEmailAddresses)
                     {                        
                         string domainName = new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host;
                         domainEmailCount.TryGetValue(domainName, out countOfUnqiqueEmailsPerWebsite);
 
                         if(countOfUnqiqueEmailsPerWebsite >= objSettings.iMaxEmailAddressPerDomain)
                         {
-                            ek.DonotCrawlDomain(domainName);
+                            objCrawler.DonotCrawlDomain(domainName);
                             return;
                         }
                     }
@@ -555,30 +555,30 @@ namespace BribeNor
                     // row and does not raise any domain count.
                     if (reqDict.TryAdd(key, null))
                     {
-                        ai.Invoke(new MethodInvoker(() => {
+                        grdEmail.Invoke(new MethodInvoker(() => {
                             // The new row goes in before the last row, so the grid's last row
                             // always stays last. That is why the address count elsewhere is shown
                             // as RowCount - 1.
-                            ep = ai.RowCount-1;
-                            ai.Rows.Insert(ep);
-                            ai[0, ep].Value = key;
-                            ai[1, ep].Value = title.Replace(Environment.NewLine, "");
-                            ai[2, ep].Value = pageUrl.Replace(Environment.NewLine, "");
+                            lastRowIndex = grdEmail.RowCount-1;
+                            grdEmail.Rows.Insert(lastRowIndex);
+                            grdEmail[0, lastRowIndex].Value = key;
+                            grdEmail[1, lastRowIndex].Value = title.Replace(Environment.NewLine, "");
+                            grdEmail[2, lastRowIndex].Value = pageUrl.Replace(Environment.NewLine, "");
 
                             // Auto-scroll follows new rows until the grid has 1000 rows. At
                             // exactly 1000 it jumps back to the top once, and after that it no
                             // longer scrolls.
-                            if (!ex && ai.RowCount < 1000)
+                            if (!_isStartProcessor && grdEmail.RowCount < 1000)
                             {
-                                ai.FirstDisplayedScrollingRowIndex = (ai.RowCount - 1);
+                                grdEmail.FirstDisplayedScrollingRowIndex = (grdEmail.RowCount - 1);
                             }
-                            else if (!ex && ai.RowCount == 1000)
+                            else if (!_isStartProcessor && grdEmail.RowCount == 1000)
                             {
-                                ai.FirstDisplayedScrollingRowIndex = 0;
+                                grdEmail.FirstDisplayedScrollingRowIndex = 0;
                             }
 
-                            // Backs up once the row count reaches fr plus the auto-save interval.
-                            if (!ex && ai.RowCount >= fr + objSettings.iAutoSaveNumRecords)
+                            // Backs up once the row count reaches autoSavedRows plus the auto-save interval.
+                            if (!_isStartProcessor && grdEmail.RowCount >= autoSavedRows + objSettings.iAutoSaveNumRecords)
                             {
                                 AutoSaveGrid();
                             }
@@ -606,7 +606,7 @@ namespace BribeNor
                                     // that domain.
                                     if(value+1 >= objSettings.iMaxEmailAddressPerDomain)
                                     {
-                                       ek.DonotCrawlDomain(domainName);                                   
+                                       objCrawler.DonotCrawlDomain(domainName);                                   
                                     }
                                 }
                             }
@@ -630,15 +630,15 @@ namespace BribeNor
                     return;
                 }
 
-                if (et)
+                if (isStopCrawlingCalled)
                 {
                     return;
                 }
 
-                if(B30AA != null && B30AA.Count > 0)
+                if(_pageMustHaveAnyOne != null && _pageMustHaveAnyOne.Count > 0)
                 {
-                    // A page is skipped entirely unless it contains at least one entry of B30AA.
-                    if(!B30AA.Any(x=> rawContent.Contains(x)))
+                    // A page is skipped entirely unless it contains at least one entry of _pageMustHaveAnyOne.
+                    if(!_pageMustHaveAnyOne.Any(x=> rawContent.Contains(x)))
                         return;
                 }
 
@@ -677,19 +677,19 @@ namespace BribeNor
                 #region removed string replacement
                 if (rawContent != null)
                 {
-                    // Each non-blank word in C30A0 is replaced by "." and each in fb by "@". This
+                    // Each non-blank word in _dotString is replaced by "." and each in _atString by "@". This
                     // lets addresses written with those words match the address pattern below.
-                    if (C30A0 != null && C30A0.Any())
+                    if (_dotString != null && _dotString.Any())
                     {
-                        foreach (var word in C30A0.Where(x => !string.IsNullOrEmpty(x.Trim().ToString())))
+                        foreach (var word in _dotString.Where(x => !string.IsNullOrEmpty(x.Trim().ToString())))
                         {
                             rawContent = rawContent.Replace(word, ".");
 
                         }
                     }
-                    if (fb != null && fb.Any())
+                    if (_atString != null && _atString.Any())
                     {
-                        foreach (var word in fb.Where(x => !string.IsNullOrEmpty(x.Trim().ToString())))
+                        foreach (var word in _atString.Where(x => !string.IsNullOrEmpty(x.Trim().ToString())))
                         {
                             rawContent = rawContent.Replace(word, "@");
 
@@ -707,11 +707,11 @@ namespace BribeNor
 
                 for (int i = 0; i < matchcontacts.Count; i++)
                 {
-                    if(ex)
+                    if(_isStartProcessor)
                     {                        
-                            // While StopCrawler's confirmation dialog is open, fp is set and this
+                            // While StopCrawler's confirmation dialog is open, isStopConfirming is set and this
                             // thread suspends itself. StopCrawler resumes it.
-                            if (fp)
+                            if (isStopConfirming)
                                 Thread.CurrentThread.Suspend();
 
                         if (!isScraping(false))
@@ -720,21 +720,21 @@ namespace BribeNor
 
                     if (reg.IsValidEmail(matchcontacts[i].Groups[0].Value))
                     {
-                        if (fc != null && fc.Count > 0)
+                        if (_emailMustHaveAnyOne != null && _emailMustHaveAnyOne.Count > 0)
                         {
                             // An address is kept only when the page contains at least one entry of
-                            // fc.
-                            if(!fc.Any(x=> rawContent.Contains(x)))
+                            // _emailMustHaveAnyOne.
+                            if(!_emailMustHaveAnyOne.Any(x=> rawContent.Contains(x)))
                             {
                                 continue;
                             }
                         }
 
-                        if (B20AA != null && B20AA.Count > 0)
+                        if (_omitEmailKeywords != null && _omitEmailKeywords.Count > 0)
                         {
                             // Addresses are lowercased before this check but the entries are not,
                             // so only lowercase entries can match.
-                            if (B20AA.Any(x => matchcontacts[i].Groups[0].Value.ToLower().Contains(x)))
+                            if (_omitEmailKeywords.Any(x => matchcontacts[i].Groups[0].Value.ToLower().Contains(x)))
                             {
                                 continue;
                             }
@@ -744,24 +744,24 @@ namespace BribeNor
                 }
                 #endregion
 
-                // el counts processed pages. The labels show pages, addresses (rows minus one) and
+                // processedPageCount counts processed pages. The labels show pages, addresses (rows minus one) and
                 // domains.
-                el++;
+                processedPageCount++;
 
-                if (du.InvokeRequired)
+                if (lblPagesProcessedCount.InvokeRequired)
                 {
-                    ai.Invoke(new MethodInvoker(() => { du.Text = el.ToString(); }));
+                    grdEmail.Invoke(new MethodInvoker(() => { lblPagesProcessedCount.Text = processedPageCount.ToString(); }));
                 }
-                if (du.InvokeRequired)
+                if (lblPagesProcessedCount.InvokeRequired)
                 {
-                    ai.Invoke(new MethodInvoker(() => { dt.Text = (ai.RowCount - 1).ToString(); }));
+                    grdEmail.Invoke(new MethodInvoker(() => { lblEmailsFoundCount.Text = (grdEmail.RowCount - 1).ToString(); }));
                 }
-                if (du.InvokeRequired)
+                if (lblPagesProcessedCount.InvokeRequired)
                 {
-                    ai.Invoke(new MethodInvoker(() => { ds.Text = domainEmailCount.Count.ToString(); }));
+                    grdEmail.Invoke(new MethodInvoker(() => { lblDomainsCount.Text = domainEmailCount.Count.ToString(); }));
                 }
 
-                if (ex)
+                if (_isStartProcessor)
                 {
                     return;
                 }
@@ -772,7 +772,7 @@ namespace BribeNor
                 }
 
 
-                if (ai.RowCount <= freeVersionLimitedPages)
+                if (grdEmail.RowCount <= freeVersionLimitedPages)
                 {
                     return;
                 }
@@ -780,19 +780,19 @@ namespace BribeNor
                 else
                 {
                     #region code                    
-                    // The first thread through, while fn is still true, sets et so later pages
+                    // The first thread through, while _isTabExtracting is still true, sets et so later pages
                     // return early. It then backs up records and shows ao. Other threads wait on
-                    // fo and then return, because fn is false by then.
+                    // fo and then return, because _isTabExtracting is false by then.
                     lock (oFileLock)
                     {
-                        if (fn == false)
+                        if (_isTabExtracting == false)
                         {
                             return;
                         }
 
-                        et = true;
+                        isStopCrawlingCalled = true;
                         SaveSearchSettings();
-                        fn = false;
+                        _isTabExtracting = false;
 
                         MessageBox.Show(freeVersionCaption);
 
@@ -800,12 +800,12 @@ namespace BribeNor
                             return;
 
                         an = CDAA0;
-                        cr.Visible = false;
-                        CGAA0.Visible = false;
+                        btnRegister.Visible = false;
+                        registerSeparator.Visible = false;
 
                         if (!cc.IsBusy)
                             cc.RunWorkerAsync();
-                        ai.Invoke(new MethodInvoker(() => { ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText; }));
+                        grdEmail.Invoke(new MethodInvoker(() => { grdEmail.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText; }));
                         
                     }
                     #endregion
@@ -887,19 +887,19 @@ namespace BribeNor
                             pageTitle = null; PageLink = null;
                         }
                     }
-                    C00A0.Invoke(new MethodInvoker(() => { C00A0.Text = pendingLinks.Count.ToString(); }));
+                    lblPagesWaitingCount.Invoke(new MethodInvoker(() => { lblPagesWaitingCount.Text = pendingLinks.Count.ToString(); }));
                     // Backpressure on the crawler. Above 50 queued pages it is paused, and below
                     // 50 it is resumed. C50A0 records the current state, so each call happens once
                     // per crossing, and exactly 50 changes nothing.
                     if (pendingLinks.Count > 50 && isFirstRun == true)
                     {
                         isFirstRun = false;
-                        ek.PauseCrawler(true);
+                        objCrawler.PauseCrawler(true);
                     }
                     else if (pendingLinks.Count < 50 && isFirstRun == false)
                     {
                         isFirstRun = true;
-                        ek.PauseCrawler(false);
+                        objCrawler.PauseCrawler(false);
                     }
                     }
                    catch (Exception) { }
@@ -913,7 +913,7 @@ namespace BribeNor
         {
             string Jsk = "";
             // Jsk is only a placeholder for the ref parameters, which are not written when adding.
-            eh.PageToProcess(e.CrawledPage.RawContent,
+            currentForm.PageToProcess(e.CrawledPage.RawContent,
                 ((PageToCrawl)e.CrawledPage).Uri.ToString(), ref Jsk, ref Jsk, true);
             // fi records crawled URLs, so MyBackupLinksOnStop does not re-queue them.
             _fetchedLinks.TryAdd(((PageToCrawl)e.CrawledPage).Uri.AbsoluteUri, null);
@@ -932,7 +932,7 @@ namespace BribeNor
         #region HistoryEvents
         static void objCrawler_CrawlHistory(object sender, PagesCrawlHistoryArgs e)
         {
-            fh = e._pagesToCrawl;
+            _previousPages = e._pagesToCrawl;
         }
 
         /// <summary>
@@ -948,9 +948,9 @@ namespace BribeNor
                 }
 
                 // A page not yet crawled is queued once for the next run.
-                if (!fh.Contains(e.page))
+                if (!_previousPages.Contains(e.page))
                 {                                        
-                    fh.Enqueue(e.page);
+                    _previousPages.Enqueue(e.page);
                 }
             }
             catch (Exception) { }            

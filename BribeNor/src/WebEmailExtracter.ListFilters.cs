@@ -81,15 +81,15 @@ namespace BribeNor
                                     case 0:
                                         // Add keywords to the listview
                                         var keywords = splitArr
-                                            .Select(lkeyword => new { lkeyword, item = be.FindItemWithText(lkeyword) })
-                                            .Where(f => f.item == null || !be.Items.Contains(f.item))
+                                            .Select(lkeyword => new { lkeyword, item = keywordList.FindItemWithText(lkeyword) })
+                                            .Where(f => f.item == null || !keywordList.Items.Contains(f.item))
                                             .Select(f => f.lkeyword)
                                             .Where(FilterGridContent);
                                         foreach (var em in keywords)
                                         {
                                             // The keyword is added as read. Only the filter trims
                                             // it.
-                                            be.Items.Add(new ListViewItem(em));
+                                            keywordList.Items.Add(new ListViewItem(em));
                                         }
                                         break;
                                     case 1:
@@ -98,12 +98,12 @@ namespace BribeNor
                                             .Where(FilerLnksByLength)
                                             .Select(ConvertRowLinksToComaplete)
                                             .Where(FilterCompleteLinks)
-                                            .Select(completeUrl => new { completeUrl, item = bg.FindItemWithText(completeUrl.Trim()) })
-                                            .Where(f => f.item == null || !bg.Items.Contains(f.item))
+                                            .Select(completeUrl => new { completeUrl, item = websiteList.FindItemWithText(completeUrl.Trim()) })
+                                            .Where(f => f.item == null || !websiteList.Items.Contains(f.item))
                                             .Select(f => f.completeUrl);
                                         foreach (var webSite in webSites)
                                         {
-                                            bg.Items.Add(new ListViewItem(webSite.Trim()));
+                                            websiteList.Items.Add(new ListViewItem(webSite.Trim()));
                                         }
                                         break;
                                     default:
@@ -121,7 +121,7 @@ namespace BribeNor
 
 
         // Draws the row number into the row header of the grid
-        private void exportexcel(object ᙂ, DataGridViewRowPostPaintEventArgs f)
+        private void grdEmail_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // A failed draw is ignored, so painting of the grid goes on.
             try
@@ -129,12 +129,12 @@ namespace BribeNor
                 // Row index 0 is drawn as "1", offset 10 px right and 4 px down from the row's
                 // top-left. InvariantCulture keeps the digits independent of the user's culture.
                 // Mono leaves the row style's font unset, so the grid's font stands in.
-                f.Graphics.DrawString(
-                    (f.RowIndex + 1).ToString(CultureInfo.InvariantCulture),
-                    f.InheritedRowStyle.Font ?? ai.Font,
-                    fq,
-                    f.RowBounds.Location.X + 10,
-                    f.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(
+                    (e.RowIndex + 1).ToString(CultureInfo.InvariantCulture),
+                    e.InheritedRowStyle.Font ?? grdEmail.Font,
+                    rowNumberBrush,
+                    e.RowBounds.Location.X + 10,
+                    e.RowBounds.Location.Y + 4);
             }
             catch(Exception) 
             {
@@ -143,7 +143,7 @@ namespace BribeNor
 
 
         // Shows the unprocessed links saved to file
-        private void exportExcel_Ajax(object sender, EventArgs f)
+        private void showUnprocessedLinks_Click(object sender, EventArgs e)
         {
             try
             {
@@ -179,7 +179,7 @@ namespace BribeNor
 
 
         // Shows the processed links saved to file
-        private void exportExcel(object ᙂ, EventArgs f)
+        private void showProcessedLinks_Click(object sender, EventArgs e)
         {
             try
             {
@@ -218,7 +218,7 @@ namespace BribeNor
         private static ConcurrentDictionary<string, object> _fetchedLinks = new ConcurrentDictionary<string, object>();
 
         // Initiates the email scraping process
-        private void btnStart_Click_1(object ᙂ, EventArgs f)
+        private void loadLastSearch_Click(object sender, EventArgs e)
         {
             // new Thread is a foreground thread by default, so the process stays alive until
             // Task_Run returns, even after the form closes. The reload below runs on the UI thread
@@ -229,7 +229,7 @@ namespace BribeNor
 
         
         // Opens the log file on clicking of viewLog button
-        private void viewLog_Click(object ᙂ, EventArgs f)
+        private void viewLog_Click(object sender, EventArgs e)
         {
             // A relative path resolves against the current working directory, not the exe folder
             // used by GetExeFolderPath.
@@ -273,7 +273,7 @@ namespace BribeNor
         // Url length is a valid
         private static bool FilterWebSites(string webUri)
         {
-            // At least 4 characters after trimming are required. For example, "a.bc" passes and
+            // At least 4 characters after trimming are required. For example, "a.radioAllDomains" passes and
             // "a.b" fails.
             return webUri.Trim().Length > 3;
         }

@@ -28,46 +28,46 @@ namespace BribeNor
                 return;
             }
             string path = "";
-            for (int j = bk.Items.Count - 1; j >= 0; j--)
+            for (int j = fileList.Items.Count - 1; j >= 0; j--)
             {
-                if (an != CDAA0 && ai.RowCount >= freeVersionLimitedPages)
+                if (an != CDAA0 && grdEmail.RowCount >= freeVersionLimitedPages)
                 {
                     MessageBox.Show(freeVersionCaption);
                     if (ey.Activate() == 1)
                     {
-                        cr.Visible = false;
-                        CGAA0.Visible = false;
-                        if (ai.InvokeRequired)
+                        btnRegister.Visible = false;
+                        registerSeparator.Visible = false;
+                        if (grdEmail.InvokeRequired)
                         {
-                            ai.Invoke(new MethodInvoker(delegate
+                            grdEmail.Invoke(new MethodInvoker(delegate
                             {
-                                ai.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                                grdEmail.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                             }));
                         }
                     }
                     break;
                 }
-                if (bk.InvokeRequired)
+                if (fileList.InvokeRequired)
                 {
-                    bk.Invoke(new MethodInvoker(
+                    fileList.Invoke(new MethodInvoker(
                         delegate()
                         {
-                            path = bk.Items[j].Text;
+                            path = fileList.Items[j].Text;
                         }
                     ));
-                    if (ax.InvokeRequired)
+                    if (txtCurrentURL.InvokeRequired)
                     {
-                        ax.Invoke(new MethodInvoker(
+                        txtCurrentURL.Invoke(new MethodInvoker(
                             delegate()
                             {
-                                ax.Text = path;
+                                txtCurrentURL.Text = path;
                             }
                         ));
                     }
                 }
                 if (File.Exists(path))
                 {
-                    if (bn.Checked)
+                    if (radioExtractEmails.Checked)
                     {
                         string text = "";
                         int cnt = 0;
@@ -91,7 +91,7 @@ namespace BribeNor
                 }
 
             }
-            eh.StopScraping();
+            currentForm.StopScraping();
         }
 
         private void txt_extract(string text, string url)
@@ -104,18 +104,18 @@ namespace BribeNor
             MatchCollection matches = linkRegex.Matches(text);
             for (int i = 0; i < matches.Count; i++)
             {
-                if (B20AA != null && B20AA.Any(k => matches[i].Groups[0].Value.ToLower().Contains(k)))
+                if (_omitEmailKeywords != null && _omitEmailKeywords.Any(k => matches[i].Groups[0].Value.ToLower().Contains(k)))
                 {
                     continue;
                 }
-                if (ai.InvokeRequired)
+                if (grdEmail.InvokeRequired)
                 {
                     if (processedPages.TryAdd(matches[i].Groups[0].Value.ToLower(), null))
                     {
-                        ai.Invoke(new MethodInvoker(
+                        grdEmail.Invoke(new MethodInvoker(
                             delegate()
                             {
-                                ai.Rows.Add(matches[i].Groups[0].Value);
+                                grdEmail.Rows.Add(matches[i].Groups[0].Value);
                             }
                         ));
                     }
@@ -126,31 +126,31 @@ namespace BribeNor
                     break;
                 }
             }
-            el++;
-            if (du.InvokeRequired)
+            processedPageCount++;
+            if (lblPagesProcessedCount.InvokeRequired)
             {
-                ai.Invoke(new MethodInvoker(
+                grdEmail.Invoke(new MethodInvoker(
                     delegate()
                     {
-                        du.Text = el.ToString();
+                        lblPagesProcessedCount.Text = processedPageCount.ToString();
                     }
                 ));
             }
-            if (du.InvokeRequired)
+            if (lblPagesProcessedCount.InvokeRequired)
             {
-                ai.Invoke(new MethodInvoker(
+                grdEmail.Invoke(new MethodInvoker(
                     delegate()
                     {
-                        dt.Text = (ai.RowCount - 1).ToString();
+                        lblEmailsFoundCount.Text = (grdEmail.RowCount - 1).ToString();
                     }
                 ));
             }
-            if (du.InvokeRequired)
+            if (lblPagesProcessedCount.InvokeRequired)
             {
-                ai.Invoke(new MethodInvoker(
+                grdEmail.Invoke(new MethodInvoker(
                     delegate()
                     {
-                        ds.Text = domainEmailCount.Count.ToString();
+                        lblDomainsCount.Text = domainEmailCount.Count.ToString();
                     }
                 ));
             }
@@ -180,7 +180,7 @@ namespace BribeNor
             return keyregex.Replace(plaintext, "");
         }
 
-        void WebWordExtracter_FormClosing(object sender, FormClosingEventArgs e)
+        void WebEmailExtracter_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (isScraping(false))
             {
@@ -208,24 +208,24 @@ namespace BribeNor
             {
                 return;
             }
-            if (ai.RowCount < 2)
+            if (grdEmail.RowCount < 2)
                 return;
-            if (ai.CurrentRow == null || ai.CurrentRow.Cells[2] == null || ai.CurrentRow.Cells[2].Value == null || ai.CurrentRow.Cells[2].Value.Equals(""))
+            if (grdEmail.CurrentRow == null || grdEmail.CurrentRow.Cells[2] == null || grdEmail.CurrentRow.Cells[2].Value == null || grdEmail.CurrentRow.Cells[2].Value.Equals(""))
                 return;
-            if (!ai.CurrentRow.Cells[2].Value.ToString().Contains("http://") && !ai.CurrentRow.Cells[2].Value.ToString().Contains("https://"))
+            if (!grdEmail.CurrentRow.Cells[2].Value.ToString().Contains("http://") && !grdEmail.CurrentRow.Cells[2].Value.ToString().Contains("https://"))
             {
-                OpenInBrowser("http://" + ai.CurrentRow.Cells[2].Value.ToString());
+                OpenInBrowser("http://" + grdEmail.CurrentRow.Cells[2].Value.ToString());
                 return;
             }
-            OpenInBrowser(ai.CurrentRow.Cells[2].Value.ToString());
+            OpenInBrowser(grdEmail.CurrentRow.Cells[2].Value.ToString());
         }
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            for (int i = be.SelectedItems.Count - 1; i >= 0; i--)
+            for (int i = keywordList.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem itm = be.SelectedItems[i];
-                be.Items.Remove(itm);
+                ListViewItem itm = keywordList.SelectedItems[i];
+                keywordList.Items.Remove(itm);
             }
         }
 
@@ -233,23 +233,23 @@ namespace BribeNor
         {
             OpenInBrowser("http://www.vendor.example");
         }
-        private void lbl_over()
+        private void StopCrawlingWithoutPrompt()
         {
-            if (!BBAAA.Visible)
+            if (!pnlScraping.Visible)
             {
                 return;
             }
-            if (!ex)
+            if (!_isStartProcessor)
             {
-                ed.Invoke(new MethodInvoker(
+                lblPleaseWait.Invoke(new MethodInvoker(
                     delegate()
                     {
-                        ed.Left = (ed.Parent.Width - ed.Width) / 2;
-                        ed.Top = (ed.Parent.Height - ed.Height) / 2;
-                        ed.Visible = true;
+                        lblPleaseWait.Left = (lblPleaseWait.Parent.Width - lblPleaseWait.Width) / 2;
+                        lblPleaseWait.Top = (lblPleaseWait.Parent.Height - lblPleaseWait.Height) / 2;
+                        lblPleaseWait.Visible = true;
                     }
                     ));
-                ek.StopCrawler();
+                objCrawler.StopCrawler();
                 Thread thread = new Thread(new ThreadStart(CheckingCrawlerStatus));
                 thread.Start();
             }
@@ -290,16 +290,16 @@ namespace BribeNor
             return false;
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void allowUnsafeHeaderParsingMenuItem_Click(object sender, EventArgs e)
         {
-            if (bw.CheckState == CheckState.Checked)
+            if (allowUnsafeHeaderParsingMenuItem.CheckState == CheckState.Checked)
             {
-                bw.Checked = false;
+                allowUnsafeHeaderParsingMenuItem.Checked = false;
                 ToggleAllowUnsafeHeaderParsing(false);
             }
             else
             {
-                bw.Checked = true;
+                allowUnsafeHeaderParsingMenuItem.Checked = true;
                 ToggleAllowUnsafeHeaderParsing(true);
             }
         }
@@ -390,34 +390,34 @@ namespace BribeNor
             }
         }
 
-        private void toolStripMenuItem2_MouseEnter(object sender, EventArgs e)
+        private void fileMenu_MouseEnter(object sender, EventArgs e)
         {
-            br.ForeColor = System.Drawing.Color.White;
+            fileMenu.ForeColor = System.Drawing.Color.White;
         }
 
-        private void toolStripMenuItem2_MouseLeave(object sender, EventArgs e)
+        private void fileMenu_MouseLeave(object sender, EventArgs e)
         {
-            br.ForeColor = System.Drawing.Color.Black;
+            fileMenu.ForeColor = System.Drawing.Color.Black;
         }
 
-        private void toolStripMenuItem3_MouseEnter(object sender, EventArgs e)
+        private void toolsMenu_MouseEnter(object sender, EventArgs e)
         {
-            bv.ForeColor = System.Drawing.Color.White;
+            toolsMenu.ForeColor = System.Drawing.Color.White;
         }
 
-        private void toolStripMenuItem3_MouseLeave(object sender, EventArgs e)
+        private void toolsMenu_MouseLeave(object sender, EventArgs e)
         {
-            bv.ForeColor = System.Drawing.Color.Black;
+            toolsMenu.ForeColor = System.Drawing.Color.Black;
         }
 
-        private void toolStripMenuItem4_MouseEnter(object sender, EventArgs e)
+        private void helpMenu_MouseEnter(object sender, EventArgs e)
         {
-            bx.ForeColor = System.Drawing.Color.White;
+            helpMenu.ForeColor = System.Drawing.Color.White;
         }
 
-        private void toolStripMenuItem4_MouseLeave(object sender, EventArgs e)
+        private void helpMenu_MouseLeave(object sender, EventArgs e)
         {
-            bx.ForeColor = System.Drawing.Color.Black;
+            helpMenu.ForeColor = System.Drawing.Color.Black;
         }
 
 

@@ -21,10 +21,10 @@ namespace BribeNor
                 MessageBox.Show(this.Parent, @"Your registration has been canceled due to refunding amount or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
                 return;
             }
-            er = true;
+            isScrapingRunning = true;
             _isDataAvailableInDatabase = false;
-            et = false;
-            if (ey.IsInternetAvailable() == 0 && C9AA0.SelectedIndex != 2)
+            isStopCrawlingCalled = false;
+            if (ey.IsInternetAvailable() == 0 && tabControlWebScraper.SelectedIndex != 2)
             {
                 MessageBox.Show(@"Internet connection is not available. Please check your internet connection.", "Internet Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -34,71 +34,71 @@ namespace BribeNor
             bool isSearchEngineEmailCrawling = false;
             string searchKeywords="" ;
             _isDatabaseCleaned = false;
-            switch (C9AA0.SelectedIndex)
+            switch (tabControlWebScraper.SelectedIndex)
             {
                 case 0://search in search-engines
-                    if (be.Items.Count < 1)
+                    if (keywordList.Items.Count < 1)
                     {
                         MessageBox.Show(@"Please add Keywords to search email address.");
                         return;
                     }
-                    if (bf.CheckedItems.Count == 0)
+                    if (searchEngineList.CheckedItems.Count == 0)
                     {
                         MessageBox.Show(@"Please select one or more search engines from search engine list.");
                         return;
                     }
-                    var checkedSearchEngines = bf.CheckedItems;
+                    var checkedSearchEngines = searchEngineList.CheckedItems;
                     foreach (ListViewItem listItem in checkedSearchEngines)
                     {
                         if (listItem.SubItems[0].Text.IndexOf("Bing", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(keywordList.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Google", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(keywordList.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Yahoo", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%",
+                            uriList.AddRange(keywordList.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%",
                                      HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("%linksnum%", (10).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("ASk", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(keywordList.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Baidu", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text.Trim())).Replace("%page%",(0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(keywordList.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text.Trim())).Replace("%page%",(0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Mail", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(keywordList.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                         else if (listItem.SubItems[0].Text.IndexOf("Yandex", StringComparison.OrdinalIgnoreCase) >= 0)
                             uriList.AddRange(
-                                be.Items.Cast<ListViewItem>().Select(item =>
+                                keywordList.Items.Cast<ListViewItem>().Select(item =>
                                      listItem.SubItems[2].Text.Replace("%search%", Uri.EscapeDataString(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty))
                                     );
                         else if (listItem.SubItems[0].Text.IndexOf("Rambler", StringComparison.OrdinalIgnoreCase) >= 0)
-                            uriList.AddRange(be.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
+                            uriList.AddRange(keywordList.Items.Cast<ListViewItem>().Select(item => listItem.SubItems[2].Text.Replace("%search%", HttpUtility.UrlEncode(item.SubItems[0].Text)).Replace("%page%", (0).ToString(CultureInfo.InvariantCulture)).Replace("\0", string.Empty)));
                     }
-                    for (int i = 0; i < be.Items.Count; i++)
+                    for (int i = 0; i < keywordList.Items.Count; i++)
                     {
-                        searchKeywords += be.Items[i].SubItems[0].Text;
+                        searchKeywords += keywordList.Items[i].SubItems[0].Text;
                     }
                     isSearchEngineEmailCrawling = true;
                     break;
                 case 1://search in url list
-                    uriList.AddRange(bg.Items.Cast<ListViewItem>().Select(item => item.SubItems[0].Text.Trim()));
+                    uriList.AddRange(websiteList.Items.Cast<ListViewItem>().Select(item => item.SubItems[0].Text.Trim()));
                     break;
                 case 2://search in local drive
                     break;
             }
 
-            if (C9AA0.SelectedIndex != 2 && uriList.Count == 0)
+            if (tabControlWebScraper.SelectedIndex != 2 && uriList.Count == 0)
             {
                 MessageBox.Show(@"URL List is empty.");
                 return;
             }
-            if (!BBAAA.Visible) ToggleFiltersPanel();//in case user hide the checkboxes - show them
+            if (!pnlScraping.Visible) ToggleFiltersPanel();//in case user hide the checkboxes - show them
 
             if (objSettings.OmitEamilsContainging != null)
             {
                 string modifiedText = Regex.Replace(objSettings.OmitEamilsContainging, @"\t|\n|\r", " ");
                 var omitEmailKeyword = modifiedText.Split(' ');
-                B20AA = new List<string>();
+                _omitEmailKeywords = new List<string>();
                 foreach (var emailKeyword in omitEmailKeyword.Select(item => item.Trim()).Where(item => item.Length > 1))
                 {
-                    B20AA.Add(emailKeyword.ToLower());
+                    _omitEmailKeywords.Add(emailKeyword.ToLower());
                 }
             }
             if (objSettings.ChkClearLogs)
@@ -111,80 +111,80 @@ namespace BribeNor
                 {
                 }
             }
-            if (B30AA != null && B30AA.Any())
-                B30AA.Clear();
+            if (_pageMustHaveAnyOne != null && _pageMustHaveAnyOne.Any())
+                _pageMustHaveAnyOne.Clear();
 
             if (objSettings.TextBoxParsePageonlyHaving != null)
             {
                 string modifiedText = Regex.Replace(objSettings.TextBoxParsePageonlyHaving.ToLower(), @"\t|\n|\r", "\r");
                 var pageMustHave = modifiedText.Split('\r');
                 var tempList = pageMustHave.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
-                B30AA = tempList.Any() ? tempList : null;
+                _pageMustHaveAnyOne = tempList.Any() ? tempList : null;
             }
 
-            if (C30A0 != null && C30A0.Any())
-                C30A0.Clear();
+            if (_dotString != null && _dotString.Any())
+                _dotString.Clear();
 
-            if (fb != null && fb.Any())
-                fb.Clear();
+            if (_atString != null && _atString.Any())
+                _atString.Clear();
 
             if (objSettings.TextDotSymbol != null)
             {
                 string modifiedText = Regex.Replace(objSettings.TextDotSymbol.ToLower(), @"\t|\n|\r", "\r");
                 var dotString = modifiedText.Split('\r');
                 var tempList = dotString.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
-                C30A0 = tempList.Any() ? tempList : null;
+                _dotString = tempList.Any() ? tempList : null;
             }
             if (objSettings.TextAtRateOfSymbol != null)
             {
                 string modifiedText = Regex.Replace(objSettings.TextAtRateOfSymbol.ToLower(), @"\t|\n|\r", "\r");
                 var atString = modifiedText.Split('\r');
                 var tempList = atString.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
-                fb = tempList.Any() ? tempList : null;
+                _atString = tempList.Any() ? tempList : null;
             }
 
             if (objSettings.EmailMustHave != null)
             {
                 string modifiedText = Regex.Replace(objSettings.EmailMustHave.ToLower(), @"\t|\n|\r| ", "\r");
                 var emailMustHave = modifiedText.Split('\r');
-                fc = emailMustHave.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
+                _emailMustHaveAnyOne = emailMustHave.Select(item => item.Trim()).Where(item => item.Length > 1).ToList();
             }
             // The keywords and websites of this search, for "Load Last Search".
             SaveSearchSettings();
-            fn = true;
-            el = 0;
-            if (C9AA0.SelectedIndex == 2)
+            _isTabExtracting = true;
+            processedPageCount = 0;
+            if (tabControlWebScraper.SelectedIndex == 2)
             {
-                ex = true;
-                fn = true;
-                en = new Thread(files_extract);
-                en.Start();
+                _isStartProcessor = true;
+                _isTabExtracting = true;
+                _extractor = new Thread(files_extract);
+                _extractor.Start();
             }
             else
             {
                 CleanCrawledQueCollection();
                 CleanCrawledPagesHistoryCollection();
                 CleanCrawledPagesCollection();
-                ek = GetCrawler(isSearchEngineEmailCrawling);
-                ex = false;
-                fn = true;
-                var tab = C9AA0.SelectedIndex;
-                if (CHAA0.Checked)
+                objCrawler = GetCrawler(isSearchEngineEmailCrawling);
+                _isStartProcessor = false;
+                _isTabExtracting = true;
+                var tab = tabControlWebScraper.SelectedIndex;
+                if (chkUsePreviousQueue.Checked)
                 {
                     object removedItem;
                     foreach (var item in uriList.Where(item => item != null))
                         _fetchedLinks.TryRemove(item, out removedItem);
                     if (_currentTabIndex == tab)
-                        switch (C9AA0.SelectedIndex)
+                        switch (tabControlWebScraper.SelectedIndex)
                         {
                             case 0:
-                                if (fj != searchKeywords)
+                                if (_previousSearchItem != searchKeywords)
                                 {
-                                    if (fh != null && fh.Count > 0)
+                                    if (_previousPages != null && _previousPages.Count > 0)
                                     {
-                                        if (MessageBox.Show(@"In the last search there were " + fh.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                            fh = null;
-                                        fj = searchKeywords;
+                                        if (MessageBox.Show(@"In the last search there were " + _previousPages.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                                            _previousPages = null;
+                                        _previousSearchItem = searchKeywords;
                                     }
                                 }
                                 break;
@@ -194,40 +194,40 @@ namespace BribeNor
                                 {
                                     case 1:
                                     case 2:
-                                        if (fh != null && fh.Count > 0)
+                                        if (_previousPages != null && _previousPages.Count > 0)
                                         {
-                                            if (MessageBox.Show(@"In the last search there were " + fh.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                                fh = null;
+                                            if (MessageBox.Show(@"In the last search there were " + _previousPages.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                                                _previousPages = null;
                                         }
                                         break;
                                     case 3:
-                                        fh = null;
+                                        _previousPages = null;
                                         break;
                                 }
                                 break;
                         }
                     else
                     {
-                        if (fh != null && fh.Count > 0)
-                            if (MessageBox.Show(@"In the last search there were " + fh.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                fh = null;
+                        if (_previousPages != null && _previousPages.Count > 0)
+                            if (MessageBox.Show(@"In the last search there were " + _previousPages.Count + @" pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                                _previousPages = null;
                     }
-                    if (fh != null && fh.Count > 0 || _fetchedLinks != null && _fetchedLinks.Count > 0)
+                    if (_previousPages != null && _previousPages.Count > 0 || _fetchedLinks != null && _fetchedLinks.Count > 0)
                     {
-                        ek.PreviousCrawledPagesHistory(fh, _fetchedLinks);
+                        objCrawler.PreviousCrawledPagesHistory(_previousPages, _fetchedLinks);
                         foreach (var tempItem in _fetchedLinks)
                             RemoveExtractedLinksFromHistory(tempItem.Key); //let's remove extracted links from the queue to be extracted again
                     }
                 }
-                en = new Thread(() =>
+                _extractor = new Thread(() =>
                 {
-                    DoWork(uriList, isSearchEngineEmailCrawling, ek, tab);//start crawling in a different thread
+                    DoWork(uriList, isSearchEngineEmailCrawling, objCrawler, tab);//start crawling in a different thread
                 });
                 CheckCrawlingWorkIsDone();
-                en.Start();
-                _currentTabIndex = C9AA0.SelectedIndex;
-                int threadsNum = Convert.ToInt32(cy.SelectedItem);
-                if(!isSearchEngineEmailCrawling) threadsNum = Convert.ToInt32(cy.SelectedItem);
+                _extractor.Start();
+                _currentTabIndex = tabControlWebScraper.SelectedIndex;
+                int threadsNum = Convert.ToInt32(cmbThreadsNum.SelectedItem);
+                if(!isSearchEngineEmailCrawling) threadsNum = Convert.ToInt32(cmbThreadsNum.SelectedItem);
                 if (threadsNum >= 5)//below 5 selected threads start one additional thread, otherwise one additional thread per 5 selected threads
                 {
                     for (int i = 0; i < (threadsNum / 5); i++)
@@ -242,12 +242,12 @@ namespace BribeNor
                     startMoreThreads.Start();
                 }
             }
-            eo = new Thread(workerThread0Work);
-            eo.Start();
+            _checkStopCrawling = new Thread(StopCrawlingIfQuequeIsEmpty);
+            _checkStopCrawling.Start();
 
-            foreach (Control item in C9AA0.Controls)
+            foreach (Control item in tabControlWebScraper.Controls)
                 item.Enabled=false;
-            foreach (Control item in cw.Controls)
+            foreach (Control item in pnlCrawlOptions.Controls)
                 item.Enabled = false;
             EnableControls(false);
         }

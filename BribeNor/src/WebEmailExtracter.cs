@@ -24,7 +24,7 @@ namespace BribeNor
         /// <summary>
         /// 匹配email正则表达式
         /// </summary>
-        private const string af = @"([a-zA-Z0-9_\-\.]+)@([a-zA-Z0-9_\-\.]+)\.([a-zA-Z]{2,5})";
+        private const string EmailPattern = @"([a-zA-Z0-9_\-\.]+)@([a-zA-Z0-9_\-\.]+)\.([a-zA-Z]{2,5})";
 
         private const string ag = "";
         #endregion
@@ -34,184 +34,184 @@ namespace BribeNor
         /// <summary>
         /// Owns the components created with it; they are disposed together in Dispose.
         /// </summary>
-        private System.ComponentModel.IContainer B9AAA;
-        private System.Windows.Forms.TabControl C9AA0;
-        private System.Windows.Forms.TabPage ah;
-        private System.Windows.Forms.DataGridView ai;
-        private System.Windows.Forms.RichTextBox aj;
-        private System.Windows.Forms.Label ak;
-        private System.Windows.Forms.Button al;
-        private System.Windows.Forms.CheckBox am;
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.TabControl tabControlWebScraper;
+        private System.Windows.Forms.TabPage tabSearchEngines;
+        private System.Windows.Forms.DataGridView grdEmail;
+        private System.Windows.Forms.RichTextBox txtKeyword;
+        private System.Windows.Forms.Label lblKeywords;
+        private System.Windows.Forms.Button btnAddKeyword;
+        private System.Windows.Forms.CheckBox selectAllSE;
         private int an;
-        private System.Windows.Forms.Panel BBAAA;
-        private System.Windows.Forms.PictureBox CBAA0;
-        private System.Windows.Forms.Label ar;
-        private System.Windows.Forms.Button at;
-        private System.Windows.Forms.Button au;
-        private System.Windows.Forms.Panel av;
-        private System.Windows.Forms.Label aw;
-        private System.Windows.Forms.TextBox ax;
-        private System.Windows.Forms.TabPage ay;
-        private System.Windows.Forms.Button az;
-        private System.Windows.Forms.TextBox ba;
-        private System.Windows.Forms.Label bb;
-        private System.Windows.Forms.RadioButton CCAA0;
-        private System.Windows.Forms.RadioButton bc;
-        private System.Windows.Forms.RadioButton bd;
-        private System.Windows.Forms.ListView be;
-        private System.Windows.Forms.ListView bf;
-        private System.Windows.Forms.ListView bg;
-        private System.Windows.Forms.Button bh;
-        private System.Windows.Forms.Label bi;
-        private System.Windows.Forms.TabPage bj;
-        private System.Windows.Forms.ListView bk;
-        private System.Windows.Forms.Button bl;
-        private System.Windows.Forms.Button BDAAA;
+        private System.Windows.Forms.Panel pnlScraping;
+        private System.Windows.Forms.PictureBox picScraping;
+        private System.Windows.Forms.Label lblCrawling;
+        private System.Windows.Forms.Button btnStop;
+        private System.Windows.Forms.Button btnPause;
+        private System.Windows.Forms.Panel pnlFilesHelp;
+        private System.Windows.Forms.Label lblTimeElapsed;
+        private System.Windows.Forms.TextBox txtCurrentURL;
+        private System.Windows.Forms.TabPage tabWebsites;
+        private System.Windows.Forms.Button btnAddWebsite;
+        private System.Windows.Forms.TextBox txtURL;
+        private System.Windows.Forms.Label lblWebsiteURLs;
+        private System.Windows.Forms.RadioButton radioSameDomain;
+        private System.Windows.Forms.RadioButton radioAllDomains;
+        private System.Windows.Forms.RadioButton radioListedPagesOnly;
+        private System.Windows.Forms.ListView keywordList;
+        private System.Windows.Forms.ListView searchEngineList;
+        private System.Windows.Forms.ListView websiteList;
+        private System.Windows.Forms.Button btnClearWebsites;
+        private System.Windows.Forms.Label lblNoInternet;
+        private System.Windows.Forms.TabPage tabLocalFiles;
+        private System.Windows.Forms.ListView fileList;
+        private System.Windows.Forms.Button btnBrowseFiles;
+        private System.Windows.Forms.Button btnClearFiles;
 
         private int CDAA0;
 
-        private System.Windows.Forms.Label bm;
-        private System.Windows.Forms.RadioButton bn;
-        private System.Windows.Forms.RadioButton bo;
-        private System.Windows.Forms.Button bp;
-        private System.Windows.Forms.MenuStrip bq;
-        private System.Windows.Forms.ToolStripMenuItem br;
-        private System.Windows.Forms.ToolStripMenuItem bs;
-        private System.Windows.Forms.ToolStripSeparator bt;
-        private System.Windows.Forms.ToolStripMenuItem bu;
-        private System.Windows.Forms.ToolStripMenuItem bv;
-        private System.Windows.Forms.ToolStripMenuItem BEAAA;
-        private System.Windows.Forms.ToolStripSeparator CEAA0;
-        private System.Windows.Forms.ToolStripMenuItem bw;
-        private System.Windows.Forms.ToolStripMenuItem bx;
-        private System.Windows.Forms.ToolStripMenuItem bz;
-        private System.Windows.Forms.ToolStripSeparator ca;
-        private System.Windows.Forms.ToolStripMenuItem cb;
+        private System.Windows.Forms.Label lblFilesHelp;
+        private System.Windows.Forms.RadioButton radioExtractEmails;
+        private System.Windows.Forms.RadioButton radioExtractLinks;
+        private System.Windows.Forms.Button btnBrowseFolder;
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem fileMenu;
+        private System.Windows.Forms.ToolStripMenuItem loadLastSearchMenuItem;
+        private System.Windows.Forms.ToolStripSeparator fileMenuSeparator;
+        private System.Windows.Forms.ToolStripMenuItem clearCrawlHistoryMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem showProcessedLinksMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolsMenuSeparator;
+        private System.Windows.Forms.ToolStripMenuItem allowUnsafeHeaderParsingMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpMenu;
+        private System.Windows.Forms.ToolStripMenuItem otherProduct1MenuItem;
+        private System.Windows.Forms.ToolStripSeparator otherProductsSeparator;
+        private System.Windows.Forms.ToolStripMenuItem otherProduct2MenuItem;
         /// <summary>
         /// DoWork runs on a thread-pool thread. ProgressChanged and RunWorkerCompleted return to
         /// the UI thread when the worker is started from it, so controls are updated only in those
         /// handlers.
         /// </summary>
         private System.ComponentModel.BackgroundWorker cc;
-        private System.Windows.Forms.Panel cd;
-        private System.Windows.Forms.ToolStrip ce;
-        private System.Windows.Forms.ToolStripButton cf;
-        private System.Windows.Forms.ToolStripSeparator cg;
-        private System.Windows.Forms.ToolStripButton BFAAA;
-        private System.Windows.Forms.ToolStripSeparator CFAA0;
-        private System.Windows.Forms.ToolStripButton ch;
-        private System.Windows.Forms.ToolStripSeparator ci;
-        private System.Windows.Forms.ToolStripButton cj;
-        private System.Windows.Forms.ToolStripSeparator ck;
-        private System.Windows.Forms.ToolStripButton cl;
-        private System.Windows.Forms.ToolStripSeparator cm;
-        private System.Windows.Forms.ToolStripButton cn;
-        private System.Windows.Forms.ToolStripSeparator co;
-        private System.Windows.Forms.ToolStripButton cp;
-        private System.Windows.Forms.ToolStripSeparator cq;
-        private System.Windows.Forms.ToolStripButton BGAAA;
-        private System.Windows.Forms.ToolStripSeparator CGAA0;
-        private System.Windows.Forms.ToolStripButton cr;
-        private System.Windows.Forms.Button cs;
-        private System.Windows.Forms.Button ct;
-        private System.Windows.Forms.Button cu;
-        private System.Windows.Forms.Button cv;
-        private System.Windows.Forms.Panel cw;
-        private System.Windows.Forms.Panel cx;
-        private System.Windows.Forms.ComboBox cy;
-        private System.Windows.Forms.Panel cz;
-        private System.Windows.Forms.ComboBox da;
-        private System.Windows.Forms.Label BHAAA;
-        private System.Windows.Forms.CheckBox CHAA0;
-        private System.Windows.Forms.ToolStripSeparator db;
-        private System.Windows.Forms.ToolStripButton dc;
-        private System.Windows.Forms.Panel dd;
-        private System.Windows.Forms.Label de;
-        private System.Windows.Forms.Label df;
-        private System.Windows.Forms.Label dg;
-        private System.Windows.Forms.Label dh;
-        private System.Windows.Forms.Label di;
-        private System.Windows.Forms.Label dj;
-        private System.Windows.Forms.Label dk;
-        private System.Windows.Forms.Panel BA0AA;
-        private System.Windows.Forms.Label CA0A0;
-        private System.Windows.Forms.Label dl;
-        private System.Windows.Forms.Label dm;
-        private System.Windows.Forms.Label dn;
-        private System.Windows.Forms.Label dp;
-        private System.Windows.Forms.Panel dq;
-        private System.Windows.Forms.Label dr;
-        private System.Windows.Forms.Label ds;
-        private System.Windows.Forms.Label dt;
-        private System.Windows.Forms.Label du;
-        private System.Windows.Forms.Label dv;
-        private System.Windows.Forms.Label B00AA;
-        private System.Windows.Forms.Label C00A0;
-        private System.Windows.Forms.ImageList dw;
-        private System.Windows.Forms.Label dx;
-        private System.Windows.Forms.Label dy;
-        private System.Windows.Forms.Label dz;
-        private System.Windows.Forms.ToolStripMenuItem ea;
-        private System.Windows.Forms.ToolStripMenuItem eb;
-        private System.Windows.Forms.Panel ec;
-        private System.Windows.Forms.Label ed;
-        private System.Windows.Forms.ToolStripMenuItem ee;
-        private System.Windows.Forms.ToolStripSeparator ef;
-        private System.Windows.Forms.ToolStripSeparator B10AA;
-        private System.Windows.Forms.ToolStripMenuItem C10A0;
-        private System.Windows.Forms.ToolStripSeparator eg;
+        private System.Windows.Forms.Panel pnlHowToUse;
+        private System.Windows.Forms.ToolStrip toolStrip;
+        private System.Windows.Forms.ToolStripButton btnStart;
+        private System.Windows.Forms.ToolStripSeparator startSeparator;
+        private System.Windows.Forms.ToolStripButton btnOptions;
+        private System.Windows.Forms.ToolStripSeparator optionsSeparator;
+        private System.Windows.Forms.ToolStripButton btnExport;
+        private System.Windows.Forms.ToolStripSeparator exportSeparator;
+        private System.Windows.Forms.ToolStripButton btnFilter;
+        private System.Windows.Forms.ToolStripSeparator filterSeparator;
+        private System.Windows.Forms.ToolStripButton btnClearList;
+        private System.Windows.Forms.ToolStripSeparator clearListSeparator;
+        private System.Windows.Forms.ToolStripButton btnViewLog;
+        private System.Windows.Forms.ToolStripSeparator viewLogSeparator;
+        private System.Windows.Forms.ToolStripButton btnHelp;
+        private System.Windows.Forms.ToolStripSeparator helpSeparator;
+        private System.Windows.Forms.ToolStripButton btnAbout;
+        private System.Windows.Forms.ToolStripSeparator registerSeparator;
+        private System.Windows.Forms.ToolStripButton btnRegister;
+        private System.Windows.Forms.Button btnClearKeywords;
+        private System.Windows.Forms.Button btnUploadList;
+        private System.Windows.Forms.Button btnSaveList;
+        private System.Windows.Forms.Button btnRemoveWebsite;
+        private System.Windows.Forms.Panel pnlCrawlOptions;
+        private System.Windows.Forms.Panel pnlThreads;
+        private System.Windows.Forms.ComboBox cmbThreadsNum;
+        private System.Windows.Forms.Panel pnlDepth;
+        private System.Windows.Forms.ComboBox cmbDepth;
+        private System.Windows.Forms.Label lblDepth;
+        private System.Windows.Forms.CheckBox chkUsePreviousQueue;
+        private System.Windows.Forms.ToolStripSeparator aboutSeparator;
+        private System.Windows.Forms.ToolStripButton btnExit;
+        private System.Windows.Forms.Panel pnlStatus;
+        private System.Windows.Forms.Label lblCurrentURL;
+        private System.Windows.Forms.Label lblPagesProcessed;
+        private System.Windows.Forms.Label lblEmailsFound;
+        private System.Windows.Forms.Label lblDomains;
+        private System.Windows.Forms.Label lblURLsInQueue;
+        private System.Windows.Forms.Label lblPagesWaiting;
+        private System.Windows.Forms.Label lblCrawlStatus;
+        private System.Windows.Forms.Panel pnlStatistics;
+        private System.Windows.Forms.Label lblStatistics;
+        private System.Windows.Forms.Label lblThreads;
+        private System.Windows.Forms.Label lblHowToStep1;
+        private System.Windows.Forms.Label lblHowToStep2;
+        private System.Windows.Forms.Label lblHowToStep3;
+        private System.Windows.Forms.Panel pnlCurrentURL;
+        private System.Windows.Forms.Label lblHowToOpenPage;
+        private System.Windows.Forms.Label lblDomainsCount;
+        private System.Windows.Forms.Label lblEmailsFoundCount;
+        private System.Windows.Forms.Label lblPagesProcessedCount;
+        private System.Windows.Forms.Label lblURLs;
+        private System.Windows.Forms.Label lblHowToUse;
+        private System.Windows.Forms.Label lblPagesWaitingCount;
+        private System.Windows.Forms.ImageList imgList;
+        private System.Windows.Forms.Label lblHowToExport;
+        private System.Windows.Forms.Label lblHowToFilter;
+        private System.Windows.Forms.Label lblQuestions;
+        private System.Windows.Forms.ToolStripMenuItem otherProduct3MenuItem;
+        private System.Windows.Forms.ToolStripMenuItem otherProduct4MenuItem;
+        private System.Windows.Forms.Panel pnlGrid;
+        private System.Windows.Forms.Label lblPleaseWait;
+        private System.Windows.Forms.ToolStripMenuItem otherProduct5MenuItem;
+        private System.Windows.Forms.ToolStripSeparator otherProductsSeparator2;
+        private System.Windows.Forms.ToolStripSeparator otherProductsSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem otherProduct6MenuItem;
+        private System.Windows.Forms.ToolStripSeparator helpMenuSeparator;
         /// <summary>
         /// Static, so one value is shared by every instance of the form.
         /// </summary>
-        private static WebEmailExtracter eh;
+        private static WebEmailExtracter currentForm;
         
         //爬虫
-        private IWebCrawler ek;
-        private static int el;
+        private IWebCrawler objCrawler;
+        private static int processedPageCount;
         //工作线程
-        private Thread en;
+        private Thread _extractor;
         /// <summary>
         /// Controls on this form belong to the UI thread, so code on this thread must marshal
         /// through Invoke or BeginInvoke before touching them.
         /// </summary>
-        private Thread eo;
-        private int ep;
+        private Thread _checkStopCrawling;
+        private int lastRowIndex;
         private int eq;
-        private List<string> B20AA;
-        private Stopwatch C20A0;
-        private bool er;
-        private int es;
-        private bool et;
-        private bool ew;
-        private bool ex;
+        private List<string> _omitEmailKeywords;
+        private Stopwatch stopWatch;
+        private bool isScrapingRunning;
+        private int usePreviousQueueTop;
+        private bool isStopCrawlingCalled;
+        private bool isPaused;
+        private bool _isStartProcessor;
         private Crawler ey;
-        private List<string> B30AA;
+        private List<string> _pageMustHaveAnyOne;
 
-        private List<string> C30A0;
-        private List<string> fb;
-        private List<string> fc;
+        private List<string> _dotString;
+        private List<string> _atString;
+        private List<string> _emailMustHaveAnyOne;
         private int fd;
         private bool fe;
         private string ff;
         //URL队列
-        private static ConcurrentQueue<PageToCrawl> fh;
-        private string fj;
+        private static ConcurrentQueue<PageToCrawl> _previousPages;
+        private string _previousSearchItem;
         
-        private bool fn;
-        private bool fp;
-        private readonly SolidBrush fq;
-        private int fr;
+        private bool _isTabExtracting;
+        private bool isStopConfirming;
+        private readonly SolidBrush rowNumberBrush;
+        private int autoSavedRows;
         //定义文件流变量
-        private StreamWriter fs;
+        private StreamWriter processedLinksWriter;
         /// <summary>
         /// StreamWriter buffers its output, so text reaches the file only after Flush, Close or
         /// Dispose.
         /// </summary>
-        private StreamWriter ft;
-        private static bool fu;
-        private bool B50AA;
-        private int fv;
-        private bool fw;
+        private StreamWriter gridDataWriter;
+        private static bool IsSearchCompleted;
+        private bool isAutoSaving;
+        private int processedLinksWrites;
+        private bool isBackedUpOnStop;
         private int wemexHandle;
         private int WorkerProc;
         //爬取模式: 1 同一域名, 2 所有域名, 3 仅列表中的页面
@@ -225,8 +225,8 @@ namespace BribeNor
         /// Tab of the previous run; -1 so that the first run is never taken for the same tab.
         /// </summary>
         private int _currentTabIndex = -1;
-        private static System.Func<string, bool> gq;
-        private static System.Func<string, bool> gr;
+        private static System.Func<string, bool> checkFileLinesFilter;
+        private static System.Func<string, bool> checkFileLinksFilter;
         #endregion
 
         /// <summary>
@@ -253,11 +253,11 @@ namespace BribeNor
         {
             // The container can be null when no component was registered with it, so the check
             // keeps Dispose from throwing.
-            if (disposing && (this.B9AAA != null))
+            if (disposing && (this.components != null))
             {
                 // Releases every component added to the container before the form releases its own
                 // handle.
-                this.B9AAA.Dispose();
+                this.components.Dispose();
             }
             // Called last so the base form still owns its window handle while the components above
             // are torn down.
@@ -289,7 +289,7 @@ namespace BribeNor
         }
 
         /// <summary>
-        /// The pages left in the queue (fh) and the crawled pages (_fetchedLinks) are kept for
+        /// The pages left in the queue (_previousPages) and the crawled pages (_fetchedLinks) are kept for
         /// "use previous queue", so these two leave them as they are.
         /// </summary>
         private void CleanCrawledPagesHistoryCollection()
@@ -305,9 +305,9 @@ namespace BribeNor
         /// </summary>
         private void RemoveExtractedLinksFromHistory(string url)
         {
-            if (fh != null)
+            if (_previousPages != null)
             {
-                fh = new ConcurrentQueue<PageToCrawl>(System.Linq.Enumerable.Where(fh, page => page.Uri.AbsoluteUri != url));
+                _previousPages = new ConcurrentQueue<PageToCrawl>(System.Linq.Enumerable.Where(_previousPages, page => page.Uri.AbsoluteUri != url));
             }
         }
 
@@ -331,8 +331,8 @@ namespace BribeNor
         {
             try
             {
-                if (an == CDAA0 && objSettings.AutoSave && objSettings.bSaveUnprocesssedLinks && fh != null)
-                    File.WriteAllLines(GetTempFilePath("UnprocesssedLinks.dat"), System.Linq.Enumerable.Select(fh, page => page.Uri.AbsoluteUri));
+                if (an == CDAA0 && objSettings.AutoSave && objSettings.bSaveUnprocesssedLinks && _previousPages != null)
+                    File.WriteAllLines(GetTempFilePath("UnprocesssedLinks.dat"), System.Linq.Enumerable.Select(_previousPages, page => page.Uri.AbsoluteUri));
             }
             catch (System.Exception)
             {
@@ -344,8 +344,8 @@ namespace BribeNor
         /// </summary>
         private void CheckCrawlingWorkIsDone()
         {
-            fu = false;
-            fw = false;
+            IsSearchCompleted = false;
+            isBackedUpOnStop = false;
         }
     }
 }
