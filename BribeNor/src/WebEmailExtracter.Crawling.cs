@@ -83,7 +83,7 @@ namespace BribeNor
             cmbDepth.SelectedIndex = cmbDepth.Items.IndexOf("3");
             chkUsePreviousQueue.Checked = true;
             Point t = chkUsePreviousQueue.Location;
-            // The original Y position is kept in point2 before the checkbox is moved up by 10
+            // The original Y position is kept in usePreviousQueueTop before the checkbox is moved up by 10
             // pixels.
             usePreviousQueueTop = t.Y;
             t.Y -= 10;
@@ -527,7 +527,7 @@ namespace BribeNor
 
             /* Set Crawling mode */
             int tpSelectedTabIndex = 2;
-            // Mode mapping: search engines give 1, all-domain gives 3, and anything else gives 2.
+            // Mode mapping: same domain gives 1, listed pages only gives 3, and all domains gives 2.
             // The mode is stored in TabPgSelectedIndex only when test is false.
             if (radioSameDomain.Checked)
             {
@@ -717,10 +717,9 @@ namespace BribeNor
 
         private void StopScraping()
         {
-            MethodInvoker updateElapsedTime = null;
             try
             {
-                // SaveView runs only on the first stop. Later calls find TimerStopped set and skip
+                // AutoSaveGrid runs only on the first stop. Later calls find isBackedUpOnStop set and skip
                 // it.
                 if (!isBackedUpOnStop)
                 {
@@ -731,7 +730,7 @@ namespace BribeNor
                 isScraping(true);
                 // StopScraping is reached from the crawl thread in DoWork, so control changes are
                 // marshalled to the UI thread through Invoke.
-                pnlScraping.Invoke(updateElapsedTime ?? (updateElapsedTime = () =>
+                pnlScraping.Invoke(new MethodInvoker(() =>
                 {
                     lblURLs.Invoke(new MethodInvoker(() =>
                     {

@@ -56,7 +56,7 @@ namespace BribeNor
       // without ".txt" or ".xlsx" goes to the CSV branch.
       if (saveFileDialog.FileName.Contains(".txt"))
       {
-        StreamWriter streamWriter = this.objSaveOptions.isUnicode ? new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create));
+        StreamWriter streamWriter = this.objSaveOptions.isUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName, FileMode.Create));
         for (int index = 0; index < num; ++index)
         {
           // A row is written only when it has an email and either a title or a website that is not
@@ -138,37 +138,37 @@ namespace BribeNor
             {
               index1 = 1;
               if (this.objSaveOptions.serial)
-                worksheet.Cells[index2 + 2, index1++] = (object)i++.ToString();
+                worksheet.Cells[index2 + 2, index1++] = i++.ToString();
               if (this.objSaveOptions.email)
-                worksheet.Cells[index2 + 2, index1++] = this.grdEmail.Rows[index2].Cells[0].Value != null ? (object)this.grdEmail.Rows[index2].Cells[0].Value.ToString() : (object)"";
+                worksheet.Cells[index2 + 2, index1++] = this.grdEmail.Rows[index2].Cells[0].Value != null ? this.grdEmail.Rows[index2].Cells[0].Value.ToString() : "";
               if (this.objSaveOptions.title)
-                worksheet.Cells[index2 + 2, index1++] = this.grdEmail.Rows[index2].Cells[1].Value != null ? (object)this.grdEmail.Rows[index2].Cells[1].Value.ToString() : (object)"";
+                worksheet.Cells[index2 + 2, index1++] = this.grdEmail.Rows[index2].Cells[1].Value != null ? this.grdEmail.Rows[index2].Cells[1].Value.ToString() : "";
               if (this.objSaveOptions.website)
-                worksheet.Cells[index2 + 2, index1] = this.grdEmail.Rows[index2].Cells[2].Value != null ? (object)this.grdEmail.Rows[index2].Cells[2].Value.ToString() : (object)"";
+                worksheet.Cells[index2 + 2, index1] = this.grdEmail.Rows[index2].Cells[2].Value != null ? this.grdEmail.Rows[index2].Cells[2].Value.ToString() : "";
             }
           }
 
-          Excel.Range range1 = (Excel.Range)worksheet.Rows[(object)1, Missing.Value];
-          range1.Font.Bold = (object)true;
+          Excel.Range range1 = (Excel.Range)worksheet.Rows[1, Missing.Value];
+          range1.Font.Bold = true;
           int index3 = 0;
           range1 = worksheet.Range["A:A", Type.Missing];
-          range1.EntireColumn.ColumnWidth = (object)numArray[index3++];
+          range1.EntireColumn.ColumnWidth = numArray[index3++];
           range1 = worksheet.Range["B:B", Type.Missing];
-          range1.EntireColumn.ColumnWidth = (object)numArray[index3++];
+          range1.EntireColumn.ColumnWidth = numArray[index3++];
           range1 = worksheet.Range["C:C", Type.Missing];
-          range1.EntireColumn.ColumnWidth = (object)numArray[index3++];
+          range1.EntireColumn.ColumnWidth = numArray[index3++];
           range1 = worksheet.Range["D:D", Type.Missing];
-          range1.EntireColumn.ColumnWidth = (object)numArray[index3];
-          ((Excel._Workbook)workbook).SaveAs(saveFileDialog.FileName, (object)Excel.XlFileFormat.xlOpenXMLWorkbook, Missing.Value, Missing.Value, (object)false, (object)false, Excel.XlSaveAsAccessMode.xlNoChange, (object)Excel.XlSaveConflictResolution.xlUserResolution, (object)true, Missing.Value, Missing.Value, Missing.Value);
+          range1.EntireColumn.ColumnWidth = numArray[index3];
+          ((Excel._Workbook)workbook).SaveAs(saveFileDialog.FileName, Excel.XlFileFormat.xlOpenXMLWorkbook, Missing.Value, Missing.Value, false, false, Excel.XlSaveAsAccessMode.xlNoChange, Excel.XlSaveConflictResolution.xlUserResolution, true, Missing.Value, Missing.Value, Missing.Value);
           // The workbook is marked saved so that Close with SaveChanges 0 discards nothing and
           // does not prompt.
           workbook.Saved = true;
-          ((Excel._Workbook)workbook).Close((object)0, Missing.Value, Missing.Value);
+          ((Excel._Workbook)workbook).Close(0, Missing.Value, Missing.Value);
           instance.Quit();
-          this.ReleaseObject((object)instance);
-          this.ReleaseObject((object)workbook);
-          this.ReleaseObject((object)worksheet);
-          this.ReleaseObject((object)range1);
+          this.ReleaseObject(instance);
+          this.ReleaseObject(workbook);
+          this.ReleaseObject(worksheet);
+          this.ReleaseObject(range1);
         }
         catch (Exception ex)
         {
@@ -180,7 +180,7 @@ namespace BribeNor
       else
       {
         // Encoding.UTF8 writes a byte order mark. The plain StreamWriter uses UTF-8 without one.
-        StreamWriter streamWriter = this.objSaveOptions.isUnicode ? new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter((Stream)File.Open(saveFileDialog.FileName, FileMode.Create));
+        StreamWriter streamWriter = this.objSaveOptions.isUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName, FileMode.Create));
         if (this.objSaveOptions.serial)
         {
           stringBuilder.Append("Sr#");
@@ -229,7 +229,7 @@ namespace BribeNor
             stringBuilder.AppendLine("");
           }
         }
-        streamWriter.Write((object)stringBuilder);
+        streamWriter.Write(stringBuilder);
         streamWriter.Close();
       }
     }
@@ -272,7 +272,7 @@ namespace BribeNor
       if (MessageBox.Show("Are you sure to clear the email addresses list?", "Web Email Extactor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
       {
         this.grdEmail.Rows.Clear();
-        // eu, ev and lastRowIndex are reset together with the grid rows.
+        // processedPages, domainEmailCount and lastRowIndex are reset together with the grid rows.
         this.processedPages = new ConcurrentDictionary<string, object>();
         this.domainEmailCount = new ConcurrentDictionary<string, int>();
         this.lastRowIndex = 0;
@@ -288,12 +288,12 @@ namespace BribeNor
 
     private void WebEmailExtracter_HelpRequested(object sender, HelpEventArgs e)
     {
-      Help.ShowHelp((Control)this, "Web Email Extractor.chm");
+      Help.ShowHelp(this, "Web Email Extractor.chm");
     }
 
     private void helpToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      Help.ShowHelp((Control)this, "Web Email Extractor.chm");
+      Help.ShowHelp(this, "Web Email Extractor.chm");
     }
 
     private void aboutWebEmailExtractorToolStripMenuItem_Click(object sender, EventArgs e)
@@ -326,7 +326,7 @@ namespace BribeNor
       try
       {
         // Exceptions from Invoke, such as those after the handle is destroyed, are ignored.
-        this.toolStrip.Invoke((Delegate)new MethodInvoker(() =>
+        this.toolStrip.Invoke(new MethodInvoker(() =>
         {
           this.btnStart.Enabled = bEnable;
           this.btnOptions.Enabled = bEnable;
@@ -417,13 +417,13 @@ namespace BribeNor
           return;
         // Append mode keeps links from earlier sessions and creates the file if it is missing.
         if (this.processedLinksWriter == null)
-          this.processedLinksWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
+          this.processedLinksWriter = new StreamWriter(File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
         if (this.processedLinksWriter == null)
           return;
         StringBuilder stringBuilder = new StringBuilder();
         stringBuilder.Append(link);
         stringBuilder.AppendLine("");
-        this.processedLinksWriter.Write((object)stringBuilder);
+        this.processedLinksWriter.Write(stringBuilder);
         this.processedLinksWriter.Flush();
         stringBuilder.Clear();
         // processedLinksWrites is read before it increments, so the return covers processedLinksWrites values 0 to 20. On the 22nd
@@ -431,7 +431,7 @@ namespace BribeNor
         if (this.processedLinksWrites++ <= 20)
           return;
         this.processedLinksWriter.Close();
-        this.processedLinksWriter = (StreamWriter)null;
+        this.processedLinksWriter = null;
         this.processedLinksWrites = 0;
       }
       catch (Exception)
@@ -453,7 +453,7 @@ namespace BribeNor
           return;
         this.isAutoSaving = true;
         if (this.gridDataWriter == null)
-          this.gridDataWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
+          this.gridDataWriter = new StreamWriter(File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
         if (this.gridDataWriter == null)
           return;
         StringBuilder stringBuilder = new StringBuilder();
@@ -476,26 +476,26 @@ namespace BribeNor
             // one string.
             if (num > 100)
             {
-              this.gridDataWriter.Write((object)stringBuilder);
+              this.gridDataWriter.Write(stringBuilder);
               stringBuilder.Clear();
               num = 0;
             }
           }
         }
 
-        this.gridDataWriter.Write((object)stringBuilder);
+        this.gridDataWriter.Write(stringBuilder);
         this.gridDataWriter.Close();
-        this.gridDataWriter = (StreamWriter)null;
+        this.gridDataWriter = null;
         stringBuilder.Clear();
         this.autoSavedRows = this.grdEmail.Rows.Count - 1;
         this.isAutoSaving = false;
         // stats.dat is overwritten each time with one line of five values joined by ';'.
         // LoadAutoSaveData restores fields 0, 2, 3 and 4 but not field 1.
-        using (StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("stats.dat"), FileMode.Create), Encoding.UTF8))
+        using (StreamWriter streamWriter = new StreamWriter(File.Open(GetTempFilePath("stats.dat"), FileMode.Create), Encoding.UTF8))
         {
           stringBuilder = new StringBuilder();
           stringBuilder.Append(this.lblURLs.Text + ";" + this.lblPagesWaitingCount.Text + ";" + this.lblPagesProcessedCount.Text + ";" + this.lblEmailsFoundCount.Text + ";" + this.lblDomainsCount.Text);
-          streamWriter.Write((object)stringBuilder);
+          streamWriter.Write(stringBuilder);
           stringBuilder.Clear();
           streamWriter.Close();
         }
@@ -511,7 +511,7 @@ namespace BribeNor
       try
       {
         // Every control is touched through Invoke, so this method can run off the UI thread.
-        this.lblPleaseWait.Invoke((Delegate)new MethodInvoker(() =>
+        this.lblPleaseWait.Invoke(new MethodInvoker(() =>
         {
           this.lblPleaseWait.Left = (this.lblPleaseWait.Parent.Width - this.lblPleaseWait.Width) / 2;
           this.lblPleaseWait.Top = (this.lblPleaseWait.Parent.Height - this.lblPleaseWait.Height) / 2;
@@ -521,7 +521,7 @@ namespace BribeNor
         string file = GetTempFilePath("GridData.csv");
         if (File.Exists(file))
         {
-          this.grdEmail.Invoke((Delegate)new MethodInvoker(() =>
+          this.grdEmail.Invoke(new MethodInvoker(() =>
           {
             foreach (string line in File.ReadLines(file))
             {
@@ -535,19 +535,17 @@ namespace BribeNor
           file = GetTempFilePath("stats.dat");
           if (File.Exists(file))
           {
-            if (checkFileLinesFilter == null)
-              checkFileLinesFilter = new Func<string, bool>(CheckFileLines);
-            // Only the first line that passes checkFileLinesFilter and parses is applied. A line with too few fields
+            // Only the first line that passes CheckFileLines and parses is applied. A line with too few fields
             // throws partway, possibly after some labels were set, and the next line is tried.
-            foreach (string line in File.ReadLines(file).Where<string>(checkFileLinesFilter))
+            foreach (string line in File.ReadLines(file).Where(CheckFileLines))
             {
               try
               {
                 string[] param = line.Split(';');
-                this.lblURLs.Invoke((Delegate)new MethodInvoker(() => this.lblURLs.Text = param[0]));
-                this.lblPagesProcessedCount.Invoke((Delegate)new MethodInvoker(() => this.lblPagesProcessedCount.Text = param[2]));
-                this.lblEmailsFoundCount.Invoke((Delegate)new MethodInvoker(() => this.lblEmailsFoundCount.Text = param[3]));
-                this.lblDomainsCount.Invoke((Delegate)new MethodInvoker(() => this.lblDomainsCount.Text = param[4]));
+                this.lblURLs.Invoke(new MethodInvoker(() => this.lblURLs.Text = param[0]));
+                this.lblPagesProcessedCount.Invoke(new MethodInvoker(() => this.lblPagesProcessedCount.Text = param[2]));
+                this.lblEmailsFoundCount.Invoke(new MethodInvoker(() => this.lblEmailsFoundCount.Text = param[3]));
+                this.lblDomainsCount.Invoke(new MethodInvoker(() => this.lblDomainsCount.Text = param[4]));
                 break;
               }
               catch (Exception)
@@ -556,12 +554,12 @@ namespace BribeNor
             }
           }
           // lblEmailsFoundCount is set again from the rows actually loaded, whatever stats.dat held.
-          this.lblEmailsFoundCount.Invoke((Delegate)new MethodInvoker(() =>
+          this.lblEmailsFoundCount.Invoke(new MethodInvoker(() =>
           {
             this.lblEmailsFoundCount.Text = (this.grdEmail.Rows.Count - 1).ToString();
           }));
         }
-        this.lblDomainsCount.Invoke((Delegate)new MethodInvoker(() =>
+        this.lblDomainsCount.Invoke(new MethodInvoker(() =>
         {
           this.lblDomainsCount.Text = this.domainEmailCount.Count.ToString();
         }));
@@ -569,12 +567,10 @@ namespace BribeNor
         file = GetTempFilePath("LinksProcessed.dat");
         if (File.Exists(file))
         {
-          if (checkFileLinksFilter == null)
-            checkFileLinksFilter = new Func<string, bool>(CheckFileLinks);
-          // Keys are trimmed before they go into fi.
-          foreach (string str in File.ReadLines(file).Where<string>(checkFileLinksFilter))
-            _fetchedLinks.TryAdd(str.Trim(), (object)null);
-          this.lblPagesProcessedCount.Invoke((Delegate)new MethodInvoker(() =>
+          // Keys are trimmed before they go into _fetchedLinks.
+          foreach (string str in File.ReadLines(file).Where(CheckFileLinks))
+            _fetchedLinks.TryAdd(str.Trim(), null);
+          this.lblPagesProcessedCount.Invoke(new MethodInvoker(() =>
           {
             this.lblPagesProcessedCount.Text = _fetchedLinks.Count.ToString();
           }));
@@ -589,30 +585,30 @@ namespace BribeNor
           // are enqueued once.
           ConcurrentDictionary<string, object> queuedLinks = new ConcurrentDictionary<string, object>();
           foreach (PageToCrawl pageToCrawl in _previousPages)
-            queuedLinks.TryAdd(pageToCrawl.Uri.AbsoluteUri, (object)null);
+            queuedLinks.TryAdd(pageToCrawl.Uri.AbsoluteUri, null);
           foreach (string url in File.ReadLines(file))
           {
             try
             {
               if (_fetchedLinks.ContainsKey(url))
                 continue;
-              if (!queuedLinks.TryAdd(url, (object)null))
+              if (!queuedLinks.TryAdd(url, null))
                 continue;
               // A line that is not a valid absolute URI throws here and is skipped.
               CrawledPage crawledPage = new CrawledPage(new Uri(url));
-              _previousPages.Enqueue((PageToCrawl)crawledPage);
+              _previousPages.Enqueue(crawledPage);
             }
             catch (Exception)
             {
             }
           }
-          this.lblURLs.Invoke((Delegate)new MethodInvoker(() =>
+          this.lblURLs.Invoke(new MethodInvoker(() =>
           {
             this.lblURLs.Text = _previousPages.Count.ToString();
           }));
         }
 
-        this.lblPleaseWait.Invoke((Delegate)new MethodInvoker(() =>
+        this.lblPleaseWait.Invoke(new MethodInvoker(() =>
         {
           this.lblPleaseWait.Visible = false;
           this.lblPleaseWait.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
@@ -620,7 +616,7 @@ namespace BribeNor
       }
       catch (Exception)
       {
-        this.lblPleaseWait.Invoke((Delegate)new MethodInvoker(() =>
+        this.lblPleaseWait.Invoke(new MethodInvoker(() =>
         {
           this.lblPleaseWait.Visible = false;
           this.lblPleaseWait.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
@@ -655,20 +651,20 @@ namespace BribeNor
         if (this.gridDataWriter != null)
         {
           this.gridDataWriter.Close();
-          this.gridDataWriter = (StreamWriter)null;
+          this.gridDataWriter = null;
         }
         if (this.processedLinksWriter != null)
         {
           this.processedLinksWriter.Close();
-          this.processedLinksWriter = (StreamWriter)null;
+          this.processedLinksWriter = null;
         }
         // FileMode.Create truncates each file to empty. The open writers are closed first so the
         // files are not held open, and autoSavedRows restarts at row 0.
-        StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Create), Encoding.UTF8);
+        StreamWriter streamWriter = new StreamWriter(File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Create), Encoding.UTF8);
         streamWriter.Close();
-        streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("GridData.csv"), FileMode.Create), Encoding.UTF8);
+        streamWriter = new StreamWriter(File.Open(GetTempFilePath("GridData.csv"), FileMode.Create), Encoding.UTF8);
         streamWriter.Close();
-        streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("UnprocesssedLinks.dat"), FileMode.Create), Encoding.UTF8);
+        streamWriter = new StreamWriter(File.Open(GetTempFilePath("UnprocesssedLinks.dat"), FileMode.Create), Encoding.UTF8);
         streamWriter.Close();
         this.autoSavedRows = 0;
       }
@@ -683,7 +679,7 @@ namespace BribeNor
       {
         if (!this.objSettings.AutoSave)
           return;
-        StreamWriter streamWriter = new StreamWriter((Stream)File.Open(GetTempFilePath("SearchSettings.dat"), FileMode.Create), Encoding.UTF8);
+        StreamWriter streamWriter = new StreamWriter(File.Open(GetTempFilePath("SearchSettings.dat"), FileMode.Create), Encoding.UTF8);
         StringBuilder stringBuilder = new StringBuilder();
         // Each list is saved as a marker line followed by one line of items, each ending in "^!~".
         // Items "a" and "b" give "a^!~b^!~".
@@ -696,7 +692,7 @@ namespace BribeNor
           stringBuilder.Append("^!~");
         }
         stringBuilder.AppendLine("");
-        streamWriter.Write((object)stringBuilder);
+        streamWriter.Write(stringBuilder);
         stringBuilder.Clear();
         stringBuilder.Append("***#####([WebSitesList]***#####)");
         stringBuilder.AppendLine("");
@@ -706,7 +702,7 @@ namespace BribeNor
           stringBuilder.Append("^!~");
         }
         stringBuilder.AppendLine("");
-        streamWriter.Write((object)stringBuilder);
+        streamWriter.Write(stringBuilder);
         stringBuilder.Clear();
         streamWriter.Close();
         Cursor.Current = Cursors.Default;

@@ -160,7 +160,7 @@ namespace BribeNor
 
             try
             {
-                // ft is closed only when processedLinksWriter was open. Close errors are ignored.
+                // gridDataWriter is closed only when processedLinksWriter was open. Close errors are ignored.
                 if (processedLinksWriter != null)
                 {
                     processedLinksWriter.Close();
@@ -257,7 +257,7 @@ namespace BribeNor
                 case 0:
                     Point pos0 = chkUsePreviousQueue.Location;
                     // Tab 0 moves chkUsePreviousQueue up 10 and tabs 1 and 3 move it down 10, but only while the
-                    // new Y stays between es - 10 and es.
+                    // new Y stays between usePreviousQueueTop - 10 and usePreviousQueueTop.
                     if (pos0.Y - 10 >= usePreviousQueueTop - 10)
                         pos0.Y = pos0.Y - 10;
 
@@ -551,7 +551,7 @@ namespace BribeNor
                         }
                     }
                   
-                    // eu keeps each address once, across all domains. A repeated address adds no
+                    // processedPages keeps each address once, across all domains. A repeated address adds no
                     // row and does not raise any domain count.
                     if (reqDict.TryAdd(key, null))
                     {
@@ -780,9 +780,9 @@ namespace BribeNor
                 else
                 {
                     #region code                    
-                    // The first thread through, while _isTabExtracting is still true, sets et so later pages
-                    // return early. It then backs up records and shows ao. Other threads wait on
-                    // fo and then return, because _isTabExtracting is false by then.
+                    // The first thread through, while _isTabExtracting is still true, sets isStopCrawlingCalled so later pages
+                    // return early. It then backs up records and shows freeVersionCaption. Other threads wait on
+                    // oFileLock and then return, because _isTabExtracting is false by then.
                     lock (oFileLock)
                     {
                         if (_isTabExtracting == false)
@@ -833,7 +833,7 @@ namespace BribeNor
                     if (resultType)
                     {
                         // The variable named pageTitle holds the page's raw content as queued in
-                        // B40AA. HTML entities are decoded before matching.
+                        // pendingLinks. HTML entities are decoded before matching.
                         pageTitle = HttpUtility.HtmlDecode(pageTitle);
                         EmailAddressRecoginzer(pageTitle, pageUrl);
                         SaveProcessedLink(pageUrl);
@@ -856,7 +856,7 @@ namespace BribeNor
         #region CollectDefferenceMethods
 
         /// <summary>
-        /// B40AA (page content) and C40A0 (page URL) are parallel lists and must stay the same
+        /// pendingLinks (page content) and processedLinks (page URL) are parallel lists and must stay the same
         /// length. Adding appends to both, and taking removes index 0 from both, so pages come out
         /// first in, first out. Returns true only when a page was taken.
         /// </summary>
@@ -889,7 +889,7 @@ namespace BribeNor
                     }
                     lblPagesWaitingCount.Invoke(new MethodInvoker(() => { lblPagesWaitingCount.Text = pendingLinks.Count.ToString(); }));
                     // Backpressure on the crawler. Above 50 queued pages it is paused, and below
-                    // 50 it is resumed. C50A0 records the current state, so each call happens once
+                    // 50 it is resumed. isFirstRun records the current state, so each call happens once
                     // per crossing, and exactly 50 changes nothing.
                     if (pendingLinks.Count > 50 && isFirstRun == true)
                     {
@@ -915,7 +915,7 @@ namespace BribeNor
             // Jsk is only a placeholder for the ref parameters, which are not written when adding.
             currentForm.PageToProcess(e.CrawledPage.RawContent,
                 ((PageToCrawl)e.CrawledPage).Uri.ToString(), ref Jsk, ref Jsk, true);
-            // fi records crawled URLs, so MyBackupLinksOnStop does not re-queue them.
+            // _fetchedLinks records crawled URLs, so MyBackupLinksOnStop does not re-queue them.
             _fetchedLinks.TryAdd(((PageToCrawl)e.CrawledPage).Uri.AbsoluteUri, null);
         }
 

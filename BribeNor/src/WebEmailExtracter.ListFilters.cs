@@ -217,11 +217,11 @@ namespace BribeNor
         /// </summary>
         private static ConcurrentDictionary<string, object> _fetchedLinks = new ConcurrentDictionary<string, object>();
 
-        // Initiates the email scraping process
+        // Loads the grid data and the keyword and website lists of the last search
         private void loadLastSearch_Click(object sender, EventArgs e)
         {
             // new Thread is a foreground thread by default, so the process stays alive until
-            // Task_Run returns, even after the form closes. The reload below runs on the UI thread
+            // LoadAutoSaveData returns, even after the form closes. The reload below runs on the UI thread
             // after the thread has already started.
             new Thread(LoadAutoSaveData).Start();
             LoadKeywordsAndWebSites();
@@ -232,7 +232,7 @@ namespace BribeNor
         private void viewLog_Click(object sender, EventArgs e)
         {
             // A relative path resolves against the current working directory, not the exe folder
-            // used by GetExeFolderPath.
+            // used by GetTempFilePath.
             if(File.Exists("log.txt"))
             {
                 Process.Start("notepad.exe", "log.txt");

@@ -225,8 +225,6 @@ namespace BribeNor
         /// Tab of the previous run; -1 so that the first run is never taken for the same tab.
         /// </summary>
         private int _currentTabIndex = -1;
-        private static System.Func<string, bool> checkFileLinesFilter;
-        private static System.Func<string, bool> checkFileLinksFilter;
         #endregion
 
         /// <summary>
