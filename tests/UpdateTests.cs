@@ -100,11 +100,11 @@ public class UpdateTests : IDisposable
         Assert.Equal("new", File.ReadAllText(Path.Combine(Dir, "update-sub", "added.txt")));
     }
 
-    // Nothing at the address, or something that is no zip: the ZipNai box, and the folder as it was.
+    // Nothing at the address, or something that is no zip: the no-zip error box, and the folder as it was.
     [Theory]
     [InlineData("missing.zip")]
     [InlineData("page.zip")]
-    public void NoZipAtTheAddressShowsZipNaiAndChangesNothing(string zipName)
+    public void NoZipAtTheAddressShowsNoZipErrorAndChangesNothing(string zipName)
     {
         served["/page.zip"] = Encoding.ASCII.GetBytes("<html>no zip</html>");
 

@@ -76,24 +76,24 @@ public partial class MainForm
         catch (WebException ex) when ((ex.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.NotFound)
         {
             this.IsErr = true;
-            this.Invoke(new Action(this.setProgressBarZipNai));
+            this.Invoke(new Action(this.showNoZipError));
         }
         catch (InvalidDataException)
         {
             // What the address returned is no zip.
             this.IsErr = true;
-            this.Invoke(new Action(this.setProgressBarZipNai));
+            this.Invoke(new Action(this.showNoZipError));
         }
         catch (WebException)
         {
             this.IsErr = true;
-            this.Invoke(new Action(this.setProgressBarKotu));
+            this.Invoke(new Action(this.showDownloadError));
         }
         catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
         {
             // The zip or a file of the program's folder could not be written.
             this.IsErr = true;
-            this.Invoke(new Action(this.setProgressBarSeigen));
+            this.Invoke(new Action(this.showWriteError));
         }
     }
 

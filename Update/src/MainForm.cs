@@ -88,7 +88,7 @@ public partial class MainForm : System.Windows.Forms.Form
         this.Text = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
     }
 
-    private void setProgressBarKotu()
+    private void showDownloadError()
     {
         // Passing main as owner makes the box modal to this form.
         MessageBox.Show(main, EncodedStrings.DecodedValue32);
@@ -107,12 +107,12 @@ public partial class MainForm : System.Windows.Forms.Form
         this.label.Text = EncodedStrings.DecodedValue33;
     }
 
-    private void setProgressBarSeigen()
+    private void showWriteError()
     {
         MessageBox.Show(main, EncodedStrings.DecodedValue34, EncodedStrings.DecodedValue35, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
 
-    private void setProgressBarZipNai()
+    private void showNoZipError()
     {
         MessageBox.Show(main, EncodedStrings.DecodedValue36, EncodedStrings.DecodedValue37, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
