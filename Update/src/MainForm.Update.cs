@@ -22,7 +22,7 @@ public partial class MainForm
     private void button1_Click(object sender, EventArgs e)
     {
         this.button1.Enabled = false;
-        this.setProgressBarKyousei();
+        this.resetProgressBar();
         this.backgroundWorker1.RunWorkerAsync();
     }
 

@@ -94,10 +94,10 @@ public partial class MainForm : System.Windows.Forms.Form
         MessageBox.Show(main, EncodedStrings.DecodedValue32);
     }
 
-    private void setProgressBarKyousei()
+    private void resetProgressBar()
     {
         // Range 0 to 100 with step 1, so each step adds one percent.
-        this.progressBar.Maximum = 0x64;
+        this.progressBar.Maximum = 100;
         this.progressBar.Step = 1;
         this.progressBar.Value = 0;
     }
