@@ -42,7 +42,7 @@ public partial class MainForm
             using (Stream input = client.OpenRead(this.ServiceUrlText.TrimEnd('/') + "/" + this.ZipFileLocal))
             using (MemoryStream data = new MemoryStream())
             {
-                this.Invoke(new Action(this.setProgressZipReadOfS));
+                this.Invoke(new Action(this.setProgressZipReadStart));
                 long size;
                 long.TryParse(client.ResponseHeaders[HttpResponseHeader.ContentLength], out size);
                 byte[] buffer = new byte[65536];
@@ -100,7 +100,7 @@ public partial class MainForm
     private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
     {
         this.progressBar.Value = e.ProgressPercentage;
-        this.setProgressZipReadOfM();
+        this.setProgressZipReading();
     }
 
     private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -111,7 +111,7 @@ public partial class MainForm
         }
         if (!this.IsErr)
         {
-            this.setProgressLast();
+            this.setProgressSucceeded();
         }
         this.setProgressClosing();
         this.Close();

@@ -135,7 +135,7 @@ public partial class MainForm : System.Windows.Forms.Form
         this.label.Text = EncodedStrings.DecodedValue40;
     }
 
-    private void setProgressLast()
+    private void setProgressSucceeded()
     {
         this.label.Text = EncodedStrings.DecodedValue41;
     }
@@ -155,12 +155,12 @@ public partial class MainForm : System.Windows.Forms.Form
         this.label.Text = EncodedStrings.DecodedValue44;
     }
 
-    private void setProgressZipReadOfM()
+    private void setProgressZipReading()
     {
         this.label.Text = EncodedStrings.DecodedValue45;
     }
 
-    private void setProgressZipReadOfS()
+    private void setProgressZipReadStart()
     {
         this.label.Text = EncodedStrings.DecodedValue46;
     }
