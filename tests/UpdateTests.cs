@@ -66,7 +66,7 @@ public class UpdateTests : IDisposable
         }
     }
 
-    // Starts Update with ZipFileLocal = zipName, clicks button1 and waits until the window has closed.
+    // Starts Update with ZipFileLocal = zipName, clicks updateButton and waits until the window has closed.
     // Returns the texts of the message boxes it showed; isErr gets the form's IsErr.
     static List<string> RunUpdate(string zipName, out bool isErr)
     {
@@ -74,7 +74,7 @@ public class UpdateTests : IDisposable
         using (var ui = new Ui(DialogResult.OK))
         {
             var form = new MainForm();
-            Assert.True(Ui.Run(() => { form.Show(); ((Button)Ui.Field(form, "button1")).PerformClick(); }, () => form.IsDisposed));
+            Assert.True(Ui.Run(() => { form.Show(); ((Button)Ui.Field(form, "updateButton")).PerformClick(); }, () => form.IsDisposed));
             Directory.Delete((string)Ui.Field(form, "tempFolder"), true);
             isErr = (bool)Ui.Field(form, "IsErr");
             return ui.Texts;

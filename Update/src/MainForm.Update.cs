@@ -19,18 +19,18 @@ public partial class MainForm
         return folder;
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void updateButton_Click(object sender, EventArgs e)
     {
-        this.button1.Enabled = false;
+        this.updateButton.Enabled = false;
         this.resetProgressBar();
-        this.backgroundWorker1.RunWorkerAsync();
+        this.updateWorker.RunWorkerAsync();
     }
 
     /// <summary>
     /// Runs on the worker thread: reads ServiceUrlText + ZipFileLocal, writes it into tempFolder and
     /// unpacks it over the program's folder. Steps and message boxes go to the UI thread through Invoke.
     /// </summary>
-    private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+    private void updateWorker_DoWork(object sender, DoWorkEventArgs e)
     {
         string zipPath = Path.Combine(this.tempFolder, this.ZipFileLocal);
         try
@@ -50,7 +50,7 @@ public partial class MainForm
                 while ((count = input.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     data.Write(buffer, 0, count);
-                    this.backgroundWorker1.ReportProgress(size > 0 ? (int)(data.Length * 100 / size) : 0);
+                    this.updateWorker.ReportProgress(size > 0 ? (int)(data.Length * 100 / size) : 0);
                 }
                 zip = data.ToArray();
             }
@@ -97,13 +97,13 @@ public partial class MainForm
         }
     }
 
-    private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+    private void updateWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
     {
         this.progressBar.Value = e.ProgressPercentage;
         this.setProgressZipReading();
     }
 
-    private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+    private void updateWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
         if (e.Error != null)
         {

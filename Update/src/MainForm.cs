@@ -10,11 +10,11 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private System.Windows.Forms.ProgressBar progressBar;
 
-    private System.Windows.Forms.Label label;
+    private System.Windows.Forms.Label statusLabel;
 
-    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.Button updateButton;
 
-    private System.ComponentModel.BackgroundWorker backgroundWorker1;
+    private System.ComponentModel.BackgroundWorker updateWorker;
 
     private string SourceIni;
 
@@ -104,7 +104,7 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private void setProgressMain()
     {
-        this.label.Text = EncodedStrings.DecodedValue33;
+        this.statusLabel.Text = EncodedStrings.DecodedValue33;
     }
 
     private void showWriteError()
@@ -119,7 +119,7 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private void setProgressClosing()
     {
-        this.label.Text = EncodedStrings.DecodedValue38;
+        this.statusLabel.Text = EncodedStrings.DecodedValue38;
     }
 
     /// <summary>
@@ -132,12 +132,12 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private void setProgressHeightUp()
     {
-        this.label.Text = EncodedStrings.DecodedValue40;
+        this.statusLabel.Text = EncodedStrings.DecodedValue40;
     }
 
     private void setProgressSucceeded()
     {
-        this.label.Text = EncodedStrings.DecodedValue41;
+        this.statusLabel.Text = EncodedStrings.DecodedValue41;
     }
 
     private static void setProgressTeikou()
@@ -147,31 +147,31 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private void setProgressUnzip()
     {
-        this.label.Text = EncodedStrings.DecodedValue43;
+        this.statusLabel.Text = EncodedStrings.DecodedValue43;
     }
 
     private void setProgressZipEnd()
     {
-        this.label.Text = EncodedStrings.DecodedValue44;
+        this.statusLabel.Text = EncodedStrings.DecodedValue44;
     }
 
     private void setProgressZipReading()
     {
-        this.label.Text = EncodedStrings.DecodedValue45;
+        this.statusLabel.Text = EncodedStrings.DecodedValue45;
     }
 
     private void setProgressZipReadStart()
     {
-        this.label.Text = EncodedStrings.DecodedValue46;
+        this.statusLabel.Text = EncodedStrings.DecodedValue46;
     }
 
     private void setProgressZipStart()
     {
-        this.label.Text = EncodedStrings.DecodedValue47;
+        this.statusLabel.Text = EncodedStrings.DecodedValue47;
     }
 
     private void setProgressZipWriting()
     {
-        this.label.Text = EncodedStrings.DecodedValue48;
+        this.statusLabel.Text = EncodedStrings.DecodedValue48;
     }
 }
