@@ -11,7 +11,7 @@ public partial class MainForm
     /// The download folder under the temp path, one per service address (named after it with only
     /// letters, digits, dots and dashes kept); created if missing.
     /// </summary>
-    private string tempfolder(string serviceUrl)
+    private string createTempFolder(string serviceUrl)
     {
         string name = new string(serviceUrl.Select(c => char.IsLetterOrDigit(c) || c == '.' || c == '-' ? c : '_').ToArray());
         string folder = Path.Combine(Path.GetTempPath(), name);

@@ -26,7 +26,7 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private bool IsErr;
 
-    private MainForm main;
+    private MainForm dialogOwner;
 
     /// <summary>
     /// ANSI marshalling: the buffer receives ANSI bytes, not UTF-16.
@@ -46,7 +46,7 @@ public partial class MainForm : System.Windows.Forms.Form
     public MainForm()
     {
         this.InitializeComponent();
-        main = this;
+        dialogOwner = this;
         // Values longer than the buffer are cut to 999 bytes plus a terminating zero. A missing
         // key yields the empty default.
         byte[] array = new byte[1000];
@@ -74,7 +74,7 @@ public partial class MainForm : System.Windows.Forms.Form
 
         this.ServiceUrlText = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
         // Depends on ServiceUrlText, so it must stay after the line above.
-        this.tempFolder = this.tempfolder(ServiceUrlText);
+        this.tempFolder = this.createTempFolder(ServiceUrlText);
 
         array = new byte[1000];
         MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue21, EncodedStrings.DecodedValue22, "", array, array.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue23);
@@ -90,8 +90,8 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private void showDownloadError()
     {
-        // Passing main as owner makes the box modal to this form.
-        MessageBox.Show(main, EncodedStrings.DecodedValue32);
+        // Passing dialogOwner (this form) as owner makes the box modal to this form.
+        MessageBox.Show(dialogOwner, EncodedStrings.DecodedValue32);
     }
 
     private void resetProgressBar()
@@ -109,12 +109,12 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private void showWriteError()
     {
-        MessageBox.Show(main, EncodedStrings.DecodedValue34, EncodedStrings.DecodedValue35, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(dialogOwner, EncodedStrings.DecodedValue34, EncodedStrings.DecodedValue35, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
 
     private void showNoZipError()
     {
-        MessageBox.Show(main, EncodedStrings.DecodedValue36, EncodedStrings.DecodedValue37, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(dialogOwner, EncodedStrings.DecodedValue36, EncodedStrings.DecodedValue37, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
 
     private void setProgressClosing()
