@@ -66,7 +66,7 @@ public class UpdateTests : IDisposable
         }
     }
 
-    // Starts Update with ZipFileLocal = zipName, clicks updateButton and waits until the window has closed.
+    // Starts Update with ZipFileName = zipName, clicks updateButton and waits until the window has closed.
     // Returns the texts of the message boxes it showed; isErr gets the form's IsErr.
     static List<string> RunUpdate(string zipName, out bool isErr)
     {

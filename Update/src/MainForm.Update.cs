@@ -27,19 +27,19 @@ public partial class MainForm
     }
 
     /// <summary>
-    /// Runs on the worker thread: reads ServiceUrlText + ZipFileLocal, writes it into tempFolder and
+    /// Runs on the worker thread: reads ServiceUrlText + ZipFileName, writes it into tempFolder and
     /// unpacks it over the program's folder. Steps and message boxes go to the UI thread through Invoke.
     /// </summary>
     private void updateWorker_DoWork(object sender, DoWorkEventArgs e)
     {
-        string zipPath = Path.Combine(this.tempFolder, this.ZipFileLocal);
+        string zipPath = Path.Combine(this.tempFolder, this.ZipFileName);
         try
         {
             this.Invoke(new Action(this.setProgressMain));
             this.Invoke(new Action(this.setProgressZipStart));
             byte[] zip;
             using (WebClient client = new WebClient())
-            using (Stream input = client.OpenRead(this.ServiceUrlText.TrimEnd('/') + "/" + this.ZipFileLocal))
+            using (Stream input = client.OpenRead(this.ServiceUrlText.TrimEnd('/') + "/" + this.ZipFileName))
             using (MemoryStream data = new MemoryStream())
             {
                 this.Invoke(new Action(this.setProgressZipReadStart));

@@ -22,7 +22,7 @@ public partial class MainForm : System.Windows.Forms.Form
 
     private string tempFolder;
 
-    private string ZipFileLocal;
+    private string ZipFileName;
 
     private bool IsErr;
 
@@ -79,7 +79,7 @@ public partial class MainForm : System.Windows.Forms.Form
         array = new byte[1000];
         MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue21, EncodedStrings.DecodedValue22, "", array, array.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue23);
 
-        this.ZipFileLocal = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
+        this.ZipFileName = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
         
         array = new byte[1000];
         MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue24, EncodedStrings.DecodedValue25, "", array, array.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue26);
