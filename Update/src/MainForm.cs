@@ -49,12 +49,12 @@ public partial class MainForm : System.Windows.Forms.Form
         dialogOwner = this;
         // Values longer than the buffer are cut to 999 bytes plus a terminating zero. A missing
         // key yields the empty default.
-        byte[] array = new byte[1000];
-        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue11, EncodedStrings.DecodedValue12, "", array, array.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue13);
+        byte[] buffer = new byte[1000];
+        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue11, EncodedStrings.DecodedValue12, "", buffer, buffer.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue13);
 
         // Each byte becomes one char, up to the first zero byte, so a multi-byte character turns
         // into several chars.
-        string text = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
+        string text = buffer.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
 
         // Exits the process from the constructor, before Application.Run shows the window, unless
         // the flag value contains the expected text.
@@ -65,27 +65,27 @@ public partial class MainForm : System.Windows.Forms.Form
 
         // The buffer is reused here. The terminating zero written by the call keeps earlier bytes
         // from being read.
-        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue15, EncodedStrings.DecodedValue16, "", array, array.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue17);
+        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue15, EncodedStrings.DecodedValue16, "", buffer, buffer.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue17);
 
-        this.SourceIni = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
+        this.SourceIni = buffer.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
         
-        array = new byte[1000];
-        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue18, EncodedStrings.DecodedValue19, "", array, array.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue20);
+        buffer = new byte[1000];
+        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue18, EncodedStrings.DecodedValue19, "", buffer, buffer.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue20);
 
-        this.ServiceUrlText = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
+        this.ServiceUrlText = buffer.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
         // Depends on ServiceUrlText, so it must stay after the line above.
         this.tempFolder = this.createTempFolder(ServiceUrlText);
 
-        array = new byte[1000];
-        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue21, EncodedStrings.DecodedValue22, "", array, array.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue23);
+        buffer = new byte[1000];
+        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue21, EncodedStrings.DecodedValue22, "", buffer, buffer.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue23);
 
-        this.ZipFileName = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
+        this.ZipFileName = buffer.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
         
-        array = new byte[1000];
-        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue24, EncodedStrings.DecodedValue25, "", array, array.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue26);
+        buffer = new byte[1000];
+        MainForm.GetPrivateProfileString(EncodedStrings.DecodedValue24, EncodedStrings.DecodedValue25, "", buffer, buffer.Length, AppDomain.CurrentDomain.BaseDirectory + EncodedStrings.DecodedValue26);
 
         // The window title comes from the settings and is empty if the key is missing.
-        this.Text = array.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
+        this.Text = buffer.TakeWhile(n => n != 0x00).Aggregate(string.Empty, (current, n) => current + (char)n);
     }
 
     private void showDownloadError()
