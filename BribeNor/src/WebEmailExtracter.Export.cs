@@ -48,7 +48,7 @@ namespace BribeNor
       if (saveFileDialog.ShowDialog() != DialogResult.OK)
         return;
 
-      int num = this.grdEmail.Rows.Count;
+      int rowCount = this.grdEmail.Rows.Count;
       StringBuilder stringBuilder = new StringBuilder();
       int i = 1;
 
@@ -57,7 +57,7 @@ namespace BribeNor
       if (saveFileDialog.FileName.Contains(".txt"))
       {
         StreamWriter streamWriter = this.objSaveOptions.isUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName, FileMode.Create));
-        for (int index = 0; index < num; ++index)
+        for (int index = 0; index < rowCount; ++index)
         {
           // A row is written only when it has an email and either a title or a website that is not
           // empty.
@@ -99,10 +99,10 @@ namespace BribeNor
           Excel.Worksheet worksheet = (Excel.Worksheet)workbook.ActiveSheet;
           instance.Visible = true;
           worksheet.Name = "Email Addresses";
-          int index1 = 1;
+          int columnIndex = 1;
           // Widths go to the enabled columns in order and unused slots stay 0. With only email and
           // website enabled, A=35, B=50, and C and D get width 0.
-          int[] numArray = new int[4]
+          int[] columnWidths = new int[4]
           {
             0,
             0,
@@ -111,54 +111,54 @@ namespace BribeNor
           };
           if (this.objSaveOptions.serial)
           {
-            numArray[index1 - 1] = 10;
-            worksheet.Cells[1, index1++] = "#Sr";
+            columnWidths[columnIndex - 1] = 10;
+            worksheet.Cells[1, columnIndex++] = "#Sr";
           }
           if (this.objSaveOptions.email)
           {
-            numArray[index1 - 1] = 35;
-            worksheet.Cells[1, index1++] = this.grdEmail.Columns[0].HeaderText;
+            columnWidths[columnIndex - 1] = 35;
+            worksheet.Cells[1, columnIndex++] = this.grdEmail.Columns[0].HeaderText;
           }
           if (this.objSaveOptions.title)
           {
-            numArray[index1 - 1] = 35;
-            worksheet.Cells[1, index1++] = this.grdEmail.Columns[1].HeaderText;
+            columnWidths[columnIndex - 1] = 35;
+            worksheet.Cells[1, columnIndex++] = this.grdEmail.Columns[1].HeaderText;
           }
           if (this.objSaveOptions.website)
           {
-            numArray[index1 - 1] = 50;
-            // This is the last possible column, so index1 is not advanced.
-            worksheet.Cells[1, index1] = this.grdEmail.Columns[2].HeaderText;
+            columnWidths[columnIndex - 1] = 50;
+            // This is the last possible column, so columnIndex is not advanced.
+            worksheet.Cells[1, columnIndex] = this.grdEmail.Columns[2].HeaderText;
           }
           // The sheet row follows the grid index, so row 1 holds headers and a skipped grid row
           // leaves an empty sheet row. The serial i stays consecutive.
-          for (int index2 = 0; index2 < this.grdEmail.Rows.Count - 1; ++index2)
+          for (int rowIndex = 0; rowIndex < this.grdEmail.Rows.Count - 1; ++rowIndex)
           {
-            if (this.grdEmail.Rows[index2].Cells[1].Value != null)
+            if (this.grdEmail.Rows[rowIndex].Cells[1].Value != null)
             {
-              index1 = 1;
+              columnIndex = 1;
               if (this.objSaveOptions.serial)
-                worksheet.Cells[index2 + 2, index1++] = i++.ToString();
+                worksheet.Cells[rowIndex + 2, columnIndex++] = i++.ToString();
               if (this.objSaveOptions.email)
-                worksheet.Cells[index2 + 2, index1++] = this.grdEmail.Rows[index2].Cells[0].Value != null ? this.grdEmail.Rows[index2].Cells[0].Value.ToString() : "";
+                worksheet.Cells[rowIndex + 2, columnIndex++] = this.grdEmail.Rows[rowIndex].Cells[0].Value != null ? this.grdEmail.Rows[rowIndex].Cells[0].Value.ToString() : "";
               if (this.objSaveOptions.title)
-                worksheet.Cells[index2 + 2, index1++] = this.grdEmail.Rows[index2].Cells[1].Value != null ? this.grdEmail.Rows[index2].Cells[1].Value.ToString() : "";
+                worksheet.Cells[rowIndex + 2, columnIndex++] = this.grdEmail.Rows[rowIndex].Cells[1].Value != null ? this.grdEmail.Rows[rowIndex].Cells[1].Value.ToString() : "";
               if (this.objSaveOptions.website)
-                worksheet.Cells[index2 + 2, index1] = this.grdEmail.Rows[index2].Cells[2].Value != null ? this.grdEmail.Rows[index2].Cells[2].Value.ToString() : "";
+                worksheet.Cells[rowIndex + 2, columnIndex] = this.grdEmail.Rows[rowIndex].Cells[2].Value != null ? this.grdEmail.Rows[rowIndex].Cells[2].Value.ToString() : "";
             }
           }
 
-          Excel.Range range1 = (Excel.Range)worksheet.Rows[1, Missing.Value];
-          range1.Font.Bold = true;
-          int index3 = 0;
-          range1 = worksheet.Range["A:A", Type.Missing];
-          range1.EntireColumn.ColumnWidth = numArray[index3++];
-          range1 = worksheet.Range["B:B", Type.Missing];
-          range1.EntireColumn.ColumnWidth = numArray[index3++];
-          range1 = worksheet.Range["C:C", Type.Missing];
-          range1.EntireColumn.ColumnWidth = numArray[index3++];
-          range1 = worksheet.Range["D:D", Type.Missing];
-          range1.EntireColumn.ColumnWidth = numArray[index3];
+          Excel.Range range = (Excel.Range)worksheet.Rows[1, Missing.Value];
+          range.Font.Bold = true;
+          int widthIndex = 0;
+          range = worksheet.Range["A:A", Type.Missing];
+          range.EntireColumn.ColumnWidth = columnWidths[widthIndex++];
+          range = worksheet.Range["B:B", Type.Missing];
+          range.EntireColumn.ColumnWidth = columnWidths[widthIndex++];
+          range = worksheet.Range["C:C", Type.Missing];
+          range.EntireColumn.ColumnWidth = columnWidths[widthIndex++];
+          range = worksheet.Range["D:D", Type.Missing];
+          range.EntireColumn.ColumnWidth = columnWidths[widthIndex];
           ((Excel._Workbook)workbook).SaveAs(saveFileDialog.FileName, Excel.XlFileFormat.xlOpenXMLWorkbook, Missing.Value, Missing.Value, false, false, Excel.XlSaveAsAccessMode.xlNoChange, Excel.XlSaveConflictResolution.xlUserResolution, true, Missing.Value, Missing.Value, Missing.Value);
           // The workbook is marked saved so that Close with SaveChanges 0 discards nothing and
           // does not prompt.
@@ -168,7 +168,7 @@ namespace BribeNor
           this.ReleaseObject(instance);
           this.ReleaseObject(workbook);
           this.ReleaseObject(worksheet);
-          this.ReleaseObject(range1);
+          this.ReleaseObject(range);
         }
         catch (Exception ex)
         {
@@ -201,7 +201,7 @@ namespace BribeNor
         if (this.objSaveOptions.website)
           stringBuilder.Append("Websites");
         stringBuilder.AppendLine("");
-        for (int index = 0; index < num; ++index)
+        for (int index = 0; index < rowCount; ++index)
         {
           // A row is kept only when its title cell is not null, which also skips the trailing
           // empty row.
@@ -457,7 +457,7 @@ namespace BribeNor
         if (this.gridDataWriter == null)
           return;
         StringBuilder stringBuilder = new StringBuilder();
-        int num = 0;
+        int bufferedRows = 0;
         // autoSavedRows is the first grid row not yet written. Only rows added since the last save are
         // appended. For example, with autoSavedRows = 10 and 16 rows, rows 10 to 14 are written and autoSavedRows
         // becomes 15.
@@ -471,14 +471,14 @@ namespace BribeNor
             stringBuilder.Append(",");
             stringBuilder.Append(this.grdEmail.Rows[index].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
             stringBuilder.AppendLine("");
-            ++num;
+            ++bufferedRows;
             // The buffer is handed to the writer every 101 rows, so a large grid is not held in
             // one string.
-            if (num > 100)
+            if (bufferedRows > 100)
             {
               this.gridDataWriter.Write(stringBuilder);
               stringBuilder.Clear();
-              num = 0;
+              bufferedRows = 0;
             }
           }
         }
@@ -568,8 +568,8 @@ namespace BribeNor
         if (File.Exists(file))
         {
           // Keys are trimmed before they go into _fetchedLinks.
-          foreach (string str in File.ReadLines(file).Where(CheckFileLinks))
-            _fetchedLinks.TryAdd(str.Trim(), null);
+          foreach (string link in File.ReadLines(file).Where(CheckFileLinks))
+            _fetchedLinks.TryAdd(link.Trim(), null);
           this.lblPagesProcessedCount.Invoke(new MethodInvoker(() =>
           {
             this.lblPagesProcessedCount.Text = _fetchedLinks.Count.ToString();
@@ -632,9 +632,9 @@ namespace BribeNor
         // FriendlyName is cut at the first dot, so "App.exe" gives "App". A name with no dot makes
         // Substring throw, and "" is returned.
         friendlyName = friendlyName.Substring(0, friendlyName.IndexOf('.'));
-        string str = Path.Combine(Path.GetTempPath(), friendlyName);
-        Directory.CreateDirectory(str);
-        return Path.Combine(str, fileName);
+        string folder = Path.Combine(Path.GetTempPath(), friendlyName);
+        Directory.CreateDirectory(folder);
+        return Path.Combine(folder, fileName);
       }
       catch (Exception)
       {

@@ -48,9 +48,9 @@ namespace BribeNor
                 {
                     var records = File.ReadLines(filePath);
 
-                    // Lines before the first section marker leave flag at -1, so they fall through
+                    // Lines before the first section marker leave listKind at -1, so they fall through
                     // to the default branch and are ignored.
-                    var flag = -1;
+                    var listKind = -1;
                     foreach (var record in records)
                     {
                         bool isValid = true;
@@ -59,12 +59,12 @@ namespace BribeNor
                         if (record.Contains("***#####([Keyword]***#####)"))
                         {
                             isValid = false;
-                            flag = 0;
+                            listKind = 0;
                         }
                         else if (record.Contains("***#####([WebSitesList]***#####)"))
                         {
                             isValid = false;
-                            flag = 1;
+                            listKind = 1;
                         }
 
                         if (isValid)
@@ -76,7 +76,7 @@ namespace BribeNor
 
                             if (splitArr.Any())
                             {
-                                switch (flag)
+                                switch (listKind)
                                 {
                                     case 0:
                                         // Add keywords to the listview
