@@ -526,16 +526,16 @@ namespace BribeNor
         {
 
             /* Set Crawling mode */
-            int tpSelectedTabIndex = 2;
+            int selectedCrawlMode = 2;
             // Mode mapping: same domain gives 1, listed pages only gives 3, and all domains gives 2.
-            // The mode is stored in TabPgSelectedIndex only when test is false.
+            // The mode is stored in crawlMode only when test is false.
             if (radioSameDomain.Checked)
             {
-                tpSelectedTabIndex = 1;
+                selectedCrawlMode = 1;
             }
             else if (radioListedPagesOnly.Checked)
             {
-                tpSelectedTabIndex = 3;
+                selectedCrawlMode = 3;
             }
            
             var config = new CrawlConfiguration
@@ -553,8 +553,8 @@ namespace BribeNor
             {
                 config.MaxConcurrentThreads = Convert.ToInt32(cmbThreadsNum.SelectedItem);
                 config.MaxCrawlDepth = Convert.ToInt32(cmbDepth.SelectedItem);
-                TabPgSelectedIndex = tpSelectedTabIndex;
-                switch (TabPgSelectedIndex)
+                crawlMode = selectedCrawlMode;
+                switch (crawlMode)
                 {
                     case 1:
                         config.IsExternalPageCrawlingEnabled = true;
@@ -612,11 +612,11 @@ namespace BribeNor
             /* Set Log4Net Parameters */
             XmlConfigurator.Configure();
             /* Sets domain checking parameter for list of URLs */
-            if (searchTab == 1 && TabPgSelectedIndex == 1)
+            if (searchTab == 1 && crawlMode == 1)
             {
                 // Same-domain mode is enabled only when both the caller's tab and the selected
                 // crawling mode are 1. Every other combination passes 0.
-                objCrawler.IsSameDomain(TabPgSelectedIndex);
+                objCrawler.IsSameDomain(crawlMode);
                 var domainsList = new List<string>();
                 var removeUrlsList = new List<string>();
               

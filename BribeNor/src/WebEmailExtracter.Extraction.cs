@@ -36,7 +36,7 @@ namespace BribeNor
                 return;
             }
           
-            if (_isStartProcessor)
+            if (isLocalFilesMode)
             {
                 // isStopConfirming is set before suspending, because in this mode the worker also checks isStopConfirming
                 // between addresses and suspends itself.
@@ -52,7 +52,7 @@ namespace BribeNor
             // The worker stays suspended while the dialog is open. Answering No resumes it.
             if (MessageBox.Show("Are you sure to stop the Phone crawler?", "Web Phone Extractor", MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
-                if (_isStartProcessor)
+                if (isLocalFilesMode)
                 {
                     isStopConfirming = false;
                     if (_extractor.ThreadState == System.Threading.ThreadState.Suspended)
@@ -67,7 +67,7 @@ namespace BribeNor
             if (isPaused)
                 btnPauseResume_Click(sender, e);
 
-            if (_isStartProcessor)
+            if (isLocalFilesMode)
             {
                 isStopConfirming = false;
                 grdEmail.Invoke(new MethodInvoker(() => { grdEmail.ScrollBars = ScrollBars.Both; }));
@@ -80,7 +80,7 @@ namespace BribeNor
 
             // In crawl mode, stopping waits for the crawler on a separate thread so the UI is not
             // blocked. In the other mode, the app closes down at once.
-            if (!_isStartProcessor)
+            if (!isLocalFilesMode)
             {               
                 lblPleaseWait.Invoke(new MethodInvoker(() => {
                     lblPleaseWait.Left = (lblPleaseWait.Parent.Width - lblPleaseWait.Width) / 2;
@@ -314,7 +314,7 @@ namespace BribeNor
                 }));
             }
 
-            if (_isStartProcessor)
+            if (isLocalFilesMode)
             {
                 return;
             }
@@ -539,7 +539,7 @@ namespace BribeNor
             {
                 lock (oGridLock)
                 {
-                    if (!_isStartProcessor && objSettings.bMaxEmailAddresses)
+                    if (!isLocalFilesMode && objSettings.bMaxEmailAddresses)
                     {                        
                         string domainName = new Uri(pageUrl.Contains("://") ? pageUrl : ("http://" + pageUrl)).Host;
                         domainEmailCount.TryGetValue(domainName, out countOfUnqiqueEmailsPerWebsite);
@@ -568,17 +568,17 @@ namespace BribeNor
                             // Auto-scroll follows new rows until the grid has 1000 rows. At
                             // exactly 1000 it jumps back to the top once, and after that it no
                             // longer scrolls.
-                            if (!_isStartProcessor && grdEmail.RowCount < 1000)
+                            if (!isLocalFilesMode && grdEmail.RowCount < 1000)
                             {
                                 grdEmail.FirstDisplayedScrollingRowIndex = (grdEmail.RowCount - 1);
                             }
-                            else if (!_isStartProcessor && grdEmail.RowCount == 1000)
+                            else if (!isLocalFilesMode && grdEmail.RowCount == 1000)
                             {
                                 grdEmail.FirstDisplayedScrollingRowIndex = 0;
                             }
 
                             // Backs up once the row count reaches autoSavedRows plus the auto-save interval.
-                            if (!_isStartProcessor && grdEmail.RowCount >= autoSavedRows + objSettings.iAutoSaveNumRecords)
+                            if (!isLocalFilesMode && grdEmail.RowCount >= autoSavedRows + objSettings.iAutoSaveNumRecords)
                             {
                                 AutoSaveGrid();
                             }
@@ -707,7 +707,7 @@ namespace BribeNor
 
                 for (int i = 0; i < matchcontacts.Count; i++)
                 {
-                    if(_isStartProcessor)
+                    if(isLocalFilesMode)
                     {                        
                             // While StopCrawler's confirmation dialog is open, isStopConfirming is set and this
                             // thread suspends itself. StopCrawler resumes it.
@@ -761,7 +761,7 @@ namespace BribeNor
                     grdEmail.Invoke(new MethodInvoker(() => { lblDomainsCount.Text = domainEmailCount.Count.ToString(); }));
                 }
 
-                if (_isStartProcessor)
+                if (isLocalFilesMode)
                 {
                     return;
                 }

@@ -239,7 +239,7 @@ namespace BribeNor
             {
                 return;
             }
-            if (!_isStartProcessor)
+            if (!isLocalFilesMode)
             {
                 lblPleaseWait.Invoke(new MethodInvoker(
                     delegate()

@@ -155,7 +155,7 @@ namespace BribeNor
             processedPageCount = 0;
             if (tabControlWebScraper.SelectedIndex == 2)
             {
-                _isStartProcessor = true;
+                isLocalFilesMode = true;
                 _isTabExtracting = true;
                 _extractor = new Thread(files_extract);
                 _extractor.Start();
@@ -166,7 +166,7 @@ namespace BribeNor
                 CleanCrawledPagesHistoryCollection();
                 CleanCrawledPagesCollection();
                 objCrawler = GetCrawler(isSearchEngineEmailCrawling);
-                _isStartProcessor = false;
+                isLocalFilesMode = false;
                 _isTabExtracting = true;
                 var tab = tabControlWebScraper.SelectedIndex;
                 if (chkUsePreviousQueue.Checked)
@@ -190,7 +190,7 @@ namespace BribeNor
                                 break;
                             case 1:
                             case 3:
-                                switch (TabPgSelectedIndex)
+                                switch (crawlMode)
                                 {
                                     case 1:
                                     case 2:

@@ -183,7 +183,7 @@ namespace BribeNor
         private int usePreviousQueueTop;
         private bool isStopCrawlingCalled;
         private bool isPaused;
-        private bool _isStartProcessor;
+        private bool isLocalFilesMode;
         private Crawler ey;
         private List<string> _pageMustHaveAnyOne;
 
@@ -215,7 +215,7 @@ namespace BribeNor
         private int wemexHandle;
         private int WorkerProc;
         //爬取模式: 1 同一域名, 2 所有域名, 3 仅列表中的页面
-        private int TabPgSelectedIndex;
+        private int crawlMode;
         private List<string> domainList;
         private System.Timers.Timer scrollGridToTimer;
         private System.Timers.Timer executeBakupTimer;
