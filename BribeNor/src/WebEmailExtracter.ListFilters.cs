@@ -273,7 +273,7 @@ namespace BribeNor
         // Url length is a valid
         private static bool FilterWebSites(string webUri)
         {
-            // At least 4 characters after trimming are required. For example, "a.radioAllDomains" passes and
+            // At least 4 characters after trimming are required. For example, "a.bc" passes and
             // "a.b" fails.
             return webUri.Trim().Length > 3;
         }
