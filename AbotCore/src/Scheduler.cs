@@ -520,7 +520,7 @@ namespace Abot.Core
         /// </summary>
         public void RemoveDomainFromDB(string domain)
         {
-            int iRowEffected = 0;
+            int rowsAffected = 0;
             try
             {
                 if (_mDbConnection == null || _mDbConnection.State != ConnectionState.Open)
@@ -545,7 +545,7 @@ namespace Abot.Core
                             commandMarkRowsAsProcessed.Parameters.AddWithValue("@Domain", "%" + domain + "%");
                             try
                             {
-                                iRowEffected += commandMarkRowsAsProcessed.ExecuteNonQuery();
+                                rowsAffected += commandMarkRowsAsProcessed.ExecuteNonQuery();
                             }
                             catch (Exception e)
                             {
@@ -663,20 +663,20 @@ namespace Abot.Core
 
                         var pendingPages = new List<PageToCrawl>();
                         const int maximum = 1000;
-                        int totalRecords = 0;
+                        int batchCount = 0;
 
-                        var linkedList = new LinkedList<long>();
-                        int iCounterForLimitRun = 0;
+                        var batchUriPrimes = new LinkedList<long>();
+                        int fullBatches = 0;
 
                         // At most 3 full batches are written per call when DbThreadEnded is false.
                         // This keeps _DBLock short so GetLink and the processed-id flush can run
                         // between calls.
-                        while (linksListQ.Count > 0 && iCounterForLimitRun < 3)
+                        while (linksListQ.Count > 0 && fullBatches < 3)
                         {
-                            PageToCrawl smartDequeue = null;
-                            if (linksListQ.TryDequeue(out smartDequeue))
+                            PageToCrawl page = null;
+                            if (linksListQ.TryDequeue(out page))
                             {
-                                var thisUriPrime = smartDequeue.RowIndex;
+                                var thisUriPrime = page.RowIndex;
 
                                 // A link is skipped if its UriPrime is already in the table or
                                 // already in the current batch. The value is a number from the
@@ -685,36 +685,34 @@ namespace Abot.Core
                                                                   thisUriPrime + @"'";
                                 if (
                                     Convert.ToInt32(commandInsertNewRow.ExecuteScalar()) != 1 &&
-                                    !linkedList.Contains(thisUriPrime))
+                                    !batchUriPrimes.Contains(thisUriPrime))
                                 {
 
-                                    linkedList.AddLast(thisUriPrime);
+                                    batchUriPrimes.AddLast(thisUriPrime);
 
-                                    pendingPages.Add(smartDequeue);
-                                    totalRecords++;
+                                    pendingPages.Add(page);
+                                    batchCount++;
                                     // The batch is written when it reaches 1001 pages, because the
                                     // check happens after the increment.
-                                    if (totalRecords > maximum)
+                                    if (batchCount > maximum)
                                     {
                                         try
                                         {
                                             if (!DbThreadEnded)
                                             {
-                                                iCounterForLimitRun++;
+                                                fullBatches++;
                                             }
 
-                                            int iRowEffected = 0;
-
-                                            iRowEffected = InsertPendingPages(commandInsertNewRow, pendingPages);
-                                            if (iRowEffected > 0)
+                                            int rowsAffected = InsertPendingPages(commandInsertNewRow, pendingPages);
+                                            if (rowsAffected > 0)
                                             {
-                                                Interlocked.Add(ref totalURLInDB, iRowEffected);
+                                                Interlocked.Add(ref totalURLInDB, rowsAffected);
                                             }
 
                                             // reset query
-                                            totalRecords = 0;
+                                            batchCount = 0;
 
-                                            linkedList.Clear();
+                                            batchUriPrimes.Clear();
                                             pendingPages.Clear();
 
 
@@ -745,8 +743,8 @@ namespace Abot.Core
                                             Console.Write(
                                                 @"Scheduling for crawl [{0}]", exi.Message);
                                             // The failed batch is dropped, so later pages start a new one.
-                                            totalRecords = 0;
-                                            linkedList.Clear();
+                                            batchCount = 0;
+                                            batchUriPrimes.Clear();
                                             pendingPages.Clear();
                                         }
                                     }
@@ -756,15 +754,14 @@ namespace Abot.Core
 
                         // Any partial batch left over, because the queue emptied or the loop broke
                         // early, is written here before commit.
-                        if (totalRecords > 0)
+                        if (batchCount > 0)
                         {
                             try
                             {
-                                int iRowEffected = 0;
-                                iRowEffected = InsertPendingPages(commandInsertNewRow, pendingPages);
-                                if (iRowEffected > 0)
+                                int rowsAffected = InsertPendingPages(commandInsertNewRow, pendingPages);
+                                if (rowsAffected > 0)
                                 {
-                                    Interlocked.Add(ref totalURLInDB, iRowEffected);
+                                    Interlocked.Add(ref totalURLInDB, rowsAffected);
                                 }
 
                                 pendingPages.Clear();
@@ -976,7 +973,7 @@ namespace Abot.Core
         /// <returns></returns>
         private bool UpdateDB(string rowId, int status = 1)
         {
-            var iRowEffected = 0;
+            var rowsAffected = 0;
             try
             {
                 if (_mDbConnection == null || _mDbConnection.State != ConnectionState.Open)
@@ -999,7 +996,7 @@ namespace Abot.Core
                             commandMarkRowsAsProcessed.CommandText = strRowUpdateSQL;
                             try
                             {
-                                iRowEffected += commandMarkRowsAsProcessed.ExecuteNonQuery();
+                                rowsAffected += commandMarkRowsAsProcessed.ExecuteNonQuery();
                             }
                             catch (Exception e)
                             {
@@ -1018,7 +1015,7 @@ namespace Abot.Core
                 Trace.WriteLine("SQL connection Exception {0}", ex.Message);
             }
 
-            return !(iRowEffected == -1);
+            return !(rowsAffected == -1);
         }
 
         #endregion Methods
