@@ -898,7 +898,7 @@ namespace Abot.Core
                 {
                     using (SQLiteDataReader dataReader = command.ExecuteReader())
                     {
-                        string strRowInsertSQL = "";
+                        string rowIds = "";
                         while (dataReader.Read())
                         {
                             try
@@ -926,13 +926,13 @@ namespace Abot.Core
 
                                 // This builds a comma-separated ROWID list, for example "4,5,9",
                                 // for the IN clause in UpdateDB.
-                                if (strRowInsertSQL != "")
+                                if (rowIds != "")
                                 {
-                                    strRowInsertSQL += "," + dataReader["ROWID"]?.ToString();
+                                    rowIds += "," + dataReader["ROWID"]?.ToString();
                                 }
                                 else
                                 {
-                                    strRowInsertSQL = dataReader["ROWID"].ToString();
+                                    rowIds = dataReader["ROWID"].ToString();
                                 }
 
                                 bFetched = true;
@@ -950,9 +950,9 @@ namespace Abot.Core
 
                         // The update runs after the reader is closed, so the table is not modified
                         // while the query is open.
-                        if (strRowInsertSQL != "" && !bLoadLastQ)
+                        if (rowIds != "" && !bLoadLastQ)
                         {
-                            UpdateDB(strRowInsertSQL);
+                            UpdateDB(rowIds);
                         }
                     }
 
@@ -971,7 +971,7 @@ namespace Abot.Core
         ///     Mark Url as processed so that no application restart read the data and process it again
         /// </summary>
         /// <returns></returns>
-        private bool UpdateDB(string rowId, int status = 1)
+        private bool UpdateDB(string rowIds, int status = 1)
         {
             var rowsAffected = 0;
             try
@@ -985,7 +985,7 @@ namespace Abot.Core
                     }
                 }
 
-                string strRowUpdateSQL = @"UPDATE [tblLinks] SET status = " + status + " where ROWID in(" + rowId + ");";
+                string strRowUpdateSQL = @"UPDATE [tblLinks] SET status = " + status + " where ROWID in(" + rowIds + ");";
 
                 if (_mDbConnection != null)
                 {
@@ -1046,7 +1046,7 @@ namespace Abot.Core
                         {
                             using (SQLiteDataReader dataReader = command.ExecuteReader())
                             {
-                                string strRowInsertSQL = "";
+                                string rowIds = "";
                                 while (dataReader.Read())
                                 {
                                     try
@@ -1070,13 +1070,13 @@ namespace Abot.Core
                                             _pagesToCrawl.Enqueue(newPage);
                                         }
 
-                                        if (strRowInsertSQL != "")
+                                        if (rowIds != "")
                                         {
-                                            strRowInsertSQL += "," + newPage.RowIndex.ToString();
+                                            rowIds += "," + newPage.RowIndex.ToString();
                                         }
                                         else
                                         {
-                                            strRowInsertSQL = newPage.RowIndex.ToString();
+                                            rowIds = newPage.RowIndex.ToString();
                                         }
                                     }
                                     catch (Exception ex)
@@ -1135,40 +1135,40 @@ namespace Abot.Core
                         else
                         {
                             // Stop Operation on Shutdown
-                            string strRowInsertSQL = "";
+                            string rowIds = "";
                             int counter = 0;
                             while (_processedPagesIds.Count > 0)
                             {
                                 long id = 0;
                                 if (_processedPagesIds.TryDequeue(out id))
                                 {
-                                    if (strRowInsertSQL != "")
+                                    if (rowIds != "")
                                     {
-                                        strRowInsertSQL += "," + id;
+                                        rowIds += "," + id;
                                     }
                                     else
                                     {
-                                        strRowInsertSQL = id.ToString();
+                                        rowIds = id.ToString();
                                     }
 
                                     // Flushes every 1002 ids, because of the post-increment, which
                                     // keeps each IN list bounded.
                                     if (counter++ > 1000)
                                     {
-                                        if (strRowInsertSQL != "")
+                                        if (rowIds != "")
                                         {
-                                            UpdateDB(strRowInsertSQL, 2);
+                                            UpdateDB(rowIds, 2);
                                         }
 
-                                        strRowInsertSQL = "";
+                                        rowIds = "";
                                         counter = 0;
                                     }
                                 }
                             }
 
-                            if (strRowInsertSQL != "")
+                            if (rowIds != "")
                             {
-                                UpdateDB(strRowInsertSQL, 2);
+                                UpdateDB(rowIds, 2);
                             }
 
                             _bstopProcessed = true;
@@ -1176,7 +1176,7 @@ namespace Abot.Core
                     }
                     else
                     {
-                        string strRowInsertSQL = "";
+                        string rowIds = "";
                         int counter = 0;
                         // Up to 5 ids are left queued in this mode. The shutdown mode above drains
                         // them all.
@@ -1185,31 +1185,31 @@ namespace Abot.Core
                             long id = 0;
                             if (_processedPagesIds.TryDequeue(out id))
                             {
-                                if (strRowInsertSQL != "")
+                                if (rowIds != "")
                                 {
-                                    strRowInsertSQL += "," + id;
+                                    rowIds += "," + id;
                                 }
                                 else
                                 {
-                                    strRowInsertSQL = id.ToString();
+                                    rowIds = id.ToString();
                                 }
 
                                 if (counter++ > 1000)
                                 {
-                                    if (strRowInsertSQL != "")
+                                    if (rowIds != "")
                                     {
-                                        UpdateDB(strRowInsertSQL, 2);
+                                        UpdateDB(rowIds, 2);
                                     }
 
-                                    strRowInsertSQL = "";
+                                    rowIds = "";
                                     counter = 0;
                                 }
                             }
                         }
 
-                        if (strRowInsertSQL != "")
+                        if (rowIds != "")
                         {
-                            UpdateDB(strRowInsertSQL, 2);
+                            UpdateDB(rowIds, 2);
                         }
                     }
                 }
