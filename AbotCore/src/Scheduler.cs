@@ -56,7 +56,7 @@ namespace Abot.Core
         /// This fetches at most 100 not-yet-loaded rows per call, shallowest first. GetLink then
         /// marks them status 1, so the next call returns the following 100.
         /// </summary>
-        private const string sql = "select ROWID, * from tblLinks where status = 0 ORDER BY CrawlDepth limit 100";
+        private const string sqlNotFetched = "select ROWID, * from tblLinks where status = 0 ORDER BY CrawlDepth limit 100";
         /// <summary>
         /// Rows left at status 1 were loaded into memory by an earlier run but never reported as
         /// processed. They are reloaded on resume.
@@ -71,7 +71,7 @@ namespace Abot.Core
         /// This is only started by the six-argument constructor. The other constructors never run
         /// the background database loop.
         /// </summary>
-        private Thread dbThreadId;
+        private Thread dbThread;
 
         // this is total url count processed
         private long totalURLProcessed;
@@ -288,11 +288,11 @@ namespace Abot.Core
 
             // The thread is started even if _errorNo is set. Each database step reconnects on
             // demand or gives up quietly.
-            dbThreadId = new Thread(DbThread);
+            dbThread = new Thread(DbThread);
             // As a background thread it does not keep the process alive. Pending links are only
             // flushed if CrawlStopReported is set and the loop is allowed to finish.
-            dbThreadId.IsBackground = true;
-            dbThreadId.Start();
+            dbThread.IsBackground = true;
+            dbThread.Start();
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace Abot.Core
                         // database before the final status-2 flush.
                         GetDbCounterProcessed();
                         GetDbCounterToBeProcessed();
-                        while (dbThreadId != null && !DbThreadEnded)
+                        while (dbThread != null && !DbThreadEnded)
                         {
                             Thread.Sleep(100);
                         }
@@ -894,7 +894,7 @@ namespace Abot.Core
                     }
                 }
 
-                using (var command = new SQLiteCommand(sql, _mDbConnection))
+                using (var command = new SQLiteCommand(sqlNotFetched, _mDbConnection))
                 {
                     using (SQLiteDataReader dataReader = command.ExecuteReader())
                     {
