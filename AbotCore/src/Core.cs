@@ -17,7 +17,7 @@ namespace Abot.Core
         bool IsOnlyParseURLHaving { get; set; }
         PageToCrawl GetNext();
         void AddPageCrawlQ(PageToCrawl page);
-        void AddLinkstoDB(PageToCrawl myList);
+        void AddLinkstoDB(PageToCrawl page);
         bool AddKnownUri(Uri uri);
         void ProcessedPagesQueque(long id);
         bool RemoveDomain(string domain, bool bRemoveFromList = false);

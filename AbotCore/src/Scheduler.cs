@@ -816,39 +816,39 @@ namespace Abot.Core
             return rows;
         }
 
-        public void AddLinkstoDB(PageToCrawl myList)
+        public void AddLinkstoDB(PageToCrawl page)
         {
             try
             {
                 // -1 means the repository already knows this address, so it is never queued twice.
                 // Otherwise the returned index becomes the row's UriPrime.
-                long rowindex = _crawledUrlRepo.AddIfNewOne(myList.Uri);
+                long rowindex = _crawledUrlRepo.AddIfNewOne(page.Uri);
                 if (rowindex == -1)
                 {
                     return;
                 }
 
-                myList.RowIndex = rowindex;
+                page.RowIndex = rowindex;
                 // This drops the link if the same address is already queued.
-                if (linksListQ.Any(pageToCrawl => pageToCrawl.Uri.AbsoluteUri == myList.Uri.AbsoluteUri) ==
+                if (linksListQ.Any(pageToCrawl => pageToCrawl.Uri.AbsoluteUri == page.Uri.AbsoluteUri) ==
                     true)
                 {
                     return;
                 }
 
-                linksListQ.Enqueue(myList);
+                linksListQ.Enqueue(page);
 
                 // wait briefly for the first pages to be brought to memory
                 if (_pagesToCrawl != null && _pagesToCrawl.Count + _priorityPagesToCrawl.Count < 1)
                 {
-                    int iLimit = 0;
+                    int waitedMs = 0;
                     try
                     {
-                        while (_pagesToCrawl != null && iLimit < 1000 &&
+                        while (_pagesToCrawl != null && waitedMs < 1000 &&
                                _pagesToCrawl.Count + _priorityPagesToCrawl.Count < 1)
                         {
                             Thread.Sleep(10);
-                            iLimit += 10;
+                            waitedMs += 10;
                         }
                     }
                     catch
