@@ -329,7 +329,7 @@ namespace Abot.Core
         {
             try
             {
-                if ((File.Exists(GetTempDirectory("CuteWebExtractor.adb"))))
+                if (File.Exists(GetTempDirectory("CuteWebExtractor.adb")))
                 {
                     if (!LoadLastSearch)
                     {
@@ -830,8 +830,7 @@ namespace Abot.Core
 
                 page.RowIndex = rowindex;
                 // This drops the link if the same address is already queued.
-                if (linksListQ.Any(pageToCrawl => pageToCrawl.Uri.AbsoluteUri == page.Uri.AbsoluteUri) ==
-                    true)
+                if (linksListQ.Any(pageToCrawl => pageToCrawl.Uri.AbsoluteUri == page.Uri.AbsoluteUri))
                 {
                     return;
                 }
@@ -1015,7 +1014,7 @@ namespace Abot.Core
                 Trace.WriteLine("SQL connection Exception {0}", ex.Message);
             }
 
-            return !(rowsAffected == -1);
+            return rowsAffected != -1;
         }
 
         #endregion Methods
@@ -1338,7 +1337,7 @@ namespace Abot.Core
             {
                 if (_mDbConnection != null)
                 {
-                    if (_bstopProcessed == true)
+                    if (_bstopProcessed)
                     {
                         GetDbCounterProcessed();
                         GetDbCounterToBeProcessed();
@@ -1398,7 +1397,7 @@ namespace Abot.Core
         {
             try
             {
-                if (IsOnlyParseURLHaving == true)
+                if (IsOnlyParseURLHaving)
                 {
                     _priorityPagesToCrawl = new ConcurrentQueue<PageToCrawl>(_priorityPagesToCrawl.Where(x => !x.Uri.AbsoluteUri.Contains(domain)));
                 }
@@ -1490,7 +1489,7 @@ namespace Abot.Core
 
             PageToCrawl page = null;
 
-            if (IsOnlyParseURLHaving == true && _priorityPagesToCrawl.Count > 0) // Filter rquired
+            if (IsOnlyParseURLHaving && _priorityPagesToCrawl.Count > 0) // Filter rquired
             {
                 try
                 {
@@ -1516,7 +1515,7 @@ namespace Abot.Core
                             if (page != null)
                             {
                                 // A page without a host bypasses the connection count.
-                                if (!(!string.IsNullOrEmpty(page.Uri.Host)))
+                                if (string.IsNullOrEmpty(page.Uri.Host))
                                 {
                                     break;
                                 }
