@@ -42,10 +42,6 @@ namespace Abot.Core
         /// </summary>
         private static bool _bPhoneExtractorOnly = false;
 
-        #endregion Fields
-
-        #region Fields
-
         private SQLiteConnection _mDbConnection;
 
         // SQL Query text
@@ -100,10 +96,6 @@ namespace Abot.Core
         // Processed Pages Id Waiting to be Marked in BD as Processed  
         private ConcurrentQueue<long> _processedPagesIds = new ConcurrentQueue<long>();
 
-        #endregion Fields
-
-        #region Fields
-
         private ConcurrentDictionary<string, object> _scheduledOrCrawled = new ConcurrentDictionary<string, object>();
         /// <summary>
         /// This maps a host to the number of pages handed out for it and not yet released through
@@ -111,19 +103,11 @@ namespace Abot.Core
         /// </summary>
         private ConcurrentDictionary<string, int> _currentDomainsConnected = new ConcurrentDictionary<string, int>();
 
-        #endregion Fields
-
-        #region Fields
-
         // MustHaveKeyworkListPageUrl
         protected List<string> _PageUrlMustHaveList = new List<string>();
 
         // Set this to a big value ot to limit memory usage
         private int maxPagesInQ = 30000;
-
-        #endregion Fields
-
-        #region Fields
 
         /// <summary>
         /// Links waiting to be written to tblLinks by the background thread. AddLinkstoDB blocks
@@ -133,10 +117,6 @@ namespace Abot.Core
 
         // Avoid Overlapping insert/read on the table so that no corruption of tables
         private object _DBLock = new object();
-
-        #endregion Fields
-
-        #region Properties
 
         // Concurrent maximum connections per domain
         private int maxConnectionsPerDomain = 10;
@@ -152,9 +132,9 @@ namespace Abot.Core
             "mail.ru"
         };
 
-        #endregion Properties
+        #endregion Fields
 
-        #region Constructors
+        #region Constructors and methods
 
         public Scheduler(bool allowUriRecrawling, ICrawledUrlRepository crawledUrlRepo, IPagesToCrawlRepository pagesToCrawlRepo)
         {
@@ -1017,10 +997,6 @@ namespace Abot.Core
             return rowsAffected != -1;
         }
 
-        #endregion Methods
-
-        #region Methods
-
         /// <summary>
         /// Resume step, run first by DbThread. Rows still at status 1 are put back in memory. They
         /// are not re-marked because they already hold status 1.
@@ -1302,7 +1278,7 @@ namespace Abot.Core
 
 
 
-        #endregion Methods
+        #endregion Constructors and methods
 
 
 
@@ -1601,7 +1577,7 @@ namespace Abot.Core
             }
         }
 
-        #endregion ICrawledUrlRepository members
+        #endregion Methods
 
         /// <summary>
         /// Example: with FriendlyName "Crawler.exe" and _autoSaveDirectory "job1", this gives
