@@ -82,7 +82,7 @@ namespace Abot.Crawler
         private readonly CrawlConfiguration _config;
         private readonly IScheduler _givenScheduler;
         private IScheduler _scheduler;
-        private bool _db;
+        private bool _saveLinks;
         private string[] _contentTypes = new string[0];
 
         private volatile bool _stop;
@@ -231,7 +231,7 @@ namespace Abot.Crawler
 
             try
             {
-                return _db ? Math.Max(scheduler.DBCount, scheduler.Count) : scheduler.Count;
+                return _saveLinks ? Math.Max(scheduler.DBCount, scheduler.Count) : scheduler.Count;
             }
             catch (Exception)
             {
@@ -301,9 +301,9 @@ namespace Abot.Crawler
 
         private void Start(Uri root)
         {
-            _db = _config.IsSaveLinksEnabled;
+            _saveLinks = _config.IsSaveLinksEnabled;
             _contentTypes = (_config.DownloadableContentTypes ?? "").Split(',').Select(t => t.Trim()).Where(t => t != "").ToArray();
-            var scheduler = _givenScheduler ?? (_db
+            var scheduler = _givenScheduler ?? (_saveLinks
                 ? new Scheduler(_config.IsUriRecrawlingEnabled, true, false, _config.MinCrawlDelayPerDomainMilliSeconds > 0 ? 1 : 0, "", false)
                 : new Scheduler());
             Volatile.Write(ref _scheduler, scheduler);
@@ -348,7 +348,7 @@ namespace Abot.Crawler
                 }
             }
 
-            Log.Info("Crawl started with " + scheduler.Count + " pages queued" + (_db ? " (links saved to the database)" : ""));
+            Log.Info("Crawl started with " + scheduler.Count + " pages queued" + (_saveLinks ? " (links saved to the database)" : ""));
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace Abot.Crawler
                 return false;
             }
 
-            if (_db)
+            if (_saveLinks)
             {
                 _scheduler.DbOperation(true);
                 _scheduler.DbOperation(false);
@@ -445,7 +445,7 @@ namespace Abot.Crawler
                 var pending = new List<PageToCrawl>();
                 if (scheduler != null)
                 {
-                    Interlocked.Exchange(ref _finalCount, _db ? Math.Max(scheduler.DBCount, scheduler.Count) : scheduler.Count);
+                    Interlocked.Exchange(ref _finalCount, _saveLinks ? Math.Max(scheduler.DBCount, scheduler.Count) : scheduler.Count);
                     PageToCrawl page;
                     while ((page = scheduler.GetNext()) != null)
                     {
@@ -549,7 +549,7 @@ namespace Abot.Crawler
         {
             try
             {
-                if (_db && page.RowIndex > 0)
+                if (_saveLinks && page.RowIndex > 0)
                 {
                     _scheduler.ProcessedPagesQueque(page.RowIndex);
                 }
@@ -749,7 +749,7 @@ namespace Abot.Crawler
                 }
 
                 // Database mode: AddLinkstoDB removes duplicates itself (AddKnownUri first would drop the link)
-                if (_db)
+                if (_saveLinks)
                 {
                     _scheduler.AddLinkstoDB(child);
                 }
