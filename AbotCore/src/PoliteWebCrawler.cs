@@ -52,7 +52,7 @@ namespace Abot.Crawler
         event EventHandler<MyBackupLinksOnStopArg> MyBackupLinksOnStop;
 
         // 1 = follow links only to the hosts given to SameSiteDomainList, 0 = any host
-        void IsSameDomain(int mode);
+        void SetSameDomainMode(int mode);
         void SameSiteDomainList(List<string> hosts);
         void AddLinksToCrawl(List<string> urls);
         void FilterURLList(List<string> lowercaseSubstrings);
@@ -139,7 +139,7 @@ namespace Abot.Crawler
 
         #region Settings made before Crawl
 
-        public void IsSameDomain(int mode)
+        public void SetSameDomainMode(int mode)
         {
             _sameDomainMode = mode;
         }

@@ -32,12 +32,12 @@ namespace Abot.Core
 
         /// <summary>
         /// This is static, so the value set by the last constructed instance decides the folder
-        /// that GetTempDirectory uses for every instance.
+        /// that GetTempFilePath uses for every instance.
         /// </summary>
         private static string _autoSaveDirectory = "";
 
         /// <summary>
-        /// This is also static. It switches the application folder name used by GetTempDirectory
+        /// This is also static. It switches the application folder name used by GetTempFilePath
         /// for every instance.
         /// </summary>
         private static bool _bPhoneExtractorOnly = false;
@@ -283,9 +283,9 @@ namespace Abot.Core
         {
             try
             {
-                if (Directory.Exists(GetTempDirectory("HistoryDB")))
+                if (Directory.Exists(GetTempFilePath("HistoryDB")))
                 {
-                    var dir = new DirectoryInfo(GetTempDirectory("HistoryDB"));
+                    var dir = new DirectoryInfo(GetTempFilePath("HistoryDB"));
                     var filesToDelete =
                         dir.GetFiles("CuteWebExtractor.adb*")
                             .Where(file => DateTime.UtcNow - file.LastWriteTimeUtc > TimeSpan.FromDays(7));
@@ -309,17 +309,17 @@ namespace Abot.Core
         {
             try
             {
-                if (File.Exists(GetTempDirectory("CuteWebExtractor.adb")))
+                if (File.Exists(GetTempFilePath("CuteWebExtractor.adb")))
                 {
                     if (!LoadLastSearch)
                     {
                         // The last write time, in local time, becomes the archive suffix. For
                         // example, a file last written at 09:05:03 on day 7 of month 3 ends in a
                         // 4-digit year followed by "0307090503" inside the brackets.
-                        var fileCreationDate = File.GetLastWriteTime(GetTempDirectory("CuteWebExtractor.adb"));
-                        if (!Directory.Exists(GetTempDirectory("HistoryDB")))
+                        var fileCreationDate = File.GetLastWriteTime(GetTempFilePath("CuteWebExtractor.adb"));
+                        if (!Directory.Exists(GetTempFilePath("HistoryDB")))
                         {
-                            Directory.CreateDirectory(GetTempDirectory("HistoryDB"));
+                            Directory.CreateDirectory(GetTempFilePath("HistoryDB"));
                         }
 
                         try
@@ -327,8 +327,8 @@ namespace Abot.Core
                             // If the move fails, for example because the target name already
                             // exists, the old file stays in place. Since it still exists, the
                             // check below creates no new file and the old data is reused.
-                            File.Move(GetTempDirectory("CuteWebExtractor.adb"),
-                                GetTempDirectory(@"HistoryDB/CuteWebExtractor.adb") + "[" +
+                            File.Move(GetTempFilePath("CuteWebExtractor.adb"),
+                                GetTempFilePath(@"HistoryDB/CuteWebExtractor.adb") + "[" +
                                 fileCreationDate.Year.ToString().PadLeft(4, '0') +
                                 fileCreationDate.Month.ToString().PadLeft(2, '0') +
                                 fileCreationDate.Day.ToString().PadLeft(2, '0') +
@@ -340,9 +340,9 @@ namespace Abot.Core
                         catch (Exception e)
                         {
                         }
-                        if (!File.Exists(GetTempDirectory("CuteWebExtractor.adb")))
+                        if (!File.Exists(GetTempFilePath("CuteWebExtractor.adb")))
                         {
-                            SQLiteConnection.CreateFile(GetTempDirectory("CuteWebExtractor.adb"));
+                            SQLiteConnection.CreateFile(GetTempFilePath("CuteWebExtractor.adb"));
                         }
                     }
 
@@ -352,7 +352,7 @@ namespace Abot.Core
                 // pruned here.
                 RemoveOldFiles();
 
-                SQLiteConnection.CreateFile(GetTempDirectory("CuteWebExtractor.adb"));
+                SQLiteConnection.CreateFile(GetTempFilePath("CuteWebExtractor.adb"));
 
                 return true;
             }
@@ -417,7 +417,7 @@ namespace Abot.Core
                 }
 
                 _mDbConnection =
-                    new SQLiteConnection("Data Source=" + GetTempDirectory("CuteWebExtractor.adb") + ";Version=3;");
+                    new SQLiteConnection("Data Source=" + GetTempFilePath("CuteWebExtractor.adb") + ";Version=3;");
                 _mDbConnection.Open();
                 if (_mDbConnection != null && _mDbConnection.State == ConnectionState.Open)
                 {
@@ -1585,7 +1585,7 @@ namespace Abot.Core
         /// '.', so a name without a dot throws, and "" is returned. The folder is created on every
         /// call.
         /// </summary>
-        public string GetTempDirectory(string filename)
+        public string GetTempFilePath(string filename)
         {
             try
             {

@@ -616,7 +616,7 @@ namespace BribeNor
             {
                 // Same-domain mode is enabled only when both the caller's tab and the selected
                 // crawling mode are 1. Every other combination passes 0.
-                objCrawler.IsSameDomain(crawlMode);
+                objCrawler.SetSameDomainMode(crawlMode);
                 var domainsList = new List<string>();
                 var removeUrlsList = new List<string>();
               
@@ -650,7 +650,7 @@ namespace BribeNor
             }
             else
             { 
-             objCrawler.IsSameDomain(0);
+             objCrawler.SetSameDomainMode(0);
             }
             /* Sets domainList parameter for list of URLs if list of URLs contains single domain to decide recursive link processing*/
             if (domainList != null && domainList.Any())
