@@ -31,7 +31,7 @@ namespace BribeNor
         void StopCrawler(object sender, EventArgs e)
         {                                  
             // Stopping only applies while pnlScraping is visible, that is, while a run is active.
-            if (pnlScraping.Visible == false)
+            if (!pnlScraping.Visible)
             {
                 return;
             }
@@ -123,7 +123,7 @@ namespace BribeNor
         void MyBeforeClosingApp()
         {
             // The backup runs at most once. isBackedUpOnStop is set right after, so repeated calls skip it.
-            if (isBackedUpOnStop == false)
+            if (!isBackedUpOnStop)
             {
                 SaveUnprocessedLinks();
                 AutoSaveGrid();
@@ -891,12 +891,12 @@ namespace BribeNor
                     // Backpressure on the crawler. Above 50 queued pages it is paused, and below
                     // 50 it is resumed. isFirstRun records the current state, so each call happens once
                     // per crossing, and exactly 50 changes nothing.
-                    if (pendingLinks.Count > 50 && isFirstRun == true)
+                    if (pendingLinks.Count > 50 && isFirstRun)
                     {
                         isFirstRun = false;
                         objCrawler.PauseCrawler(true);
                     }
-                    else if (pendingLinks.Count < 50 && isFirstRun == false)
+                    else if (pendingLinks.Count < 50 && !isFirstRun)
                     {
                         isFirstRun = true;
                         objCrawler.PauseCrawler(false);
