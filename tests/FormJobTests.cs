@@ -169,7 +169,7 @@ public class FormJobTests
                 Assert.False(form.IsDisposed);
                 Assert.Equal(new[] { "Email Extractor is fetching emails. Please first stop it and try again to close the application." }, ui.Texts);
                 gate.Set();
-                Assert.True(Ui.Run(() => { }, () => !(bool)Ui.Call(form, "isScraping", false) && C<List<string>>(form, "pendingLinks").Count == 0, 20000));
+                Assert.True(Ui.Run(() => { }, () => !(bool)Ui.Call(form, "isScraping", false) && C<List<string>>(form, "queuedPageContents").Count == 0, 20000));
                 ui.Texts.Clear();
 
                 ui.Answer = DialogResult.No;

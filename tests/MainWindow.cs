@@ -78,7 +78,7 @@ public static class MainWindow
     public static void Extract(Form form, int timeoutMs = 30000)
     {
         Assert.True(Ui.Run(() => Click(form, "extractLinkEmails_Click"),
-            () => !(bool)Ui.Call(form, "isScraping", false) && C<List<string>>(form, "pendingLinks").Count == 0, timeoutMs));
+            () => !(bool)Ui.Call(form, "isScraping", false) && C<List<string>>(form, "queuedPageContents").Count == 0, timeoutMs));
         Ui.Run(() => { }, () => false, 1000);
     }
 

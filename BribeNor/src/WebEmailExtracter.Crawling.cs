@@ -48,12 +48,12 @@ namespace BribeNor
         RegexUtilities reg = new RegexUtilities();
         private object oUrlLock = new object();
         private int selectedRowIndex = -1;
-        private readonly List<string> pendingLinks = new List<string>();
-        private readonly List<string> processedLinks = new List<string>();
-        private object oEmailLock = new object();
+        private readonly List<string> queuedPageContents = new List<string>();
+        private readonly List<string> queuedPageUrls = new List<string>();
+        private object pageQueueLock = new object();
         private object oGridLock = new object();
         private object oFileLock = new object();
-        private bool isFirstRun = true;
+        private bool isCrawlerResumed = true;
         private readonly object fScrapingLock = new object();
         public WebEmailExtracter()
         {

@@ -820,22 +820,22 @@ namespace BribeNor
         #region after processing all pagesToCrawl
         void EmailExtraction()
         {
-            string pageTitle = "";
+            string pageContent = "";
             string pageUrl = "";
-            bool resultType = true;
+            bool pageTaken = true;
             try
             {
                 // Keeps draining the queue after crawling ends and exits only when the queue is
                 // empty. It waits 1 s when there is nothing queued and 10 ms between pages.
-                while (isScraping(false) || resultType || pendingLinks.Count > 0)
+                while (isScraping(false) || pageTaken || queuedPageContents.Count > 0)
                 {               
-                    resultType = PageToProcess("", "", ref pageTitle, ref pageUrl, false);                
-                    if (resultType)
+                    pageTaken = PageToProcess("", "", ref pageContent, ref pageUrl, false);                
+                    if (pageTaken)
                     {
-                        // The variable named pageTitle holds the page's raw content as queued in
-                        // pendingLinks. HTML entities are decoded before matching.
-                        pageTitle = HttpUtility.HtmlDecode(pageTitle);
-                        EmailAddressRecoginzer(pageTitle, pageUrl);
+                        // The page's raw content, as queued in queuedPageContents. HTML entities are
+                        // decoded before matching.
+                        pageContent = HttpUtility.HtmlDecode(pageContent);
+                        EmailAddressRecoginzer(pageContent, pageUrl);
                         SaveProcessedLink(pageUrl);
                         Thread.Sleep(10);
                     }
@@ -856,56 +856,56 @@ namespace BribeNor
         #region CollectDefferenceMethods
 
         /// <summary>
-        /// pendingLinks (page content) and processedLinks (page URL) are parallel lists and must stay the same
+        /// queuedPageContents and queuedPageUrls are parallel lists and must stay the same
         /// length. Adding appends to both, and taking removes index 0 from both, so pages come out
         /// first in, first out. Returns true only when a page was taken.
         /// </summary>
-        private bool PageToProcess(string rawContent, string pageUrl, ref string pageTitle, ref string PageLink, bool add=true)
+        private bool PageToProcess(string rawContent, string pageUrl, ref string takenContent, ref string takenUrl, bool add=true)
         {
-            bool trueFaulse = false;
-            lock (oEmailLock)
+            bool pageTaken = false;
+            lock (pageQueueLock)
                 {
                 try
                 {
                     if (add)
                     {
-                        pendingLinks.Add(rawContent);
-                        processedLinks.Add(pageUrl);
+                        queuedPageContents.Add(rawContent);
+                        queuedPageUrls.Add(pageUrl);
                     }
                     else
                     {
-                        if (pendingLinks.Any())
+                        if (queuedPageContents.Any())
                         {
-                            pageTitle = pendingLinks[0];
-                            pendingLinks.RemoveAt(0);
-                            PageLink = processedLinks[0];
-                            processedLinks.RemoveAt(0);
-                            trueFaulse = true;
+                            takenContent = queuedPageContents[0];
+                            queuedPageContents.RemoveAt(0);
+                            takenUrl = queuedPageUrls[0];
+                            queuedPageUrls.RemoveAt(0);
+                            pageTaken = true;
                         }
                         else
                         {
-                            pageTitle = null; PageLink = null;
+                            takenContent = null; takenUrl = null;
                         }
                     }
-                    lblPagesWaitingCount.Invoke(new MethodInvoker(() => { lblPagesWaitingCount.Text = pendingLinks.Count.ToString(); }));
+                    lblPagesWaitingCount.Invoke(new MethodInvoker(() => { lblPagesWaitingCount.Text = queuedPageContents.Count.ToString(); }));
                     // Backpressure on the crawler. Above 50 queued pages it is paused, and below
-                    // 50 it is resumed. isFirstRun records the current state, so each call happens once
+                    // 50 it is resumed. isCrawlerResumed records the current state, so each call happens once
                     // per crossing, and exactly 50 changes nothing.
-                    if (pendingLinks.Count > 50 && isFirstRun)
+                    if (queuedPageContents.Count > 50 && isCrawlerResumed)
                     {
-                        isFirstRun = false;
+                        isCrawlerResumed = false;
                         objCrawler.PauseCrawler(true);
                     }
-                    else if (pendingLinks.Count < 50 && !isFirstRun)
+                    else if (queuedPageContents.Count < 50 && !isCrawlerResumed)
                     {
-                        isFirstRun = true;
+                        isCrawlerResumed = true;
                         objCrawler.PauseCrawler(false);
                     }
                     }
                    catch (Exception) { }
                 
                 }
-            return trueFaulse;
+            return pageTaken;
         }
         #endregion
 

@@ -270,19 +270,19 @@ namespace BribeNor
         {
             // An extraction thread holds the lock while it updates a label through Invoke, so this
             // thread's messages go on being handled while it waits for the lock.
-            while (!Monitor.TryEnter(oEmailLock, 50))
+            while (!Monitor.TryEnter(pageQueueLock, 50))
             {
                 Application.DoEvents();
             }
             try
             {
-                pendingLinks.Clear();
-                processedLinks.Clear();
-                isFirstRun = true;
+                queuedPageContents.Clear();
+                queuedPageUrls.Clear();
+                isCrawlerResumed = true;
             }
             finally
             {
-                Monitor.Exit(oEmailLock);
+                Monitor.Exit(pageQueueLock);
             }
         }
 
