@@ -911,12 +911,12 @@ namespace BribeNor
 
         static void objCrawler_PageCrawlCompleted(object sender, PageCrawlCompletedArgs e)
         {
-            string Jsk = "";
-            // Jsk is only a placeholder for the ref parameters, which are not written when adding.
+            string unused = "";
+            // unused is only a placeholder for the ref parameters, which are not written when adding.
             currentForm.PageToProcess(e.CrawledPage.RawContent,
-                ((PageToCrawl)e.CrawledPage).Uri.ToString(), ref Jsk, ref Jsk, true);
+                e.CrawledPage.Uri.ToString(), ref unused, ref unused, true);
             // _fetchedLinks records crawled URLs, so MyBackupLinksOnStop does not re-queue them.
-            _fetchedLinks.TryAdd(((PageToCrawl)e.CrawledPage).Uri.AbsoluteUri, null);
+            _fetchedLinks.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
         }
 
         static void objCrawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e)
